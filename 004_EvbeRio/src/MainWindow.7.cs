@@ -1,0 +1,71 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+namespace EvbeRio
+{
+    public partial class MainWindow : Window
+    {
+        #region Media Element Ink
+
+        /// <summary>
+        /// Playback is driven in code here, so LoadedBehavior must be Manual. WPF rejects Play and
+        /// Pause calls on a MediaElement in any other mode.
+        /// </summary>
+        private void SetMediaInk()
+        {
+            mediaInk.LoadedBehavior = MediaState.Manual;
+            // Pausing right away keeps the media still until the first left click.
+            mediaInk.Pause();
+
+            cmInk = new ContextMenu();
+            mediaInk.ContextMenu = cmInk;
+
+            miInk = new MenuItem();
+            miInk.Header = "Change Media";
+            miInk.Command = ChangeMediaInk;
+            cmInk.Items.Add(miInk);
+
+            // When playback ends, the player stops, which rewinds it to the start.
+            mediaInk.MediaEnded += new RoutedEventHandler(mediaInk_MediaEnded);
+            // Clicks alternate between a play handler and a pause handler, starting with play.
+            mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+        }
+
+        private void _media3_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                mediaInk.Play();
+                // Removing with a new delegate works because delegates compare equal by target and
+                // method. Swapping the handler makes the next click pause.
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
+            }
+            catch { }
+        }
+
+        private void _media3_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                mediaInk.Pause();
+                // This swaps back so that the next click plays again.
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+            }
+            catch { }
+        }
+
+        private void mediaInk_MediaEnded(object sender, RoutedEventArgs e)
+        {
+            try
+            {
+                // After Stop the click handler is not reset, so if the last click was play, the
+                // next click pauses a stopped player.
+                mediaInk.Stop();
+            }
+            catch { }
+        }
+        #endregion
+    }
+}
