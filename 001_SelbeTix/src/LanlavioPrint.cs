@@ -14,7 +14,7 @@ namespace SelbeTix
     /// only sizes it. All sizes are WPF device-independent units of 1/96 inch, so each value is the
     /// paper's inches times 96. For example, Letter is 8.5 × 96 = 816 wide and 11 × 96 = 1056 high.
     /// </summary>
-    class LanlavioPrint
+    public class LanlavioPrint
     {
         /// <summary>
         /// Dispatches on the saved orientation and the paper name in box. Both comparisons are

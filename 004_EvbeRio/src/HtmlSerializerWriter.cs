@@ -13,7 +13,7 @@ namespace EvbeRio
 	/// <summary>
 	/// Serializer writer that saves documents as HTML.
 	/// </summary>
-	class HtmlSerializerWriter : SerializerWriter
+	public class HtmlSerializerWriter : SerializerWriter
 	{
 		private Stream _stream;
 

@@ -12,6 +12,7 @@ namespace EvbeRio
     using System.Windows.Xps.Serialization;
 
     using Microsoft.Win32;
+    using SelbeTix;
 
     /// <summary>
     /// This class is responsible for saving & loading a file.

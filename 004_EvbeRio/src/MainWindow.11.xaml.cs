@@ -19,8 +19,6 @@ namespace EvbeRio
     using System.Speech.Synthesis;
     using System.Windows.Markup;
     using System.Data;
-    using FLAX;
-    using Iro;
 
     using System.IO.Compression;
 

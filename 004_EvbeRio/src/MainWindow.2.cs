@@ -6,7 +6,7 @@ namespace EvbeRio {
     /// <summary>
     /// MainWindow
     /// </summary>
-    public partial class MainWindow : System.Windows.Window, System.Windows.Markup.IComponentConnector {
+    public partial class MainWindow : System.Windows.Window {
 
         /// <summary>
         /// DoSaveOtherCommand
@@ -454,7 +454,7 @@ namespace EvbeRio {
         /// DoRegisterCommand
         /// </summary>
         private void DoRegisterCommand(object sender, System.Windows.RoutedEventArgs e) {
-            EvbeRio.RegWindow win1 = new RegWindow();
+            EvbeRio.EnterWindow win1 = new EnterWindow();
             win1.ShowDialog();
         }
 

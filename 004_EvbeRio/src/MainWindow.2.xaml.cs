@@ -23,7 +23,6 @@ namespace EvbeRio
     public partial class MainWindow : Window
     {
         //................................................. MENU INK CANVAS TEXT .....................................//
-        Image _image1;
         //....................................... Ink Canvas Text Menu ........................................//
         private void SetInkText()
         {

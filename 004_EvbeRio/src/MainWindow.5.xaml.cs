@@ -29,7 +29,7 @@ namespace EvbeRio
 	/// <summary>
 	/// MainWindow
 	/// </summary>
-	public partial class MainWindow : Window, System.Windows.Markup.IComponentConnector
+	public partial class MainWindow : Window
 	{
 		// EXPLORER
 		// THE MEDIA IN EVERY TAB
