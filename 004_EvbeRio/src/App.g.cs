@@ -42,7 +42,7 @@ namespace EvbeRio {
 			//Getting file names from the command line
             if (args.Args.Length > 0)
             {
-                foreach (string arg in args.Args)
+                foreach (string arg in Array.ConvertAll(args.Args, Path.GetFullPath))
 				
                 {
                     _mainWindow.Show();
@@ -58,6 +58,7 @@ namespace EvbeRio {
                             context.BaseUri = new Uri(arg);
 
 							_mainWindow.flowDoc = System.Windows.Markup.XamlReader.Load(file, context) as FlowDocument;
+							file.Close();
 							_mainWindow._docReader.Document = _mainWindow.flowDoc;
                             _mainWindow.SetOtherSettings(); _mainWindow.SetMenuSettings(); _mainWindow.SetSpeechMethods();
                             _mainWindow.GetColumnBrush(); _mainWindow.GetFlowForeground(); _mainWindow.ResetColorReader(); _mainWindow.GetColumnWidth();

@@ -72,7 +72,7 @@ _docReader.Document = flowDoc;
 TextBox box = new TextBox();
 TextBox iBox1 = new TextBox();
 TextBox iBox2 = new TextBox();
-RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 // Returning here also skips the column, menu and rule-brush setup below, not just the paper
 // settings.
 if (key == null) return;
@@ -90,7 +90,7 @@ catch { }
 flowDoc.IsColumnWidthFlexible = true;
 flowDoc.ColumnRuleWidth = 0.5;
 flowDoc.ColumnGap = 26.0;
-RegistryKey rkey = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey rkey = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (rkey == null) return;
 // On a fresh window the stored index is usually 0, which is already selected. Setting the same
 // index raises no SelectionChanged, so the paper width stays. Any other stored index runs
@@ -158,7 +158,7 @@ ParserContext context = new ParserContext();
 context.BaseUri = new Uri(Environment.CurrentDirectory + "/");
 FlowDocument doc = XamlReader.Load(memStream, context) as FlowDocument;
 HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)doc).DocumentPaginator, 
-doc, "Sample Author", "Sample Author",
+doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator",
 doc.PageHeight, doc.PageWidth);
 PrintDialog dlg = new PrintDialog();
 if (dlg.ShowDialog() == true)
@@ -195,7 +195,7 @@ ParserContext context = new ParserContext();
 context.BaseUri = new Uri(Environment.CurrentDirectory + "/");
 FlowDocument doc = XamlReader.Load(memStream, context) as FlowDocument;
 HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)doc).DocumentPaginator, 
-doc, "Sample Author", "Sample Author",
+doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator",
 doc.PageHeight, doc.PageWidth);
 // FileMode.Create truncates an existing file of the same name.
 using (FileStream fileStream = new FileStream(dlg.FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
@@ -234,7 +234,7 @@ ParserContext context = new ParserContext();
 context.BaseUri = new Uri(Environment.CurrentDirectory + "/");
 FlowDocument doc = XamlReader.Load(memStream, context) as FlowDocument;
 HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)doc).DocumentPaginator, 
-doc, "Sample Author", "Sample Author",
+doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator",
 doc.PageHeight, doc.PageWidth);
 PrintDialog dlg1 = new PrintDialog();
 if (dlg1.ShowDialog() == true)
@@ -250,14 +250,14 @@ catch { }
 /// </summary>
 private void SaveSettingsToRegistry()
 {
-RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (key == null) return;
 SaveWindowSettings(key);
 }
 private void LoadSettingFromRegistry()
 {
 TextBox box = new TextBox();
-RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (key == null) return;
 // SaveWindowSettings writes these values as DWord, which matches the int casts. A value of another
 // type under these names throws InvalidCastException out of the constructor.
@@ -326,7 +326,7 @@ break;
 private void columnChanged(object sender, SelectionChangedEventArgs e)
 {
 System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("en-US");
-RegistryKey rkey = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey rkey = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (rkey == null) return;
 // The index is saved before the width is applied, so the choice persists even if parsing below
 // throws.
@@ -540,7 +540,7 @@ caption, MessageBoxButton.OK, MessageBoxImage.Information);
 private void SelectFlowPaper(TextBox box, TextBox iBox1, TextBox iBox2)
 {
 TextBox Box1 = new TextBox();
-RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (key == null) return;
 Box1.Text = (string)key.GetValue("Orientation", "Portrait");
 if (Box1.Text == "Portrait")
@@ -1464,7 +1464,7 @@ TextBox iMarginTop = new TextBox();
 TextBox iMarginBottom = new TextBox();
 TextBox iMarginRight = new TextBox();
 TextBox iMarginLeft = new TextBox();
-RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (key == null) return;
 // The default 96 is one inch, at WPF's 96 units per inch.
 iMarginTop.Text = (string)key.GetValue("marginTop", "96");
@@ -1486,7 +1486,7 @@ double.Parse(iMarginBottom.Text, culture));
 private void SelectRichFlowPaper(TextBox box, TextBox iBox1, TextBox iBox2)
 {
 TextBox Box1 = new TextBox();
-RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Author\EvbeRio");
+RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (key == null) return;
 Box1.Text = (string)key.GetValue("Orientation", "Portrait");
 if (Box1.Text == "Portrait")
@@ -2684,7 +2684,7 @@ ParserContext context = new ParserContext();
 context.BaseUri = new Uri(Environment.CurrentDirectory + "/");
 FlowDocument doc = XamlReader.Load(memStream, context) as FlowDocument;
 HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)doc).DocumentPaginator, 
-doc, "Sample Author", "Sample Author",
+doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator",
 doc.PageHeight, doc.PageWidth);
 serializerWriter.Write(paginator as DocumentPaginator, null);
 stream.Close();

@@ -738,7 +738,7 @@ namespace EvbeRio
         void OpenSpeakCommand(object sender, RoutedEventArgs e)
         {
             // CreateSubKey opens the key when it exists and creates it otherwise.
-            RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Sample Vendor\\EvbeRio");
+            RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\EvbeRio");
 
             if (rk == null) return;
 
@@ -796,7 +796,7 @@ namespace EvbeRio
                 System.Windows.Controls.TextBox _tColor1 = new TextBox();
                 System.Windows.Controls.TextBox _tColor2 = new TextBox();
 
-                RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Sample Vendor\\EvbeRio");
+                RegistryKey rk = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\EvbeRio");
 
                 if (rk == null)
                     return;
@@ -811,7 +811,7 @@ namespace EvbeRio
                 _printClass.SelectXpsPaper(_tPaper, _tColor1, _tColor2, doc);
 
                 //Create a paginator 
-                HeaderFooterDocumentPaginator _headerFooterPageSource = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)doc).DocumentPaginator, doc, "Sample Vendor", "Sample Vendor", doc.PageHeight, doc.PageWidth);
+                HeaderFooterDocumentPaginator _headerFooterPageSource = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)doc).DocumentPaginator, doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", doc.PageHeight, doc.PageWidth);
 
 
                 PrintDialog printer = new PrintDialog();

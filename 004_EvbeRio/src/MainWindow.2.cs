@@ -61,7 +61,7 @@ namespace EvbeRio {
                                         // CreateSubKey opens the key or creates it under HKCU. If
                                         // it returns null, the method leaves silently without
                                         // saving or printing.
-                                        Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + "Sample Author" + "\\" + "EvbeRio");
+                                        Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + "Syreren Eldatra Brisator" + "\\" + "EvbeRio");
                                         if (null == regKey) return;
                                         // The stored values are read with defaults for the first
                                         // run. The direct string cast throws if a value was stored
@@ -76,7 +76,7 @@ namespace EvbeRio {
                                         // run, so PageHeight and PageWidth are the values for the
                                         // chosen paper. Creating it earlier would use the copy's
                                         // default page size.
-                                        HeaderFooterDocumentPaginator headerFooterDocumentPaginator = new HeaderFooterDocumentPaginator(((System.Windows.Documents.IDocumentPaginatorSource)flowDoc1).DocumentPaginator, flowDoc1, "Sample Author", "Sample Author", flowDoc1.PageHeight, flowDoc1.PageWidth);
+                                        HeaderFooterDocumentPaginator headerFooterDocumentPaginator = new HeaderFooterDocumentPaginator(((System.Windows.Documents.IDocumentPaginatorSource)flowDoc1).DocumentPaginator, flowDoc1, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", flowDoc1.PageHeight, flowDoc1.PageWidth);
                                         // FileMode.Create truncates any existing file. A failure
                                         // after this point can leave a partial or empty .xps
                                         // behind before the fallback runs.
@@ -121,7 +121,7 @@ namespace EvbeRio {
                                             System.Windows.Controls.TextBox txt = new System.Windows.Controls.TextBox();
                                             System.Windows.Controls.TextBox txt2 = new System.Windows.Controls.TextBox();
                                             System.Windows.Controls.TextBox txt3 = new System.Windows.Controls.TextBox();
-                                            Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + "Sample Author" + "\\" + "EvbeRio");
+                                            Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + "Syreren Eldatra Brisator" + "\\" + "EvbeRio");
                                             if (null == regKey) return;
                                             txt.Text = (string)regKey.GetValue("Paper", "A4");
                                             txt2.Text = (string)regKey.GetValue("Color1", "#FFF");
@@ -153,14 +153,14 @@ namespace EvbeRio {
                                                 System.Windows.Controls.TextBox txt = new System.Windows.Controls.TextBox();
                                                 System.Windows.Controls.TextBox txt2 = new System.Windows.Controls.TextBox();
                                                 System.Windows.Controls.TextBox txt3 = new System.Windows.Controls.TextBox();
-                                                Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + "Sample Author" + "\\" + "EvbeRio");
+                                                Microsoft.Win32.RegistryKey regKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\" + "Syreren Eldatra Brisator" + "\\" + "EvbeRio");
                                                 if (null == regKey) return;
                                                 txt.Text = (string)regKey.GetValue("Paper", "A4");
                                                 txt2.Text = (string)regKey.GetValue("Color1", "#FFF");
                                                 txt3.Text = (string)regKey.GetValue("Color2", "#3880");
                                                 this._printClass.SelectXpsPaper(txt, txt2, txt3, flowDoc1);
                                                 System.Windows.Controls.PrintDialog printDlg5 = new System.Windows.Controls.PrintDialog();
-                                                HeaderFooterDocumentPaginator headerFooterDocumentPaginator = new HeaderFooterDocumentPaginator(((System.Windows.Documents.IDocumentPaginatorSource)flowDoc1).DocumentPaginator, flowDoc1, "Sample Author", "Sample Author", flowDoc1.PageHeight, flowDoc1.PageWidth);
+                                                HeaderFooterDocumentPaginator headerFooterDocumentPaginator = new HeaderFooterDocumentPaginator(((System.Windows.Documents.IDocumentPaginatorSource)flowDoc1).DocumentPaginator, flowDoc1, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", flowDoc1.PageHeight, flowDoc1.PageWidth);
                                                 // The document is printed only when the user
                                                 // confirms the print dialog. Cancelling ends the
                                                 // save with nothing written.

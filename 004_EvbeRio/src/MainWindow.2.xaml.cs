@@ -545,7 +545,7 @@ namespace EvbeRio
             // both reads below fall back to their defaults.
             CultureInfo ci = new CultureInfo("en-US");
             //..........................Registry Key .........................
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Publisher\EvbeRio");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 
             if (key == null)
             {
@@ -792,7 +792,7 @@ namespace EvbeRio
         //.......................... Reset Color Reader ..............................//
         public void ResetColorReader()
         {
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Sample Publisher\EvbeRio");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 
             if (key == null)
             {

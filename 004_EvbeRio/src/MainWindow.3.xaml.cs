@@ -50,6 +50,7 @@ namespace EvbeRio
                             ParserContext pc = new ParserContext();
                             pc.BaseUri = new Uri(filename);
                             flowDoc = XamlReader.Load(_stream, pc) as FlowDocument;
+                            _stream.Close();
                             _docReader.Document = flowDoc;
 
                             SetOtherSettings();
@@ -280,6 +281,7 @@ namespace EvbeRio
 
                 else
                 {
+                    checkSerialCommand();
                     InitializePropertyVolumeValues();
                 }
             }
@@ -455,7 +457,7 @@ namespace EvbeRio
                 key.SetValue("iStyle2", _styleTwoMenu.IsChecked.ToString(), RegistryValueKind.String);
                 key.SetValue("iStyle3", _styleThreeMenu.IsChecked.ToString(), RegistryValueKind.String);
                 key.SetValue("iStyle4", _styleFourMenu.IsChecked.ToString(), RegistryValueKind.String);
-                key.SetValue("iMasterVolume", VolumeSlider.Value.ToString(), RegistryValueKind.String);
+                key.SetValue("iMasterVolume", VolumeSlider.Value.ToString(CultureInfo.InvariantCulture), RegistryValueKind.String);
 
             }
         }
@@ -487,6 +489,8 @@ namespace EvbeRio
             iStateBox.Text = (string)key.GetValue("iState", "Maximized");
             VolumeBox.Text = (string)key.GetValue("iVolume", "100");
             SpeedBox.Text = (string)key.GetValue("iSpeed", "-2");
+            SpeechVolumeSlider.Value = double.Parse(VolumeBox.Text);
+            SpeedSlider.Value = double.Parse(SpeedBox.Text);
             _speakMenu.IsChecked = ((int)key.GetValue("iSpeak", 0)) == 1 ? true : false;
             _docReader.Zoom = (int)key.GetValue("iZoom", 100);
             boxR.Text = (string)key.GetValue("iView", "Page");
@@ -495,7 +499,7 @@ namespace EvbeRio
             flowRead3 = (string)key.GetValue("iStyle3", "False");
             flowRead4 = (string)key.GetValue("iStyle4", "False");
             flowRead5 = (string)key.GetValue("iDropShadow", "False");
-            flowRead6 = (string)key.GetValue("iMasterVolume", "0,5");
+            flowRead6 = (string)key.GetValue("iMasterVolume", "0.5");
 
             VolumeSlider.Value = double.Parse(flowRead6, nfinfo);
 
@@ -686,7 +690,7 @@ namespace EvbeRio
 
 
                 key.SetValue("iColor1R", colorTopBox.SelectedIndex, RegistryValueKind.DWord);
-                key.SetValue("Color1R", tag, RegistryValueKind.String);
+                key.SetValue("Color1", tag, RegistryValueKind.String);
 
                 ComboBoxItem currentSelectedTopColor = (ComboBoxItem)(colorTopBox.SelectedValue);
                 string topColor = (string)currentSelectedTopColor.Tag;
@@ -737,7 +741,7 @@ namespace EvbeRio
                     return;
 
                 key.SetValue("iColor2R", colorBottomBox.SelectedIndex, RegistryValueKind.DWord);
-                key.SetValue("Color2R", tag, RegistryValueKind.String);
+                key.SetValue("Color2", tag, RegistryValueKind.String);
 
                 ComboBoxItem currentSelectedTopColor = (ComboBoxItem)(colorTopBox.SelectedValue);
                 string topColor = (string)currentSelectedTopColor.Tag;

@@ -74,7 +74,7 @@ namespace EvbeRio
             // CreateSubKey opens the key if it exists and creates it otherwise, so the values
             // below have somewhere to go on first run.
             RegistryKey kostume = Registry.CurrentUser.CreateSubKey(
-                @"Software\Example Author\EvbeRio");
+                @"Software\Syreren Eldatra Brisator\EvbeRio");
 
             // With no key there is nothing to save or read, and the background keeps whatever it
             // had.

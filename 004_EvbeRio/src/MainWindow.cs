@@ -245,7 +245,7 @@ namespace EvbeRio {
                     System.Windows.Documents.TextRange range =
                         new System.Windows.Documents.TextRange(flowDoc.ContentStart, flowDoc.ContentEnd);
                     this._stream = new FileStream(fileName, FileMode.Create);
-                    range.Save(_stream, System.Windows.DataFormats.XamlPackage);
+                    range.Save(_stream, System.Windows.DataFormats.Text);
                     _stream.Close();
                 }
                 else if (fileName.EndsWith(".xml"))
@@ -301,7 +301,7 @@ namespace EvbeRio {
                         // absent. If it returns null, the method returns before any file is
                         // opened, so no file is written.
                         Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(
-                            @"Software\Example Author\EvbeRio");
+                            @"Software\Syreren Eldatra Brisator\EvbeRio");
 
                         if (key == null)
                             return;
@@ -326,7 +326,7 @@ namespace EvbeRio {
                         HeaderFooterDocumentPaginator MyPaginator =
                             new HeaderFooterDocumentPaginator(
                                 (doc as System.Windows.Documents.IDocumentPaginatorSource).DocumentPaginator,
-                                doc, "Example Author", "Example Author", doc.PageHeight, doc.PageWidth);
+                                doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", doc.PageHeight, doc.PageWidth);
                         using
                         (System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create,
                                                                                      FileAccess.ReadWrite,
@@ -372,7 +372,7 @@ namespace EvbeRio {
                         System.Windows.Controls.TextBox color2RichTextBox = new System.Windows.Controls.TextBox();
 
                         Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(
-                            @"Software\Example Author\EvbeRio");
+                            @"Software\Syreren Eldatra Brisator\EvbeRio");
 
                         if (key == null)
                             return;
@@ -609,7 +609,7 @@ namespace EvbeRio {
 
                             Microsoft.Win32.RegistryKey key =
                                 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(
-                                    @"Software\Example Author\EvbeRio");
+                                    @"Software\Syreren Eldatra Brisator\EvbeRio");
 
                             // A null settings key returns here before any file is opened. The
                             // exception handler below is not reached in that case, so no message
@@ -628,7 +628,7 @@ namespace EvbeRio {
                             HeaderFooterDocumentPaginator MyPaginator =
                                 new HeaderFooterDocumentPaginator(
                                     (doc as System.Windows.Documents.IDocumentPaginatorSource).DocumentPaginator,
-                                    doc, "Example Author", "Example Author", doc.PageHeight, doc.PageWidth);
+                                    doc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", doc.PageHeight, doc.PageWidth);
                             using
                                 (System.IO.FileStream fileStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create,
                                                                      FileAccess.ReadWrite, FileShare.Write))
@@ -672,7 +672,7 @@ namespace EvbeRio {
 
                             Microsoft.Win32.RegistryKey key =
                                 Microsoft.Win32.Registry.CurrentUser.CreateSubKey(
-                                    @"Software\Example Author\EvbeRio");
+                                    @"Software\Syreren Eldatra Brisator\EvbeRio");
 
                             if (key == null)
                                 return;

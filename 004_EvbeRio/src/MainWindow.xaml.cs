@@ -180,6 +180,7 @@ namespace EvbeRio {
                         ParserContext context = new ParserContext();
                         context.BaseUri = new Uri(openDlg.FileName);
                         flowDoc = XamlReader.Load(_stream, context) as FlowDocument;
+                        _stream.Close();
                         _docReader.Document = flowDoc;
                         // ----- set all settings ---------// 
                         SetOtherSettings();

@@ -26,7 +26,7 @@ namespace EvbeRio
             RegistryKey registry;
             // CreateSubKey opens the key, or creates it when it is missing, so a first run still
             // reaches the defaults below.
-            registry = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\EvbeRio"); // Create a new key or Open registry key
+            registry = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\EvbeRio"); // Create a new key or Open registry key
 
             if (registry == null)
             {
@@ -984,7 +984,7 @@ namespace EvbeRio
 
             RegistryKey registry;
             // This opens or creates the same key that SelectXpsPaper reads the orientation from.
-            registry = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\EvbeRio"); // Buat atau baca dari registry
+            registry = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\EvbeRio"); // Buat atau baca dari registry
 
             if (registry == null)
             {

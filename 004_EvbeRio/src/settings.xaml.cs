@@ -21,7 +21,7 @@ namespace EvbeRio
     /// CreateSubKey opens the key, or creates it on first use, and returns it writable. Each
     /// handler saves the combo's index as a DWord and its Tag as a string.
     /// </summary>
-    private const string RegKeyName = "Software\\Sample Author\\EvbeRio";
+    private const string RegKeyName = "Software\\Syreren Eldatra Brisator\\EvbeRio";
 
     /// <summary>
     /// The colour handlers read the main window's style menus through this and copy their
@@ -393,12 +393,12 @@ namespace EvbeRio
           return;
         }
         subKey.SetValue("iColor1R", colorTopBox.SelectedIndex, RegistryValueKind.DWord);
-        subKey.SetValue("Color1R", psTag, RegistryValueKind.String);
+        subKey.SetValue("Color1", psTag, RegistryValueKind.String);
 
         // Both colours are read back from the key, so the other colour is its last saved value, or
         // this default string if it was never saved.
-        textbox1.Text = (string)subKey.GetValue("Color1R", "#FFF");
-        textbox3.Text = (string)subKey.GetValue("Color2R", "#3880");
+        textbox1.Text = (string)subKey.GetValue("Color1", "#FFF");
+        textbox3.Text = (string)subKey.GetValue("Color2", "#3880");
 
         // ConvertFromString throws on a Tag that is not a colour string, and the catch below
         // reports that as a save failure.
@@ -473,10 +473,10 @@ namespace EvbeRio
           return;
         }
         subKey.SetValue("iColor2R", colorBottomBox.SelectedIndex, RegistryValueKind.DWord);
-        subKey.SetValue("Color2R", psTag, RegistryValueKind.String);
+        subKey.SetValue("Color2", psTag, RegistryValueKind.String);
 
-        textbox1.Text = (string)subKey.GetValue("Color1R", "#FFF");
-        textbox3.Text = (string)subKey.GetValue("Color2R", "#3800");
+        textbox1.Text = (string)subKey.GetValue("Color1", "#FFF");
+        textbox3.Text = (string)subKey.GetValue("Color2", "#3880");
 
         Color dcol1 = (Color)ColorConverter.ConvertFromString(textbox1.Text);
         Color dcol2 = (Color)ColorConverter.ConvertFromString(textbox3.Text);
