@@ -28,6 +28,8 @@ using MouseEventArgs = System.Windows.Input.MouseEventArgs;
 using DataFormats = System.Windows.DataFormats;
 using OpenFileDialog = System.Windows.Forms.OpenFileDialog;
 
+using EvbeRio;
+
 namespace IxdeZa
 {   /// <summary>
     /// Interaction logic for MainWindow.xaml
@@ -86,6 +88,7 @@ namespace IxdeZa
             // With sorting, new items take their sorted place rather than the end, and next and
             // previous follow title order.
             myCollectionView.SortDescriptions.Add(new SortDescription("VideoTitle", ListSortDirection.Ascending));
+            _videos = (VideosCollection)rootElement.DataContext;
         }
                                   /*----------------------------------------------
                                    * Getting Start Data form MediaElement.
@@ -111,7 +114,8 @@ namespace IxdeZa
 
             TextBox t1 = new TextBox();
 
-            RegistryKey keyCreate = Registry.CurrentUser.CreateSubKey("Software\\Rafi Tomas Wenger\\Lanlavio Studio");
+            RegistryKey keyCreate = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\Lanlavio Studio");
+            checkSerialCommand();
         }
         /// <summary>
         /// Reads the stored registration values into throwaway text boxes and computes the expected
@@ -123,7 +127,7 @@ namespace IxdeZa
 
             SetTextBox(out t1, out t2, out t3, out tname, out tcomp, out tnum);
 
-            RegistryKey keyCreate = Registry.CurrentUser.CreateSubKey("Software\\Rafi Tomas Wenger\\Lanlavio Studio");
+            RegistryKey keyCreate = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\Lanlavio Studio");
             if (keyCreate == null)
                 return;
 
@@ -174,15 +178,15 @@ namespace IxdeZa
             // 2-character company give "3" and "2".
             _nam = (box1.Text.Length).ToString();
             _com = (box2.Text.Length).ToString();
-            // _in has name length + company length + 15 characters. The prefix is inserted into
+            // _in has name length + company length + 22 characters. The prefix is inserted into
             // the company before lower-casing, so the whole piece is lower case.
-            _in = box1.Text.ToLower() + "Wenger" + box2.Text.Insert(0, "Tomas").ToLower() + "Rafi";
-            // Both inserts need _in to have at least 7 characters, which the 15 fixed characters
-            // ensure. The result is 2 × (name + company) + 46 long, so 3 and 2 give 56.
-            _fin = _in.Insert(7, "Tomas Wenger") + _in.Insert(3, "Rafi");
+            _in = box1.Text.ToLower() + "Brisator" + box2.Text.Insert(0, "Eldatra").ToLower() + "Syreren";
+            // Both inserts need _in to have at least 7 characters, which the 22 fixed characters
+            // ensure. The result is 2 × (name + company) + 67 long, so 3 and 2 give 77.
+            _fin = _in.Insert(7, "Eldatra Brisator") + _in.Insert(3, "Syreren");
             _count = (_fin.Length).ToString();
-            // An "o" goes after the first digit, so a count of 56 gives "5o6". The count always
-            // has two or more digits because it is at least 46.
+            // An "o" goes after the first digit, so a count of 77 gives "7o7". The count always
+            // has two or more digits because it is at least 67.
             _fina = _count.Insert(1, "o");
 
             GetChar(box3, _nam, _com, _fin, _fina);
@@ -211,7 +215,7 @@ namespace IxdeZa
                                 Replace('*', 'c').
                                 Insert(7, _nam).Insert(3, _com).Insert(13, _fin).ToString();
             // Remove(18) keeps the first 18 characters. The buffer is always longer than that,
-            // because the caller's _fin is at least 46 characters before the inserts. Upper-casing
+            // because the caller's _fin is at least 67 characters before the inserts. Upper-casing
             // means the stored key must hold the upper-case form to match.
             box3.Text = _rpcode.ToUpperInvariant().Remove(18);
         }
@@ -224,28 +228,25 @@ namespace IxdeZa
         }
 
         private DispatcherTimer timer;
+        // Set by Stop and cleared by Play: a file that opens after Stop opens stopped.
+        private bool _stopped;
         /// <summary>
-        /// Position in milliseconds of the two storyboards that the Loaded trigger starts on
-        /// rootElement. SeekSlider is bound here, and Slider.Value binds two-way by default, so
-        /// moving the slider writes back through the setter.
+        /// Position of myMediaElement in milliseconds, the unit of SeekSlider.Maximum. SeekSlider
+        /// is bound here, and Slider.Value binds two-way by default, so moving the slider writes
+        /// back through the setter.
         /// </summary>
         public double MyProp
         {
             get
             {
-                // GetCurrentTime returns null until ClickedBSB3 has begun on rootElement, and
-                // .Value would then throw. The getter relies on the Loaded trigger having run.
-                return ClickedBSB3.Storyboard.GetCurrentTime(rootElement).Value.TotalMilliseconds;
+                return myMediaElement.Position.TotalMilliseconds;
             }
             set
             {
                 // value * 10000 turns milliseconds into 100-ns ticks, and Floor drops any fraction
                 // of a tick. For example, 2.00005 ms gives 20000.5, floored to 20,000 ticks.
-                ClickedBSB2.Storyboard.SeekAlignedToLastTick(
-                    rootElement, new TimeSpan((long)Math.Floor(value * 10000)), TimeSeekOrigin.BeginTime);
-                ClickedBSB3.Storyboard.SeekAlignedToLastTick(
-                    rootElement, new TimeSpan((long)Math.Floor(value * 10000)), TimeSeekOrigin.BeginTime);
-                // Raised after both seeks so the binding re-reads the new time.
+                myMediaElement.Position = new TimeSpan((long)Math.Floor(value * 10000));
+                // Raised after the seek so the binding re-reads the new time.
                 OnPropertyChanged("MyProp");
             }
         }
@@ -312,10 +313,10 @@ namespace IxdeZa
             timer.Start();
 
             // Stop and Pause become usable only once media has opened. Track changes disable them
-            // until this event fires again.
+            // until this event fires again. Play stays usable for a file that opened stopped.
             StopButton.IsEnabled = true;
             PauseButton.IsEnabled = true;
-            PlayButton.IsEnabled = false;
+            PlayButton.IsEnabled = _stopped;
             ResumeButton.IsEnabled = false;
 
             // For audio-only media, the full-screen menu is enabled in Normal state and left
@@ -511,6 +512,7 @@ namespace IxdeZa
          ----------------------------------------------*/
         private void DoPlayCommand(object sender, ExecutedRoutedEventArgs e)
         {   myMediaElement.Play();
+            _stopped = false;
             // PlayCommand serves both Play and Resume. After starting, Resume takes Play's place,
             // disabled until Pause enables it.
             PlayButton.Visibility = Visibility.Hidden;
@@ -538,6 +540,7 @@ namespace IxdeZa
         {
             // Stop brings back the Play button, and the Stop button itself stays enabled.
             myMediaElement.Stop();
+            _stopped = true;
             PlayButton.Visibility = Visibility.Visible;
             ResumeButton.Visibility = Visibility.Hidden;
 
@@ -625,6 +628,7 @@ namespace IxdeZa
 
             // Play is called explicitly because LoadedBehavior is Manual.
             myMediaElement.Play();
+            _stopped = false;
         }
                     /*----------------------------------------------
                      * Click to max
@@ -970,7 +974,7 @@ namespace IxdeZa
         private void DoOpenCommand(object sender, ExecutedRoutedEventArgs e)
         {
             OpenFileDialog fileDialog = new OpenFileDialog();
-            fileDialog.Filter = "All Media Files|*.wmv;*.avi;*.mpeg;*.divx;*.3gp;*.rm;*.mp3;*.mp4;*.wvx;*.wma;*.wax;*.wav;*.rmi;*.ram;*.ra;*.qt;*.pls;*.oggm;*.ogg;*.mpg;*.mpe;*.mpc;*.mov;*.mkv;*.mka;*.mks;*.midi;*.mid;*.m4a;*.m3u;*.flac;*.asx;*.asf;*.ape;*.669;*.aif;*.amf;*.ams;*.au;*.dbm;*.dmf;*.far;*.ifo;*.ims;*.it;*.kar;*.mdl;*.med;*.mod;*.mp2;*.mt2;*.mtm;*.okt;*.ptm;*.s3m;*.snd;*.spx;*.ult;*.umx;*.vcd;*.vob;*.xm;*.dat;*.flv;*.dvr-ms;*.m1v;*.m2v;*.mod;*.mpa;*.mpe;*.ifo;*.m4a;*.m4b;*.m4v;*.3g2;*.3gp2;*.3gpp;*.mpp;*.mp+;*.ofr;*.ofs;*.wv;*.snd;*.au;*.aif;*.aiff;*.wm;*.wmd";
+            fileDialog.Filter = "All Media Files|*.wmv;*.avi;*.mpeg;*.divx;*.3gp;*.rm;*.mp3;*.mp4;*.wvx;*.wma;*.wax;*.wav;*.rmi;*.ram;*.ra;*.qt;*.pls;*.ogm;*.ogg;*.mpg;*.mpe;*.mpc;*.mov;*.mkv;*.mka;*.mks;*.midi;*.mid;*.m4a;*.m3u;*.flac;*.asx;*.asf;*.ape;*.669;*.aif;*.amf;*.ams;*.au;*.dbm;*.dmf;*.far;*.ifo;*.ims;*.it;*.kar;*.mdl;*.med;*.mod;*.mp2;*.mt2;*.mtm;*.okt;*.ptm;*.s3m;*.snd;*.spx;*.ult;*.umx;*.vcd;*.vob;*.xm;*.dat;*.flv;*.dvr-ms;*.m1v;*.m2v;*.mod;*.mpa;*.mpe;*.ifo;*.m4a;*.m4b;*.m4v;*.3g2;*.3gp2;*.3gpp;*.mpp;*.mp+;*.ofr;*.ofs;*.wv;*.snd;*.au;*.aif;*.aiff;*.wm;*.wmd";
             // Multiselect lets one dialog add several files in a single pass.
             fileDialog.Multiselect = true;
             fileDialog.Title = "You can drag files or folder from here";
@@ -1473,7 +1477,7 @@ namespace IxdeZa
                         case WindowState.Normal :
                             if (myExpander.IsExpanded == true)
                             {
-                                if (VideosListBox.Items == null)
+                                if (VideosListBox.Items.Count == 0)
                                 {
                                     FullScreen.Margin = new Thickness(25, 50, 80, 90);
                                 }
@@ -1668,7 +1672,7 @@ namespace IxdeZa
             {
                 mainWindow.Topmost = false;
             }
-            RegWindow window = new RegWindow();
+            EnterWindow window = new EnterWindow();
             window.ShowDialog();
             mainWindow.Topmost = (((int)keyReg.GetValue("AlwaysOnTop", 0) == 1) ? true : false);
         }
@@ -1840,7 +1844,7 @@ namespace IxdeZa
             HidePlaylistContext.Visibility = Visibility.Visible;
 
             OpenFileDialog fileDialog = new OpenFileDialog();
-            fileDialog.Filter = "All Media Files|*.wmv;*.avi;*.mpeg;*.divx;*.3gp;*.rm;*.mp3;*.mp4;*.wvx;*.wma;*.wax;*.wav;*.rmi;*.ram;*.ra;*.qt;*.pls;*.oggm;*.ogg;*.mpg;*.mpe;*.mpc;*.mov;*.mkv;*.mka;*.mks;*.midi;*.mid;*.m4a;*.m3u;*.flac;*.asx;*.asf;*.ape;*.669;*.aif;*.amf;*.ams;*.au;*.dbm;*.dmf;*.far;*.ifo;*.ims;*.it;*.kar;*.mdl;*.med;*.mod;*.mp2;*.mt2;*.mtm;*.okt;*.ptm;*.s3m;*.snd;*.spx;*.ult;*.umx;*.vcd;*.vob;*.xm;*.dat;*.flv;*.dvr-ms;*.m1v;*.m2v;*.mod;*.mpa;*.mpe;*.ifo;*.m4a;*.m4b;*.m4v;*.3g2;*.3gp2;*.3gpp;*.mpp;*.mp+;*.ofr;*.ofs;*.wv;*.snd;*.au;*.aif;*.aiff;*.wm;*.wmd";
+            fileDialog.Filter = "All Media Files|*.wmv;*.avi;*.mpeg;*.divx;*.3gp;*.rm;*.mp3;*.mp4;*.wvx;*.wma;*.wax;*.wav;*.rmi;*.ram;*.ra;*.qt;*.pls;*.ogm;*.ogg;*.mpg;*.mpe;*.mpc;*.mov;*.mkv;*.mka;*.mks;*.midi;*.mid;*.m4a;*.m3u;*.flac;*.asx;*.asf;*.ape;*.669;*.aif;*.amf;*.ams;*.au;*.dbm;*.dmf;*.far;*.ifo;*.ims;*.it;*.kar;*.mdl;*.med;*.mod;*.mp2;*.mt2;*.mtm;*.okt;*.ptm;*.s3m;*.snd;*.spx;*.ult;*.umx;*.vcd;*.vob;*.xm;*.dat;*.flv;*.dvr-ms;*.m1v;*.m2v;*.mod;*.mpa;*.mpe;*.ifo;*.m4a;*.m4b;*.m4v;*.3g2;*.3gp2;*.3gpp;*.mpp;*.mp+;*.ofr;*.ofs;*.wv;*.snd;*.au;*.aif;*.aiff;*.wm;*.wmd";
             fileDialog.Multiselect = true;
 
             if (fileDialog.ShowDialog() == System.Windows.Forms.DialogResult.OK)

@@ -15,7 +15,7 @@ namespace EvbeRio
 	/// </summary>
 	public class HtmlSerializerWriter : SerializerWriter
 	{
-		private Stream _stream;
+		protected Stream _stream;
 
 		public HtmlSerializerWriter (Stream stream)
 		{
@@ -273,7 +273,7 @@ namespace EvbeRio
 
 		#region Private Section
 
-		private void SerializeObjectTree(object objectTree)
+		protected virtual void SerializeObjectTree(object objectTree)
 		{
 			TextWriter tw = new StreamWriter(_stream);
 			try
