@@ -7,7 +7,6 @@ using System.Windows.Documents;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Effects;
-using SelbeTix.Library;
 
 namespace SelbeTix
 {

@@ -5,6 +5,7 @@
 using System;
 using System.Linq;
 using System.Windows;
+using EvbeRio;
 
 namespace SelbeTix
 {

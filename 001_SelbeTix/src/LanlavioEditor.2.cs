@@ -36,7 +36,7 @@ namespace SelbeTix
 
             this.buttonExpAll.Click += new RoutedEventHandler(this.buttonExpAll_Click);
 
-            this.changeExpAll.Command = this.ChangeMediaExpAll;
+            this.changeExpAll.Command = ChangeMediaExpAll;
         }
 
         private void _media12_MouseLeftButtonDown(Object sender, RoutedEventArgs e)

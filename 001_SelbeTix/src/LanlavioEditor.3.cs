@@ -8,6 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Media;
 using Microsoft.Win32;
 using System.Security;
+using EvbeRio;
 
 namespace SelbeTix
 {

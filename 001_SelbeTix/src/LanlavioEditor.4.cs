@@ -23,6 +23,7 @@ using System.Windows.Markup;
 using System.Windows.Xps.Serialization;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps;
+using EvbeRio;
 using Forms = System.Windows.Forms;
 
 namespace SelbeTix

@@ -15,6 +15,7 @@ using System.Windows.Xps.Serialization;
 using System.Speech.Recognition;
 using System.Printing;
 using System.Diagnostics;
+using EvbeRio;
 
 namespace SelbeTix
 {

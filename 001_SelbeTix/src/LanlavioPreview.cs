@@ -15,6 +15,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Xps.Packaging;
 using System.Windows.Xps.Serialization;
 using Microsoft.Win32;
+using EvbeRio;
 
 namespace SelbeTix
 {

@@ -8,6 +8,7 @@ using System.Windows.Documents;
 using System.Windows.Documents.Serialization;
 using System.Windows.Markup;
 using System.Windows.Media;
+using EvbeRio;
 
 namespace SelbeTix
 {

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 
 using Microsoft.Win32;
+using EvbeRio;
 
 namespace SelbeTix
 {
