@@ -73,7 +73,7 @@ namespace SelbeTix
 
                         // Opens or creates the per-user settings key. If it comes back null, the
                         // method returns at once, with no file written and no message shown.
-                        Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\SelbeTix");
+                        Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
                         if (key == null)
                         {
                             return;
@@ -90,7 +90,7 @@ namespace SelbeTix
                         // changes would not reach it.
                         _printClass.SelectXpsPaper(pageName, pageName1, pageNameXps, flowDoc1);
 
-                        HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator((flowDoc1 as IDocumentPaginatorSource).DocumentPaginator, flowDoc1, "Example Author", "Example Author", flowDoc1.PageHeight, flowDoc1.PageWidth);
+                        HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator((flowDoc1 as IDocumentPaginatorSource).DocumentPaginator, flowDoc1, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", flowDoc1.PageHeight, flowDoc1.PageWidth);
 
                         // FileMode.Create replaces any existing file as soon as the stream opens,
                         // before anything has been written to it.
@@ -132,7 +132,7 @@ namespace SelbeTix
                             pageName1 = new TextBox();
                             pageNameXps = new TextBox();
 
-                            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\SelbeTix");
+                            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
                             if (key == null)
                             {
                                 return;
@@ -179,7 +179,7 @@ namespace SelbeTix
                                 pageName1 = new TextBox();
                                 pageNameXps = new TextBox();
 
-                                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\SelbeTix");
+                                Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
                                 if (key == null)
                                 {
                                     return;
@@ -190,7 +190,7 @@ namespace SelbeTix
 
                                 _printClass.SelectXpsPaper(pageName, pageName1, pageNameXps, flowDoc1);
 
-                                HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator((flowDoc1 as IDocumentPaginatorSource).DocumentPaginator, flowDoc1, "Example Author", "Example Author", flowDoc1.PageHeight, flowDoc1.PageWidth);
+                                HeaderFooterDocumentPaginator paginator = new HeaderFooterDocumentPaginator((flowDoc1 as IDocumentPaginatorSource).DocumentPaginator, flowDoc1, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", flowDoc1.PageHeight, flowDoc1.PageWidth);
                                 // ShowDialog returns a nullable bool. GetValueOrDefault treats a
                                 // null result like Cancel, and nothing prints.
                                 printDlg = new PrintDialog();
@@ -515,7 +515,7 @@ namespace SelbeTix
 
         void OpenSpeakCommand(object sender, RoutedEventArgs e)
         {
-            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\SelbeTix");
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null)
             {
                 return;

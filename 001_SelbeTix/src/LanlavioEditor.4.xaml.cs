@@ -158,7 +158,7 @@ namespace SelbeTix
         private void DoSpellCheckCommand(object sender, ExecutedRoutedEventArgs e)
         {
             // Get the TextBoxEditor key from the registry
-            var lanlavioPreference = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Sample Publisher\\SelbeTix");
+            var lanlavioPreference = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (lanlavioPreference != null)
             {
                 // Set the DWORD value of iSpell registry value to 1(true) or 0(false).

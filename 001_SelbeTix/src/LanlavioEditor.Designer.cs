@@ -324,7 +324,7 @@ namespace SelbeTix
                             WordXmlSerializer.SaveToFile(fileName, richBoxFlowDoc.ContentStart,
                                                          richBoxFlowDoc.ContentEnd);
                         }
-                        else if (extensions == "Html")
+                        else if (extensions == "html")
                         {
                             System.Windows.Controls.FlowDocumentPageViewer flowDocView = new System.Windows.Controls.FlowDocumentPageViewer();
                             FlowDocument flowDoc = new FlowDocument();
@@ -360,7 +360,7 @@ namespace SelbeTix
                                 TextBox tmpPaper = new TextBox();
                                 TextBox tmpColor1 = new TextBox();
                                 TextBox tmpColor2 = new TextBox();
-                                Microsoft.Win32.RegistryKey baseSubKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\" + "SelbeTix");
+                                Microsoft.Win32.RegistryKey baseSubKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\" + "SelbeTix");
                                 if (baseSubKey == null) return;
                                 tmpPaper.Text = baseSubKey.GetValue("Paper", "A4") as string;
                                 tmpColor1.Text = baseSubKey.GetValue("Color1", "#FFF") as string;
@@ -372,8 +372,8 @@ namespace SelbeTix
                                 HeaderFooterDocumentPaginator hfDocPag = 
                                     new HeaderFooterDocumentPaginator(idOrig.DocumentPaginator,
                                                                       flowDoc, 
-                                                                      "Example Author", 
-                                                                      "Example Author",
+                                                                      "Syreren Eldatra Brisator", 
+                                                                      "Syreren Eldatra Brisator",
                                                                       flowDoc.PageHeight, 
                                                                       flowDoc.PageWidth);
 
@@ -408,7 +408,7 @@ namespace SelbeTix
                                     TextBox tmpPaper = new TextBox();
                                     TextBox tmpColor1 = new TextBox();
                                     TextBox tmpColor2 = new TextBox();
-                                    Microsoft.Win32.RegistryKey baseSubKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\" + "SelbeTix");
+                                    Microsoft.Win32.RegistryKey baseSubKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\" + "SelbeTix");
                                     if (baseSubKey == null) return;
                                     tmpPaper.Text = baseSubKey.GetValue("Paper", "A4") as string;
                                     tmpColor1.Text = baseSubKey.GetValue("Color1", "#FFF") as string;
@@ -437,7 +437,7 @@ namespace SelbeTix
                                         TextBox tmpPaper = new TextBox();
                                         TextBox tmpColor1 = new TextBox();
                                         TextBox tmpColor2 = new TextBox();
-                                        Microsoft.Win32.RegistryKey baseSubKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Example Author\" + "SelbeTix");
+                                        Microsoft.Win32.RegistryKey baseSubKey = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\" + "SelbeTix");
                                         if (baseSubKey == null) return;
                                         tmpPaper.Text = baseSubKey.GetValue("Paper", "A4") as string;
                                         tmpColor1.Text = baseSubKey.GetValue("Color1", "#FFF") as string;
@@ -446,7 +446,7 @@ namespace SelbeTix
 
                                         System.Windows.Documents.IDocumentPaginatorSource idOrig = flowDoc;
 
-                                        HeaderFooterDocumentPaginator hfDocPag = new HeaderFooterDocumentPaginator(idOrig.DocumentPaginator, flowDoc, "Example Author", "Example Author", flowDoc.PageHeight, flowDoc.PageWidth);
+                                        HeaderFooterDocumentPaginator hfDocPag = new HeaderFooterDocumentPaginator(idOrig.DocumentPaginator, flowDoc, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", flowDoc.PageHeight, flowDoc.PageWidth);
 
                                         printDlg = new System.Windows.Controls.PrintDialog();
                                         if (printDlg.ShowDialog() == true)

@@ -66,7 +66,7 @@ namespace SelbeTix
                         TextBox color2TB = new TextBox();
                         // CreateSubKey opens the key when it already exists and creates it
                         // otherwise, so the first run still gets a key to read the defaults from.
-                        RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+                        RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                         if (Key == null)
                         {
                             return;
@@ -102,7 +102,7 @@ namespace SelbeTix
                         TextBox colorTB = new TextBox();
                         TextBox color1TB = new TextBox();
                         TextBox color2TB = new TextBox();
-                        RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+                        RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                         if (Key == null)
                         {
                             return;
@@ -123,7 +123,7 @@ namespace SelbeTix
                 // apart.
                 flowDoc.ColumnRuleWidth = 0.5;
                 flowDoc.ColumnGap = 26;
-                RegistryKey columnKey = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+                RegistryKey columnKey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                 if (columnKey == null)
                 {
                     return;
@@ -215,7 +215,7 @@ namespace SelbeTix
                 // size follows the paper chosen in the preview.
                 HeaderFooterDocumentPaginator paginatorSource1
                     = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)documentPage).DocumentPaginator,
-                    documentPage, "Example Author", "Example Author", documentPage.PageHeight, documentPage.PageWidth);
+                    documentPage, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", documentPage.PageHeight, documentPage.PageWidth);
 
                 PrintDialog printDialog = new PrintDialog();
                 // ShowDialog returns a nullable bool; only an explicit true, meaning the user
@@ -267,7 +267,7 @@ namespace SelbeTix
                         = XamlReader.Load(memoryStream, parserContext) as FlowDocument;
                     HeaderFooterDocumentPaginator paginatorSource1
                         = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)documentPage).DocumentPaginator,
-                        documentPage, "Example Author", "Example Author", documentPage.PageHeight, documentPage.PageWidth);
+                        documentPage, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", documentPage.PageHeight, documentPage.PageWidth);
                     // FileMode.Create overwrites an existing file of the same name.
                     using (FileStream fileStream = new FileStream(saveDlg.FileName, FileMode.Create, FileAccess.ReadWrite, FileShare.Write))
                     using (Package package = Package.Open(fileStream, FileMode.Create, FileAccess.ReadWrite))
@@ -306,7 +306,7 @@ namespace SelbeTix
                                 = XamlReader.Load(memoryStream, parserContext) as FlowDocument;
                             HeaderFooterDocumentPaginator paginatorSource1
                                 = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)documentPage).DocumentPaginator,
-                                documentPage, "Example Author", "Example Author", documentPage.PageHeight, documentPage.PageWidth);
+                                documentPage, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", documentPage.PageHeight, documentPage.PageWidth);
 
                             PrintDialog printDialog = new PrintDialog();
                             if (printDialog.ShowDialog() == true)
@@ -329,7 +329,7 @@ namespace SelbeTix
         /// </summary>
         private void SaveSettingsToRegistry()
         {
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (Key == null)
             {
                 return;
@@ -345,7 +345,7 @@ namespace SelbeTix
        private void LoadSettingFromRegistry()
         {
             TextBox vTextBox = new TextBox();
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (Key == null)
             {
                 return;
@@ -425,7 +425,7 @@ namespace SelbeTix
             // Widths are parsed with en-US so a value stored with a decimal point reads back
             // correctly under cultures that use a comma.
             CultureInfo culInfo1 = new CultureInfo("en-US");
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (Key == null)
             {
                 return;
@@ -698,7 +698,7 @@ namespace SelbeTix
         private void SelectFlowPaper(TextBox box, TextBox iBox1, TextBox iBox2)
         {
             TextBox orientationTB = new TextBox();
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (Key == null)
             {
                 return;
@@ -1611,7 +1611,7 @@ namespace SelbeTix
             TextBox marginBottom = new TextBox();
             TextBox marginRight = new TextBox();
             TextBox marginLeft = new TextBox();
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (Key == null)
             {
                 return;
@@ -1642,7 +1642,7 @@ namespace SelbeTix
         private void SelectRichFlowPaper(TextBox box, TextBox iBox1, TextBox iBox2)
         {
             TextBox orientationTB = new TextBox();
-            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+            RegistryKey Key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (Key == null)
             {
                 return;
@@ -2689,7 +2689,7 @@ namespace SelbeTix
                 = XamlReader.Load(memoryStream, parserContext) as FlowDocument;
             HeaderFooterDocumentPaginator paginatorSource
                 = new HeaderFooterDocumentPaginator(((IDocumentPaginatorSource)documentPage).DocumentPaginator,
-                documentPage, "Example Author", "Example Author", documentPage.PageHeight, documentPage.PageWidth);
+                documentPage, "Syreren Eldatra Brisator", "Syreren Eldatra Brisator", documentPage.PageHeight, documentPage.PageWidth);
             // The paginator includes the header and footer, so this route writes the same pages as
             // direct XPS saving.
             sw.Write(paginatorSource, null);

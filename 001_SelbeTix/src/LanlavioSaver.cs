@@ -172,7 +172,7 @@ namespace SelbeTix
 			try {
 				TextBox color1 = new TextBox ();
 				TextBox color2 = new TextBox ();
-				RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+				RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
 				if (key == null) {return;}
 				color1.Text = (string)key.GetValue("Color1","#FFF");
 				color2.Text = (string)key.GetValue("Color2","#3880");
@@ -195,7 +195,7 @@ namespace SelbeTix
 				TextBox txtPaper = new TextBox ();
 				TextBox color1 = new TextBox ();
 				TextBox color2 = new TextBox ();
-				RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Example Author\\SelbeTix");
+				RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
 				if (key == null) {return;}
 				txtPaper.Text = (string)key.GetValue("Paper", "A4");
 				color1.Text = (string)key.GetValue("Color1","#FFF");
@@ -288,8 +288,8 @@ namespace SelbeTix
 			_thisApp.editor.ResetMedia();
 			HeaderFooterDocumentPaginator hfPaginator = new HeaderFooterDocumentPaginator(
 				((IDocumentPaginatorSource)flowDocument).DocumentPaginator, flowDocument,
-				"Example Author",
-				"Example Author",
+				"Syreren Eldatra Brisator",
+				"Syreren Eldatra Brisator",
 				flowDocument.PageHeight, flowDocument.PageWidth);
 			serializerWriter.Write(hfPaginator, null);
 			stream.Close();

@@ -29,7 +29,7 @@ namespace SelbeTix
             System.Windows.Controls.TextBox orientTxtBox = new System.Windows.Controls.TextBox();
             // CreateSubKey creates the key when it is absent, so on a first run no values exist
             // and the defaults given to GetValue apply. GetDocumentMargin opens the same path.
-            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (key == null)
                 return;
             // With no saved orientation the page is portrait. The cast needs the stored value to
@@ -1215,7 +1215,7 @@ namespace SelbeTix
 
             // Opens the same key as SelectXpsPaper. When the key is missing it is created, so the
             // "96" defaults apply.
-            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (key == null)
                 return;
                      

@@ -30,7 +30,7 @@ namespace SelbeTix
 
             // CreateSubKey opens the key or creates it, so on a first run the orientation falls
             // back to "Portrait". If the key comes back null, no size is set at all.
-            RegistryKey key2 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Sample Publisher\\SelbeTix");
+            RegistryKey key2 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (key2 == null)
             {
                 return;
@@ -1028,7 +1028,7 @@ namespace SelbeTix
 
             // CreateSubKey opens the key or creates it when missing, so a first run still gets a
             // key and the defaults below. If it returns null, the margins are left as they were.
-            RegistryKey key2 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Sample Publisher\\SelbeTix");
+            RegistryKey key2 = Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (key2 == null)
             {
                 return;

@@ -58,7 +58,7 @@ namespace SelbeTix
 
                 // CreateSubKey opens the key, or creates it if absent. Every handler in this
                 // dialog uses the same path, so all settings share one key.
-                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                 if (rkey == null)
                     return;
 
@@ -338,7 +338,7 @@ namespace SelbeTix
         {
             try
             {
-                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                 if (rkey == null)
                     return;
 
@@ -387,7 +387,7 @@ namespace SelbeTix
                 TextBox tb1 = new TextBox();
                 TextBox tb2 = new TextBox();
 
-                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                 if (rkey == null)
                     return;
 
@@ -499,7 +499,7 @@ namespace SelbeTix
                 TextBox tb1 = new TextBox();
                 TextBox tb2 = new TextBox();
 
-                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+                RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
                 if (rkey == null)
                     return;
 
@@ -541,7 +541,7 @@ namespace SelbeTix
                     rkey.SetValue("Color2R", val, RegistryValueKind.String);
 
                     tb1.Text = (string)rkey.GetValue("Color1R", "#FFF");
-                    tb2.Text = (string)rkey.GetValue("Color2R", "#3800");
+                    tb2.Text = (string)rkey.GetValue("Color2R", "#3880");
 
                     Color GradientBrushColor1 = (Color)ColorConverter.ConvertFromString(tb1.Text);
                     Color GradientBrushColor2 = (Color)ColorConverter.ConvertFromString(tb2.Text);
@@ -604,7 +604,7 @@ namespace SelbeTix
                 (ComboBoxItem)someBox.SelectedValue;
             string val = (string)someBoxItem.Tag;
 
-            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (rkey == null)
                 return;
 
@@ -642,7 +642,7 @@ namespace SelbeTix
                 (ComboBoxItem)someBox.SelectedValue;
             string val = (string)someBoxItem.Tag;
 
-            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (rkey == null)
                 return;
 
@@ -680,7 +680,7 @@ namespace SelbeTix
                 (ComboBoxItem)someBox.SelectedValue;
             string val = (string)someBoxItem.Tag;
 
-            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (rkey == null)
                 return;
 
@@ -716,7 +716,7 @@ namespace SelbeTix
                 (ComboBoxItem)someBox.SelectedValue;
             string val = (string)someBoxItem.Tag;
 
-            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (rkey == null)
                 return;
 
@@ -753,7 +753,7 @@ namespace SelbeTix
                 (ComboBoxItem)someBox.SelectedValue;
             string val = (string)someBoxItem.Tag;
 
-            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Example Vendor\\SelbeTix");
+            RegistryKey rkey = Registry.CurrentUser.CreateSubKey("Software\\Syreren Eldatra Brisator\\SelbeTix");
             if (rkey == null)
                 return;
 
