@@ -107,7 +107,7 @@ namespace SelbeTix
 
             // The selected index is saved to the registry on every change, so LoadSettings can
             // restore the same entry next session.
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("iTabelBorder", tabelBorderBox.SelectedIndex, RegistryValueKind.DWord);
 
@@ -124,7 +124,7 @@ namespace SelbeTix
             ComboBoxItem backgroundItem = (ComboBoxItem)colorComboBox.SelectedValue;
             string backgroundColor = (string)backgroundItem.Tag;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("iHeadingBack", this.headingBackBox.SelectedIndex, RegistryValueKind.DWord);
 
@@ -139,7 +139,7 @@ namespace SelbeTix
             ComboBoxItem backgroundItem = (ComboBoxItem)colorComboBox.SelectedValue;
             string backgroundColor = (string)backgroundItem.Tag;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("iHeadingFore", this.headingForeBox.SelectedIndex, RegistryValueKind.DWord);
 
@@ -196,7 +196,7 @@ namespace SelbeTix
 
             // CreateSubKey opens the key, creating it on first run, so a missing key falls through
             // to the defaults given with GetValue.
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
 
             // The values were written as DWord, so they come back boxed as int and the cast holds.
@@ -224,7 +224,7 @@ namespace SelbeTix
             ComboBoxItem backgroundItem = (ComboBoxItem)colorComboBox.SelectedValue;
             string backgroundColor = (string)backgroundItem.Tag;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("hfBackground", this.hfBackBox.SelectedIndex, RegistryValueKind.DWord);
 
@@ -238,7 +238,7 @@ namespace SelbeTix
             ComboBoxItem backgroundItem = (ComboBoxItem)colorComboBox.SelectedValue;
             string backgroundColor = (string)backgroundItem.Tag;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("cellBack1", cellBackBox1.SelectedIndex, RegistryValueKind.DWord);
 
@@ -252,7 +252,7 @@ namespace SelbeTix
             ComboBoxItem backgroundItem = (ComboBoxItem)colorComboBox.SelectedValue;
             string backgroundColor = (string)backgroundItem.Tag;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("cellBack2", cellBackBox2.SelectedIndex, RegistryValueKind.DWord);
 
@@ -266,7 +266,7 @@ namespace SelbeTix
             ComboBoxItem backgroundItem = (ComboBoxItem)colorComboBox.SelectedValue;
             string backgroundColor = (string)backgroundItem.Tag;
 
-            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\ValleLix\SelbeTix");
+            RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\SelbeTix");
             if (key == null) { return; }
             key.SetValue("cellBack3", cellBackBox3.SelectedIndex, RegistryValueKind.DWord);
 

@@ -325,6 +325,7 @@ break;
 }
 private void columnChanged(object sender, SelectionChangedEventArgs e)
 {
+if (flowDoc == null) return;
 System.Globalization.CultureInfo culture = new System.Globalization.CultureInfo("en-US");
 RegistryKey rkey = Registry.CurrentUser.CreateSubKey(@"Software\Syreren Eldatra Brisator\EvbeRio");
 if (rkey == null) return;
@@ -517,6 +518,7 @@ _optimalMenu.IsChecked = true;
 /// </summary>
 private void ColumnBrushChanged(object sender, SelectionChangedEventArgs e)
 {
+if (flowDoc == null) return;
 try
 {
 ComboBox cbox = (ComboBox)sender;

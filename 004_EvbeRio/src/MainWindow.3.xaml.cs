@@ -693,10 +693,10 @@ namespace EvbeRio
                 key.SetValue("Color1", tag, RegistryValueKind.String);
 
                 ComboBoxItem currentSelectedTopColor = (ComboBoxItem)(colorTopBox.SelectedValue);
-                string topColor = (string)currentSelectedTopColor.Tag;
+                string topColor = currentSelectedTopColor == null ? "#FFF" : (string)currentSelectedTopColor.Tag;
 
                 ComboBoxItem currentSelectedBottomColor = (ComboBoxItem)(colorBottomBox.SelectedValue);
-                string bottomColor = (string)currentSelectedBottomColor.Tag;
+                string bottomColor = currentSelectedBottomColor == null ? "#3880" : (string)currentSelectedBottomColor.Tag;
 
                 Color color1 = (Color)ColorConverter.ConvertFromString(topColor);
                 Color color2 = (Color)ColorConverter.ConvertFromString(bottomColor);
@@ -744,10 +744,10 @@ namespace EvbeRio
                 key.SetValue("Color2", tag, RegistryValueKind.String);
 
                 ComboBoxItem currentSelectedTopColor = (ComboBoxItem)(colorTopBox.SelectedValue);
-                string topColor = (string)currentSelectedTopColor.Tag;
+                string topColor = currentSelectedTopColor == null ? "#FFF" : (string)currentSelectedTopColor.Tag;
 
                 ComboBoxItem currentSelectedBottomColor = (ComboBoxItem)(colorBottomBox.SelectedValue);
-                string bottomColor = (string)currentSelectedBottomColor.Tag;
+                string bottomColor = currentSelectedBottomColor == null ? "#3880" : (string)currentSelectedBottomColor.Tag;
 
                 Color color1 = (Color)ColorConverter.ConvertFromString(topColor);
                 Color color2 = (Color)ColorConverter.ConvertFromString(bottomColor);
