@@ -765,6 +765,7 @@ namespace SelbeTix
             {
                 return;
             }
+            checkSerialCommand();
             // FontFamily is fully qualified to avoid any clash with the Windows Forms font types.
             foreach (System.Windows.Media.FontFamily f in Fonts.SystemFontFamilies)
             {
