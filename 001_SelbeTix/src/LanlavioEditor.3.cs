@@ -394,12 +394,11 @@ namespace SelbeTix
                     keyCreator.SetValue("Color1R", tag, RegistryValueKind.String);
                 }
                 // Unlike the text-box branches, this one reads both colours straight from the two
-                // combo boxes. It is not wrapped in try, so a box with no selection makes the cast
-                // or the Tag access throw out of the handler.
+                // combo boxes; a box with no selection yet gives its default colour.
                 var item1 = (ComboBoxItem)colorTopBox.SelectedValue;
-                string strCol1 = (string)item1.Tag;
+                string strCol1 = item1 == null ? "#FFF" : (string)item1.Tag;
                 var item2 = (ComboBoxItem)colorBottomBox.SelectedValue;
-                string strCol2 = (string)item2.Tag;
+                string strCol2 = item2 == null ? "#3880" : (string)item2.Tag;
                 Color cl1 = (Color)ColorConverter.ConvertFromString(strCol1);
                 Color cl2 = (Color)ColorConverter.ConvertFromString(strCol2);
                 if ((bool)_styleOneMenu.IsChecked)
@@ -537,9 +536,9 @@ namespace SelbeTix
                     keyCreator.SetValue("Color2R", tag, RegistryValueKind.String);
                 }
                 var item1 = (ComboBoxItem)colorTopBox.SelectedValue;
-                string strCol1 = (string)item1.Tag;
+                string strCol1 = item1 == null ? "#FFF" : (string)item1.Tag;
                 var item2 = (ComboBoxItem)colorBottomBox.SelectedValue;
-                string strCol2 = (string)item2.Tag;
+                string strCol2 = item2 == null ? "#3880" : (string)item2.Tag;
                 Color cl1 = (Color)ColorConverter.ConvertFromString(strCol1);
                 Color cl2 = (Color)ColorConverter.ConvertFromString(strCol2);
                 if ((bool)_styleOneMenu.IsChecked)

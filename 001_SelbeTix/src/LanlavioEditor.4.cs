@@ -597,6 +597,7 @@ namespace SelbeTix
 
         void DoTableCommand6(object sender, ExecutedRoutedEventArgs e)
         {
+            _lanlavioTable.GetTable6(_table1, _richTextBox, "6", "11", "Maroon", "SaddleBrown", "White");
         }
 
         void DoTableCommand7(object sender, ExecutedRoutedEventArgs e)

@@ -279,12 +279,16 @@ namespace SelbeTix
         {
             if (textBoxHostingPanel.Children.Contains(_docReader))
                 _docReader.PreviousPage();
+            else if (textBoxHostingPanel.Children.Contains(_docViewer))
+                _docViewer.PreviousPage();
         }
 
         private void DoNextCommand(object sender, ExecutedRoutedEventArgs e)
         {
             if (textBoxHostingPanel.Children.Contains(_docReader))
                 _docReader.NextPage();
+            else if (textBoxHostingPanel.Children.Contains(_docViewer))
+                _docViewer.NextPage();
         }
 
         // Save a "plain text mode" document usually with a *.txt extension.

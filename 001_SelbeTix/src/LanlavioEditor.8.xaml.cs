@@ -1,7 +1,9 @@
+using System;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
+using System.Windows.Documents;
 namespace SelbeTix
 {
 	public partial class LanlavioEditor : Window
@@ -162,18 +164,27 @@ namespace SelbeTix
 
 		/// <summary>
 		/// Builds the window in code. Event hookups, command bindings and the content tree are all
-		/// set up here, and Content is replaced by the new root.
+		/// set up here, and Content is replaced by the new root. BeginInit and EndInit frame it as
+		/// the XAML parser would, so Initialized (WindowInitialized) fires at EndInit.
 		/// </summary>
 		public void InitializeComponent()
 		{
+			BeginInit();
+			// The elements that the inserts take with Resources["..."] (grids, buttons, players,
+			// sliders, ink canvases), shared with the reader.
+			Resources.MergedDictionaries.Add((ResourceDictionary)Application.LoadComponent(new Uri("/EvbeRio;component/ElementResources.xaml", UriKind.Relative)));
+
 			_mainWindow = this;
 			_mainWindow.Activated += WindowActivated;
 			_mainWindow.Loaded += WindowLoaded;
 			_mainWindow.Closing += WindowClosing;
 			_mainWindow.Closed += WindowClosed;
 			_mainWindow.SizeChanged += UpdateSizeCommand;
-			_mainWindow.AddHandler(DragDrop.DropEvent, new DragEventHandler(WindowDrop));
-			_mainWindow.AddHandler(DragDrop.DragEnterEvent, new DragEventHandler(WindowDragEnter));
+			// A text box handles drags itself and refuses a file (no drop effect), so the window
+			// also takes the handled events and offers the file drop again while it moves.
+			_mainWindow.AddHandler(DragDrop.DropEvent, new DragEventHandler(WindowDrop), true);
+			_mainWindow.AddHandler(DragDrop.DragEnterEvent, new DragEventHandler(WindowDragEnter), true);
+			_mainWindow.AddHandler(DragDrop.DragOverEvent, new DragEventHandler(WindowDragEnter), true);
 			_mainWindow.Initialized += WindowInitialized;
 
 			BindCommands();
@@ -183,212 +194,214 @@ namespace SelbeTix
 			root.Children.Add(BuildToolBars());
 			root.Children.Add(BuildHostingPanel());
 			Content = root;
+
+			EndInit();
 		}
 
 		/// <summary>
 		/// Registers every editor action as a command binding on the window. Routed commands look
 		/// for bindings along the element tree, so one binding here covers commands raised from any
-		/// element inside the window.
+		/// element inside the window. Each binding is made for the static command (LanlavioEditor.7.cs)
+		/// or the standard command that the menus, buttons, keys and context menus raise.
 		/// </summary>
 		private void BindCommands()
 		{
-			AddCommand("New", DoNewCommand);
-			AddCommand("Save", DoSaveCommand);
-			AddCommand("Open", DoOpenCommand);
-			AddCommand("Help", DoHelpCommand);
-			AddCommand("Print", DoPrintCommand);
-			AddCommand("Delete", DoDeleteCommand, CanExecuteDeleteCommand);
-			AddCommand("SaveAs", DoSaveAsCommand);
-			AddCommand("SelectAll", DoSelectAllCommand);
+			AddCommand(ApplicationCommands.New, DoNewCommand);
+			AddCommand(ApplicationCommands.Save, DoSaveCommand);
+			AddCommand(ApplicationCommands.Open, DoOpenCommand);
+			AddCommand(ApplicationCommands.Help, DoHelpCommand);
+			AddCommand(ApplicationCommands.Print, DoPrintCommand);
+			AddCommand(ApplicationCommands.Delete, DoDeleteCommand, CanExecuteDeleteCommand);
+			AddCommand(ApplicationCommands.SaveAs, DoSaveAsCommand);
+			AddCommand(ApplicationCommands.SelectAll, DoSelectAllCommand);
 			// Find and FindNext share one CanExecute handler, so both are enabled and disabled
 			// together.
-			AddCommand("Find", DoFindCommand, CanExecuteFindCommand);
-			AddCommand("FindNext", DoFindNextCommand, CanExecuteFindCommand);
-			AddCommand("Replace", DoReplaceCommand);
-			AddCommand("Goto", DoGotoCommand);
-			AddCommand("TimeDate", DoTimeDateCommand);
-			AddCommand("EscapeToC", DoEscapeToCCommand);
-			AddCommand("EscapeToXml", DoEscapeToXmlCommand);
-			AddCommand("PageSetup", DoPageSetupCommand);
-			AddCommand("Exit", DoExitCommand);
-			AddCommand("WordWrap", DoWordWrapCommand);
-			AddCommand("Font", DoFontCommand);
-			AddCommand("ShowStatusBar", DoShowStatusBarCommand);
-			AddCommand("ShowHeaderFooter", DoShowHeaderFooterCommand);
-			AddCommand("FileAssociations", DoFileAssociationsCommand);
-			AddCommand("About", DoAboutCommand);
-			AddCommand("SpellCheck", DoSpellCheckCommand);
-			AddCommand("RichTextMode", DoRichTextModeCommand);
-			AddCommand("RightToLeftRead", DoRightToLeftReadCommand);
-			AddCommand("Thumbnails", DoThumbnailsCommand);
-			AddCommand("Previous", DoPreviousCommand);
-			AddCommand("Next", DoNextCommand);
-			AddCommand("Signature", DoSignatureCommand);
-			AddCommand("Property", DoPropertyCommand);
-			AddCommand("BeginSpeech", DoBeginSpeechCommand);
-			AddCommand("PauseSpeech", DoPauseSpeechCommand);
-			AddCommand("ResumeSpeech", DoResumeSpeechCommand);
-			AddCommand("StopSpeech", DoStopSpeechCommand);
-			AddCommand("IncreaseVolume", DoIncreaseVolume);
-			AddCommand("DecreaseVolume", DoDecreaseVolume);
-			AddCommand("IncreaseSpeed", DoIncreaseSpeed);
-			AddCommand("DecreaseSpeed", DoDecreaseSpeed);
-			AddCommand("SaveSpeech", DoSaveSpeech);
-			AddCommand("Preview", DoPreviewCommand);
-			AddCommand("Bold", DoBoldCommand);
-			AddCommand("Italic", DoItalicCommand);
-			AddCommand("AlignLeft", DoAlignLeftCommand);
-			AddCommand("AlignCenter", DoAlignCenterCommand);
-			AddCommand("AlignRight", DoAlignRightCommand);
-			AddCommand("AlignJustify", DoAlignJustifyCommand);
-			AddCommand("ShowColBrush", DoShowColBrushCommand);
-			AddCommand("Hyphenation", DoHyphenationCommand);
-			AddCommand("OptimalPar", DoOptimalParCommand);
-			AddCommand("IncreaseFontSize", DoIncreaseFontSizeCommand);
-			AddCommand("DecreaseFontSize", DoDecreaseFontSizeCommand);
-			AddCommand("Play", DoPlayCommand);
-			AddCommand("Pause", DoPauseCommand);
-			AddCommand("Image1", DoImageCommand1);
-			AddCommand("Image2", DoImageCommand2);
-			AddCommand("Media", DoMediaCommand);
-			AddCommand("CheckBox", DoCheckBoxCommand);
-			AddCommand("Ink1", DoInkCommand1);
-			AddCommand("Ink2", DoInkCommand2);
-			AddCommand("Text1", DoTextCommand1);
-			AddCommand("Text2", DoTextCommand2);
-			AddCommand("Block", DoBlockCommand);
-			AddCommand("BackImage", DoBackImageCommand);
-			AddCommand("BackVideo", DoBackVideoCommand);
-			AddCommand("Table1", DoTableCommand1);
-			AddCommand("Table2", DoTableCommand2);
-			AddCommand("Table3", DoTableCommand3);
-			AddCommand("Table4", DoTableCommand4);
-			AddCommand("Table5", DoTableCommand5);
-			AddCommand("Table6", DoTableCommand6);
-			AddCommand("Table7", DoTableCommand7);
-			AddCommand("Table8", DoTableCommand8);
-			AddCommand("Table9", DoTableCommand9);
-			AddCommand("Table10", DoTableCommand10);
-			AddCommand("Table11", DoTableCommand11);
-			AddCommand("Table12", DoTableCommand12);
-			AddCommand("CustomTable", DoCustomTableCommand);
-			AddCommand("PrintFigureLeft1", DoPrintFigureLeftCommand1);
-			AddCommand("PrintFigureCenter1", DoPrintFigureCenterCommand1);
-			AddCommand("PrintFigureRight1", DoPrintFigureRightCommand1);
-			AddCommand("PrintFigureLeft2", DoPrintFigureLeftCommand2);
-			AddCommand("PrintFigureCenter2", DoPrintFigureCenterCommand2);
-			AddCommand("PrintFigureRight2", DoPrintFigureRightCommand2);
-			AddCommand("PrintFigureLeft3", DoPrintFigureLeftCommand3);
-			AddCommand("PrintFigureCenter3", DoPrintFigureCenterCommand3);
-			AddCommand("PrintFigureRight3", DoPrintFigureRightCommand3);
-			AddCommand("ViewFigureLeft1", DoViewFigureLeftCommand1);
-			AddCommand("ViewFigureCenter1", DoViewFigureCenterCommand1);
-			AddCommand("ViewFigureRight1", DoViewFigureRightCommand1);
-			AddCommand("ViewFigureLeft2", DoViewFigureLeftCommand2);
-			AddCommand("ViewFigureCenter2", DoViewFigureCenterCommand2);
-			AddCommand("ViewFigureRight2", DoViewFigureRightCommand2);
-			AddCommand("ViewFigureLeft3", DoViewFigureLeftCommand3);
-			AddCommand("ViewFigureCenter3", DoViewFigureCenterCommand3);
-			AddCommand("ViewFigureRight3", DoViewFigureRightCommand3);
-			AddCommand("Floater", DoFloaterCommand);
-			AddCommand("TabInk1", DoTabInkCommand1);
-			AddCommand("TabInk2", DoTabInkCommand2);
-			AddCommand("TabInk3", DoTabInkCommand3);
-			AddCommand("TabInk4", DoTabInkCommand4);
-			AddCommand("TabInk5", DoTabInkCommand5);
-			AddCommand("TabInk6", DoTabInkCommand6);
-			AddCommand("TabRich1", DoTabRichCommand1);
-			AddCommand("TabRich2", DoTabRichCommand2);
-			AddCommand("TabRich3", DoTabRichCommand3);
-			AddCommand("TabRich4", DoTabRichCommand4);
-			AddCommand("TabRich5", DoTabRichCommand5);
-			AddCommand("TabRich6", DoTabRichCommand6);
-			AddCommand("TabImage1", DoTabImageCommand1);
-			AddCommand("TabImage2", DoTabImageCommand2);
-			AddCommand("TabImage3", DoTabImageCommand3);
-			AddCommand("TabImage4", DoTabImageCommand4);
-			AddCommand("TabImage5", DoTabImageCommand5);
-			AddCommand("TabImage6", DoTabImageCommand6);
-			AddCommand("TabMedia1", DoTabMediaCommand1);
-			AddCommand("TabMedia2", DoTabMediaCommand2);
-			AddCommand("TabMedia3", DoTabMediaCommand3);
-			AddCommand("TabMedia4", DoTabMediaCommand4);
-			AddCommand("TabMedia5", DoTabMediaCommand5);
-			AddCommand("TabMedia6", DoTabMediaCommand6);
-			AddCommand("AllOne", DoAllOneCommand);
-			AddCommand("InkText", DoInkTextCommand);
-			AddCommand("InkImage", DoInkImageCommand);
-			AddCommand("InkMedia", DoInkMediaCommand);
-			AddCommand("TextInk", DoTextInkCommand);
-			AddCommand("TextImage", DoTextImageCommand);
-			AddCommand("TextMedia", DoTextMediaCommand);
-			AddCommand("ImageInk", DoImageInkCommand);
-			AddCommand("ImageText", DoImageTextCommand);
-			AddCommand("ImageMedia", DoImageMediaCommand);
-			AddCommand("MediaInk", DoMediaInkCommand);
-			AddCommand("MediaText", DoMediaTextCommand);
-			AddCommand("MediaImage", DoMediaImageCommand);
-			AddCommand("ExpImage", DoExpImageCommand);
-			AddCommand("ExpMedia", DoExpMediaCommand);
-			AddCommand("ExpInk", DoExpInkCommand);
-			AddCommand("ExpText", DoExpTextCommand);
-			AddCommand("ExpTabInk1", DoExpTabInkCommand1);
-			AddCommand("ExpTabInk2", DoExpTabInkCommand2);
-			AddCommand("ExpTabInk3", DoExpTabInkCommand3);
-			AddCommand("ExpTabInk4", DoExpTabInkCommand4);
-			AddCommand("ExpTabInk5", DoExpTabInkCommand5);
-			AddCommand("ExpTabInk6", DoExpTabInkCommand6);
-			AddCommand("ExpTabRich1", DoExpTabRichCommand1);
-			AddCommand("ExpTabRich2", DoExpTabRichCommand2);
-			AddCommand("ExpTabRich3", DoExpTabRichCommand3);
-			AddCommand("ExpTabRich4", DoExpTabRichCommand4);
-			AddCommand("ExpTabRich5", DoExpTabRichCommand5);
-			AddCommand("ExpTabRich6", DoExpTabRichCommand6);
-			AddCommand("ExpTabImage1", DoExpTabImageCommand1);
-			AddCommand("ExpTabImage2", DoExpTabImageCommand2);
-			AddCommand("ExpTabImage3", DoExpTabImageCommand3);
-			AddCommand("ExpTabImage4", DoExpTabImageCommand4);
-			AddCommand("ExpTabImage5", DoExpTabImageCommand5);
-			AddCommand("ExpTabImage6", DoExpTabImageCommand6);
-			AddCommand("ExpTabMedia1", DoExpTabMediaCommand1);
-			AddCommand("ExpTabMedia2", DoExpTabMediaCommand2);
-			AddCommand("ExpTabMedia3", DoExpTabMediaCommand3);
-			AddCommand("ExpTabMedia4", DoExpTabMediaCommand4);
-			AddCommand("ExpTabMedia5", DoExpTabMediaCommand5);
-			AddCommand("ExpTabMedia6", DoExpTabMediaCommand6);
-			AddCommand("ExpAllOne", DoExpAllOneCommand);
-			AddCommand("ExpInkText", DoExpInkTextCommand);
-			AddCommand("ExpInkImage", DoExpInkImageCommand);
-			AddCommand("ExpInkMedia", DoExpInkMediaCommand);
-			AddCommand("ExpTextInk", DoExpTextInkCommand);
-			AddCommand("ExpTextImage", DoExpTextImageCommand);
-			AddCommand("ExpTextMedia", DoExpTextMediaCommand);
-			AddCommand("ExpImageInk", DoExpImageInkCommand);
-			AddCommand("ExpImageText", DoExpImageTextCommand);
-			AddCommand("ExpImageMedia", DoExpImageMediaCommand);
-			AddCommand("ExpMediaInk", DoExpMediaInkCommand);
-			AddCommand("ExpMediaText", DoExpMediaTextCommand);
-			AddCommand("ExpMediaImage", DoExpMediaImageCommand);
-			AddCommand("ChangeMediaStdr", DoChangeMediaStdr);
-			AddCommand("ChangeMediaTab", DoChangeMediaTab);
-			AddCommand("ChangeMediaInk", DoChangeMediaInk);
-			AddCommand("ChangeMediaText", DoChangeMediaText);
-			AddCommand("ChangeMediaImage", DoChangeMediaImage);
-			AddCommand("ChangeMediaAll", DoChangeMediaAll);
-			AddCommand("ChangeMediaExpStdr", DoChangeMediaExpStdr);
-			AddCommand("ChangeMediaExpTab", DoChangeMediaExpTab);
-			AddCommand("ChangeMediaExpInk", DoChangeMediaExpInk);
-			AddCommand("ChangeMediaExpText", DoChangeMediaExpText);
-			AddCommand("ChangeMediaExpImage", DoChangeMediaExpImage);
-			AddCommand("ChangeMediaExpAll", DoChangeMediaExpAll);
+			AddCommand(ApplicationCommands.Find, DoFindCommand, CanExecuteFindCommand);
+			AddCommand(FindNextCommand, DoFindNextCommand, CanExecuteFindCommand);
+			AddCommand(ApplicationCommands.Replace, DoReplaceCommand);
+			AddCommand(GotoCommand, DoGotoCommand);
+			AddCommand(DateTimeCommand, DoTimeDateCommand);
+			AddCommand(EscapeToCCommand, DoEscapeToCCommand);
+			AddCommand(EscapeToXmlCommand, DoEscapeToXmlCommand);
+			AddCommand(PageSetupCommand, DoPageSetupCommand);
+			AddCommand(ExitCommand, DoExitCommand);
+			AddCommand(WordWrapCommand, DoWordWrapCommand);
+			AddCommand(FontCommand, DoFontCommand);
+			AddCommand(ShowStatusBarCommand, DoShowStatusBarCommand);
+			AddCommand(ShowHeaderFooterCommand, DoShowHeaderFooterCommand);
+			AddCommand(FileAssociationsCommand, DoFileAssociationsCommand);
+			AddCommand(AboutCommand, DoAboutCommand);
+			AddCommand(SpellCheckCommand, DoSpellCheckCommand);
+			AddCommand(RichTextModeCommand, DoRichTextModeCommand);
+			AddCommand(RightToLeftReadCommand, DoRightToLeftReadCommand);
+			AddCommand(ThumbnailsCommand, DoThumbnailsCommand);
+			AddCommand(PreviousCommand, DoPreviousCommand);
+			AddCommand(NextCommand, DoNextCommand);
+			AddCommand(SignatureCommand, DoSignatureCommand);
+			AddCommand(PropertyCommand, DoPropertyCommand);
+			AddCommand(BeginSpeechCommand, DoBeginSpeechCommand);
+			AddCommand(PauseSpeechCommand, DoPauseSpeechCommand);
+			AddCommand(ResumeSpeechCommand, DoResumeSpeechCommand);
+			AddCommand(StopSpeechCommand, DoStopSpeechCommand);
+			AddCommand(IncreaseVolumeCommand, DoIncreaseVolume);
+			AddCommand(DecreaseVolumeCommand, DoDecreaseVolume);
+			AddCommand(IncreaseSpeedCommand, DoIncreaseSpeed);
+			AddCommand(DecreaseSpeedCommand, DoDecreaseSpeed);
+			AddCommand(SaveSpeechCommand, DoSaveSpeech);
+			AddCommand(ApplicationCommands.PrintPreview, DoPreviewCommand);
+			AddCommand(BoldCommand, DoBoldCommand);
+			AddCommand(ItalicCommand, DoItalicCommand);
+			AddCommand(AlignLeftCommand, DoAlignLeftCommand);
+			AddCommand(AlignCenterCommand, DoAlignCenterCommand);
+			AddCommand(AlignRightCommand, DoAlignRightCommand);
+			AddCommand(AlignJustifyCommand, DoAlignJustifyCommand);
+			AddCommand(ShowColBrushCommand, DoShowColBrushCommand);
+			AddCommand(HyphenationCommand, DoHyphenationCommand);
+			AddCommand(OptimalParCommand, DoOptimalParCommand);
+			AddCommand(IncreaseFontSizeCommand, DoIncreaseFontSizeCommand);
+			AddCommand(DecreaseFontSizeCommand, DoDecreaseFontSizeCommand);
+			AddCommand(PlayCommand, DoPlayCommand);
+			AddCommand(PauseCommand, DoPauseCommand);
+			AddCommand(ImageCommand1, DoImageCommand1);
+			AddCommand(ImageCommand2, DoImageCommand2);
+			AddCommand(MediaCommand, DoMediaCommand);
+			AddCommand(CheckBoxCommand, DoCheckBoxCommand);
+			AddCommand(InkCommand1, DoInkCommand1);
+			AddCommand(InkCommand2, DoInkCommand2);
+			AddCommand(TextCommand1, DoTextCommand1);
+			AddCommand(TextCommand2, DoTextCommand2);
+			AddCommand(BlockCommand, DoBlockCommand);
+			AddCommand(BackImageCommand, DoBackImageCommand);
+			AddCommand(BackVideoCommand, DoBackVideoCommand);
+			AddCommand(TableCommand1, DoTableCommand1);
+			AddCommand(TableCommand2, DoTableCommand2);
+			AddCommand(TableCommand3, DoTableCommand3);
+			AddCommand(TableCommand4, DoTableCommand4);
+			AddCommand(TableCommand5, DoTableCommand5);
+			AddCommand(TableCommand6, DoTableCommand6);
+			AddCommand(TableCommand7, DoTableCommand7);
+			AddCommand(TableCommand8, DoTableCommand8);
+			AddCommand(TableCommand9, DoTableCommand9);
+			AddCommand(TableCommand10, DoTableCommand10);
+			AddCommand(TableCommand11, DoTableCommand11);
+			AddCommand(TableCommand12, DoTableCommand12);
+			AddCommand(CustomTableCommand, DoCustomTableCommand);
+			AddCommand(PrintFigureLeftCommand1, DoPrintFigureLeftCommand1);
+			AddCommand(PrintFigureCenterCommand1, DoPrintFigureCenterCommand1);
+			AddCommand(PrintFigureRightCommand1, DoPrintFigureRightCommand1);
+			AddCommand(PrintFigureLeftCommand2, DoPrintFigureLeftCommand2);
+			AddCommand(PrintFigureCenterCommand2, DoPrintFigureCenterCommand2);
+			AddCommand(PrintFigureRightCommand2, DoPrintFigureRightCommand2);
+			AddCommand(PrintFigureLeftCommand3, DoPrintFigureLeftCommand3);
+			AddCommand(PrintFigureCenterCommand3, DoPrintFigureCenterCommand3);
+			AddCommand(PrintFigureRightCommand3, DoPrintFigureRightCommand3);
+			AddCommand(ViewFigureLeftCommand1, DoViewFigureLeftCommand1);
+			AddCommand(ViewFigureCenterCommand1, DoViewFigureCenterCommand1);
+			AddCommand(ViewFigureRightCommand1, DoViewFigureRightCommand1);
+			AddCommand(ViewFigureLeftCommand2, DoViewFigureLeftCommand2);
+			AddCommand(ViewFigureCenterCommand2, DoViewFigureCenterCommand2);
+			AddCommand(ViewFigureRightCommand2, DoViewFigureRightCommand2);
+			AddCommand(ViewFigureLeftCommand3, DoViewFigureLeftCommand3);
+			AddCommand(ViewFigureCenterCommand3, DoViewFigureCenterCommand3);
+			AddCommand(ViewFigureRightCommand3, DoViewFigureRightCommand3);
+			AddCommand(FloaterCommand, DoFloaterCommand);
+			AddCommand(TabInkCommand1, DoTabInkCommand1);
+			AddCommand(TabInkCommand2, DoTabInkCommand2);
+			AddCommand(TabInkCommand3, DoTabInkCommand3);
+			AddCommand(TabInkCommand4, DoTabInkCommand4);
+			AddCommand(TabInkCommand5, DoTabInkCommand5);
+			AddCommand(TabInkCommand6, DoTabInkCommand6);
+			AddCommand(TabRichCommand1, DoTabRichCommand1);
+			AddCommand(TabRichCommand2, DoTabRichCommand2);
+			AddCommand(TabRichCommand3, DoTabRichCommand3);
+			AddCommand(TabRichCommand4, DoTabRichCommand4);
+			AddCommand(TabRichCommand5, DoTabRichCommand5);
+			AddCommand(TabRichCommand6, DoTabRichCommand6);
+			AddCommand(TabImageCommand1, DoTabImageCommand1);
+			AddCommand(TabImageCommand2, DoTabImageCommand2);
+			AddCommand(TabImageCommand3, DoTabImageCommand3);
+			AddCommand(TabImageCommand4, DoTabImageCommand4);
+			AddCommand(TabImageCommand5, DoTabImageCommand5);
+			AddCommand(TabImageCommand6, DoTabImageCommand6);
+			AddCommand(TabMediaCommand1, DoTabMediaCommand1);
+			AddCommand(TabMediaCommand2, DoTabMediaCommand2);
+			AddCommand(TabMediaCommand3, DoTabMediaCommand3);
+			AddCommand(TabMediaCommand4, DoTabMediaCommand4);
+			AddCommand(TabMediaCommand5, DoTabMediaCommand5);
+			AddCommand(TabMediaCommand6, DoTabMediaCommand6);
+			AddCommand(AllOneCommand, DoAllOneCommand);
+			AddCommand(InkTextCommand, DoInkTextCommand);
+			AddCommand(InkImageCommand, DoInkImageCommand);
+			AddCommand(InkMediaCommand, DoInkMediaCommand);
+			AddCommand(TextInkCommand, DoTextInkCommand);
+			AddCommand(TextImageCommand, DoTextImageCommand);
+			AddCommand(TextMediaCommand, DoTextMediaCommand);
+			AddCommand(ImageInkCommand, DoImageInkCommand);
+			AddCommand(ImageTextCommand, DoImageTextCommand);
+			AddCommand(ImageMediaCommand, DoImageMediaCommand);
+			AddCommand(MediaInkCommand, DoMediaInkCommand);
+			AddCommand(MediaTextCommand, DoMediaTextCommand);
+			AddCommand(MediaImageCommand, DoMediaImageCommand);
+			AddCommand(ExpImageCommand, DoExpImageCommand);
+			AddCommand(ExpMediaCommand, DoExpMediaCommand);
+			AddCommand(ExpInkCommand, DoExpInkCommand);
+			AddCommand(ExpTextCommand, DoExpTextCommand);
+			AddCommand(ExpTabInkCommand1, DoExpTabInkCommand1);
+			AddCommand(ExpTabInkCommand2, DoExpTabInkCommand2);
+			AddCommand(ExpTabInkCommand3, DoExpTabInkCommand3);
+			AddCommand(ExpTabInkCommand4, DoExpTabInkCommand4);
+			AddCommand(ExpTabInkCommand5, DoExpTabInkCommand5);
+			AddCommand(ExpTabInkCommand6, DoExpTabInkCommand6);
+			AddCommand(ExpTabRichCommand1, DoExpTabRichCommand1);
+			AddCommand(ExpTabRichCommand2, DoExpTabRichCommand2);
+			AddCommand(ExpTabRichCommand3, DoExpTabRichCommand3);
+			AddCommand(ExpTabRichCommand4, DoExpTabRichCommand4);
+			AddCommand(ExpTabRichCommand5, DoExpTabRichCommand5);
+			AddCommand(ExpTabRichCommand6, DoExpTabRichCommand6);
+			AddCommand(ExpTabImageCommand1, DoExpTabImageCommand1);
+			AddCommand(ExpTabImageCommand2, DoExpTabImageCommand2);
+			AddCommand(ExpTabImageCommand3, DoExpTabImageCommand3);
+			AddCommand(ExpTabImageCommand4, DoExpTabImageCommand4);
+			AddCommand(ExpTabImageCommand5, DoExpTabImageCommand5);
+			AddCommand(ExpTabImageCommand6, DoExpTabImageCommand6);
+			AddCommand(ExpTabMediaCommand1, DoExpTabMediaCommand1);
+			AddCommand(ExpTabMediaCommand2, DoExpTabMediaCommand2);
+			AddCommand(ExpTabMediaCommand3, DoExpTabMediaCommand3);
+			AddCommand(ExpTabMediaCommand4, DoExpTabMediaCommand4);
+			AddCommand(ExpTabMediaCommand5, DoExpTabMediaCommand5);
+			AddCommand(ExpTabMediaCommand6, DoExpTabMediaCommand6);
+			AddCommand(ExpAllOneCommand, DoExpAllOneCommand);
+			AddCommand(ExpInkTextCommand, DoExpInkTextCommand);
+			AddCommand(ExpInkImageCommand, DoExpInkImageCommand);
+			AddCommand(ExpInkMediaCommand, DoExpInkMediaCommand);
+			AddCommand(ExpTextInkCommand, DoExpTextInkCommand);
+			AddCommand(ExpTextImageCommand, DoExpTextImageCommand);
+			AddCommand(ExpTextMediaCommand, DoExpTextMediaCommand);
+			AddCommand(ExpImageInkCommand, DoExpImageInkCommand);
+			AddCommand(ExpImageTextCommand, DoExpImageTextCommand);
+			AddCommand(ExpImageMediaCommand, DoExpImageMediaCommand);
+			AddCommand(ExpMediaInkCommand, DoExpMediaInkCommand);
+			AddCommand(ExpMediaTextCommand, DoExpMediaTextCommand);
+			AddCommand(ExpMediaImageCommand, DoExpMediaImageCommand);
+			AddCommand(ChangeMediaStdr, DoChangeMediaStdr);
+			AddCommand(ChangeMediaTab, DoChangeMediaTab);
+			AddCommand(ChangeMediaInk, DoChangeMediaInk);
+			AddCommand(ChangeMediaText, DoChangeMediaText);
+			AddCommand(ChangeMediaImage, DoChangeMediaImage);
+			AddCommand(ChangeMediaAll, DoChangeMediaAll);
+			AddCommand(ChangeMediaExpStdr, DoChangeMediaExpStdr);
+			AddCommand(ChangeMediaExpTab, DoChangeMediaExpTab);
+			AddCommand(ChangeMediaExpInk, DoChangeMediaExpInk);
+			AddCommand(ChangeMediaExpText, DoChangeMediaExpText);
+			AddCommand(ChangeMediaExpImage, DoChangeMediaExpImage);
+			AddCommand(ChangeMediaExpAll, DoChangeMediaExpAll);
 		}
 
-		private void AddCommand(string name, ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute = null)
+		private void AddCommand(ICommand command, ExecutedRoutedEventHandler executed, CanExecuteRoutedEventHandler canExecute = null)
 		{
-			// Each call creates a new RoutedUICommand that is kept nowhere but in this binding, so
-			// the binding only answers that one instance. Calling this twice with the same name
-			// gives two separate commands, not one shared one.
-			CommandBinding binding = new CommandBinding(new RoutedUICommand(name, name, typeof(LanlavioEditor)));
+			// The binding answers exactly this command instance, wherever in the window it is
+			// raised.
+			CommandBinding binding = new CommandBinding(command);
 			binding.Executed += executed;
 			// With no CanExecute handler, WPF treats a binding that has an Executed handler as
 			// always executable. Only commands given a handler here can ever show as disabled.
@@ -400,24 +413,54 @@ namespace SelbeTix
 		}
 
 		/// <summary>
-		/// Creates an empty item and appends it to the parent. Menu order therefore follows call
-		/// order, so reordering calls reorders the visible menu.
+		/// Creates an item with its text and, where given, the command it raises, and appends it to
+		/// the parent. Menu order therefore follows call order, so reordering calls reorders the
+		/// visible menu.
 		/// </summary>
-		private static MenuItem AddItem(ItemsControl parent)
+		private static MenuItem AddItem(ItemsControl parent, object header, ICommand command = null)
 		{
 			MenuItem item = new MenuItem();
+			item.Header = header;
+			item.Command = command;
 			parent.Items.Add(item);
+			return item;
+		}
+
+		/// <summary>
+		/// A submenu of panels with one tab more per item, numbered from first.
+		/// </summary>
+		private static MenuItem AddTabsItem(ItemsControl parent, object header, int first, params ICommand[] commands)
+		{
+			MenuItem item = AddItem(parent, header);
+			for (int i = 0; i < commands.Length; i++)
+			{
+				AddItem(item, (first + i) + (first + i == 1 ? " Tab" : " Tabs"), commands[i]);
+			}
 			return item;
 		}
 
 		/// <summary>
 		/// Appends in call order, so toolbar button order follows the order of the calls below.
 		/// </summary>
-		private static Button AddButton(ToolBar toolBar)
+		private static Button AddButton(ToolBar toolBar, object content, ICommand command)
 		{
 			Button button = new Button();
+			button.Content = content;
+			button.Command = command;
 			toolBar.Items.Add(button);
 			return button;
+		}
+
+		/// <summary>
+		/// Adds one ComboBoxItem per Content/Tag pair; the colour handlers read the Tag string.
+		/// </summary>
+		private static ComboBox AddComboItems(ComboBox box, params string[] contentAndTags)
+		{
+			for (int i = 0; i < contentAndTags.Length; i += 2)
+			{
+				box.Items.Add(new ComboBoxItem { Content = contentAndTags[i], Tag = contentAndTags[i + 1] });
+			}
+			return box;
 		}
 
 		/// <summary>
@@ -429,153 +472,272 @@ namespace SelbeTix
 			_mainMenu = new Menu();
 			DockPanel.SetDock(_mainMenu, Dock.Top);
 
-			_fileMenu = AddItem(_mainMenu);
-			SaveMenu = AddItem(_fileMenu);
-			SaveAsMenu = AddItem(_fileMenu);
-			SaveOtherMenu = AddItem(_fileMenu);
-			ConvertToMenu = AddItem(_fileMenu);
+			_fileMenu = AddItem(_mainMenu, "_File");
+			AddItem(_fileMenu, "_New", ApplicationCommands.New);
+			AddItem(_fileMenu, "_Open...", ApplicationCommands.Open);
+			SaveMenu = AddItem(_fileMenu, "_Save", ApplicationCommands.Save);
+			SaveAsMenu = AddItem(_fileMenu, "Save _As...", ApplicationCommands.SaveAs);
+			SaveOtherMenu = AddItem(_fileMenu, "Save _Other...");
+			SaveOtherMenu.Click += SerializeCommand;
+			ConvertToMenu = AddItem(_fileMenu, "_Convert To...");
 			ConvertToMenu.Click += SerializeReaderCommand;
-			MenuSignature = AddItem(_fileMenu);
-			MenuProperty = AddItem(_fileMenu);
-			PreviewMenu = AddItem(_fileMenu);
-			PrintSetupMenu = AddItem(_fileMenu);
-			PrintMenuItem = AddItem(_fileMenu);
+			MenuSignature = AddItem(_fileMenu, "Si_gnature...", SignatureCommand);
+			MenuProperty = AddItem(_fileMenu, "P_roperties...", PropertyCommand);
+			PreviewMenu = AddItem(_fileMenu, "Print Pre_view", ApplicationCommands.PrintPreview);
+			PrintSetupMenu = AddItem(_fileMenu, "Page Set_up...", PageSetupCommand);
+			PrintMenuItem = AddItem(_fileMenu, "_Print...", ApplicationCommands.Print);
+			// Raised on the window itself, so a page viewer that has the focus does not print the
+			// document with its own Print instead of the editor's.
+			PrintMenuItem.CommandTarget = this;
+			AddItem(_fileMenu, "E_xit", ExitCommand);
 
-			_editMenu = AddItem(_mainMenu);
-			_undo = AddItem(_editMenu);
-			_redo = AddItem(_editMenu);
-			_cut = AddItem(_editMenu);
-			_copy = AddItem(_editMenu);
-			_paste = AddItem(_editMenu);
-			_delete = AddItem(_editMenu);
-			_find = AddItem(_editMenu);
-			_findNext = AddItem(_editMenu);
-			_replace = AddItem(_editMenu);
-			_goTo = AddItem(_editMenu);
-			TimeDateMenu = AddItem(_editMenu);
+			_editMenu = AddItem(_mainMenu, "_Edit");
+			// Undo, redo, cut, copy and paste are carried out by the text box that has the focus.
+			_undo = AddItem(_editMenu, "_Undo", ApplicationCommands.Undo);
+			_redo = AddItem(_editMenu, "_Redo", ApplicationCommands.Redo);
+			_cut = AddItem(_editMenu, "Cu_t", ApplicationCommands.Cut);
+			_copy = AddItem(_editMenu, "_Copy", ApplicationCommands.Copy);
+			_paste = AddItem(_editMenu, "_Paste", ApplicationCommands.Paste);
+			_delete = AddItem(_editMenu, "De_lete", ApplicationCommands.Delete);
+			AddItem(_editMenu, "Select _All", ApplicationCommands.SelectAll);
+			_find = AddItem(_editMenu, "_Find...", ApplicationCommands.Find);
+			_findNext = AddItem(_editMenu, "Find _Next", FindNextCommand);
+			_replace = AddItem(_editMenu, "R_eplace...", ApplicationCommands.Replace);
+			_goTo = AddItem(_editMenu, "_Go To...", GotoCommand);
+			TimeDateMenu = AddItem(_editMenu, "Time/_Date", DateTimeCommand);
+			AddItem(_editMenu, "Escape to _C", EscapeToCCommand);
+			AddItem(_editMenu, "Escape to _XML", EscapeToXmlCommand);
 
-			_formatMenu = AddItem(_mainMenu);
-			_wordWrapMenu = AddItem(_formatMenu);
-			_styleMenu = AddItem(_formatMenu);
-			_styleOneMenu = AddItem(_styleMenu);
+			_formatMenu = AddItem(_mainMenu, "F_ormat");
+			_wordWrapMenu = AddItem(_formatMenu, "_Word Wrap", WordWrapCommand);
+			_styleMenu = AddItem(_formatMenu, "Page _Style");
+			_styleOneMenu = AddItem(_styleMenu, "Style _1");
 			_styleOneMenu.Click += ChangeToStyleOneCommand;
-			_styleTwoMenu = AddItem(_styleMenu);
+			_styleTwoMenu = AddItem(_styleMenu, "Style _2");
 			_styleTwoMenu.Click += ChangeToStyleTwoCommand;
-			_styleThreeMenu = AddItem(_styleMenu);
+			_styleThreeMenu = AddItem(_styleMenu, "Style _3");
 			_styleThreeMenu.Click += ChangeToStyleThreeCommand;
-			_styleFourMenu = AddItem(_styleMenu);
+			_styleFourMenu = AddItem(_styleMenu, "Style _4");
 			_styleFourMenu.Click += ChangeToStyleFourCommand;
-			_richTextMenu = AddItem(_formatMenu);
-			headFooterMenu = AddItem(_formatMenu);
+			_richTextMenu = AddItem(_formatMenu, "_Rich Text Mode", RichTextModeCommand);
+			headFooterMenu = AddItem(_formatMenu, "_Header and Footer...", ShowHeaderFooterCommand);
 
-			_InsertMenu = AddItem(_mainMenu);
-			_dropShadowMenu = AddItem(_InsertMenu);
-			_pictureMenu = AddItem(_InsertMenu);
-			_mediaMenu = AddItem(_InsertMenu);
-			_mediaMenuRev = AddItem(_InsertMenu);
-			_checkMenu = AddItem(_InsertMenu);
-			_inkMenuHost = AddItem(_InsertMenu);
-			_inkMenu = AddItem(_inkMenuHost);
-			_inkMenuBorder = AddItem(_inkMenuHost);
-			_boxMenu = AddItem(_InsertMenu);
-			_tableMenu = AddItem(_InsertMenu);
-			_customTableMenu = AddItem(_tableMenu);
-			_blockMenu = AddItem(_InsertMenu);
+			_InsertMenu = AddItem(_mainMenu, "_Insert");
+			// The inserts read this check when they give the new element its shadow.
+			_dropShadowMenu = AddItem(_InsertMenu, "_Drop Shadow");
+			_dropShadowMenu.IsCheckable = true;
+			_pictureMenu = AddItem(_InsertMenu, "_Picture");
+			AddItem(_pictureMenu, "Picture...", ImageCommand1);
+			AddItem(_pictureMenu, "Bordered Picture...", ImageCommand2);
+			// Each "Change Media" item stays hidden until its player is in the document; the insert
+			// then hides the insert item and shows this one.
+			_mediaMenu = AddItem(_InsertMenu, "_Media Player", MediaCommand);
+			_mediaMenuRev = AddItem(_InsertMenu, "Change _Media", ChangeMediaStdr);
+			_mediaMenuRev.Visibility = Visibility.Collapsed;
+			_checkMenu = AddItem(_InsertMenu, "_Check Box", CheckBoxCommand);
+			_inkMenuHost = AddItem(_InsertMenu, "I_nk Note");
+			_inkMenu = AddItem(_inkMenuHost, "Ink Note", InkCommand1);
+			_inkMenuBorder = AddItem(_inkMenuHost, "Bordered Ink Note", InkCommand2);
+			_boxMenu = AddItem(_InsertMenu, "_Text Note");
+			AddItem(_boxMenu, "Text Note", TextCommand1);
+			AddItem(_boxMenu, "Bordered Text Note", TextCommand2);
+			_tableMenu = AddItem(_InsertMenu, "T_able");
+			// Tables 1 to 5 have six columns and six to ten rows, tables 7 to 12 are samples of
+			// nine to fourteen columns.
+			ICommand[] tableCommands =
+			{
+				TableCommand1, TableCommand2, TableCommand3, TableCommand4, TableCommand5, TableCommand6,
+				TableCommand7, TableCommand8, TableCommand9, TableCommand10, TableCommand11, TableCommand12
+			};
+			string[] tableHeaders =
+			{
+				"Table _1: 6 columns, 6 rows", "Table _2: 6 columns, 7 rows", "Table _3: 6 columns, 8 rows",
+				"Table _4: 6 columns, 9 rows", "Table _5: 6 columns, 10 rows", "Table _6",
+				"Table _7: 9 columns", "Table _8: 10 columns", "Table _9: 11 columns",
+				"Table 1_0: 12 columns", "Table 11: 13 columns", "Table 12: 14 columns"
+			};
+			for (int i = 0; i < tableCommands.Length; i++)
+			{
+				AddItem(_tableMenu, tableHeaders[i], tableCommands[i]);
+			}
+			_customTableMenu = AddItem(_tableMenu, "_Custom Table...", CustomTableCommand);
+			_blockMenu = AddItem(_InsertMenu, "_Block", BlockCommand);
 
-			_tabMenu = AddItem(_InsertMenu);
-			_tabInkMenu = AddItem(_tabMenu);
-			_tabMediaMenu = AddItem(_tabMenu);
-			_tabMediaMenuRev = AddItem(_tabMenu);
-			_tabMediaMenuAll = AddItem(_tabMenu);
-			_tabMediaMenuAllRev = AddItem(_tabMenu);
-			_customMenu = AddItem(_tabMenu);
-			_tabInkMediaMenu = AddItem(_customMenu);
-			_tabTextInkMenu = AddItem(_customMenu);
-			_tabTextMediaMenu = AddItem(_customMenu);
-			_tabTextMediaMenuRev = AddItem(_customMenu);
-			_tabImageInkMenu = AddItem(_customMenu);
-			_tabImageMediaMenu = AddItem(_customMenu);
-			_tabImageMediaMenuRev = AddItem(_customMenu);
+			_tabMenu = AddItem(_InsertMenu, "Ta_b Panel");
+			_tabInkMenu = AddItem(_tabMenu, "Ink Note", TabInkCommand1);
+			AddTabsItem(_tabMenu, "Ink Notes", 2, TabInkCommand2, TabInkCommand3, TabInkCommand4, TabInkCommand5, TabInkCommand6);
+			AddTabsItem(_tabMenu, "Text Notes", 1, TabRichCommand1, TabRichCommand2, TabRichCommand3, TabRichCommand4, TabRichCommand5, TabRichCommand6);
+			AddTabsItem(_tabMenu, "Pictures", 1, TabImageCommand1, TabImageCommand2, TabImageCommand3, TabImageCommand4, TabImageCommand5, TabImageCommand6);
+			_tabMediaMenu = AddItem(_tabMenu, "Media Player", TabMediaCommand1);
+			_tabMediaMenuRev = AddItem(_tabMenu, "Change Media", ChangeMediaTab);
+			_tabMediaMenuRev.Visibility = Visibility.Collapsed;
+			_tabMediaMenuAll = AddItem(_tabMenu, "Media, Picture, Text and Ink", AllOneCommand);
+			_tabMediaMenuAllRev = AddItem(_tabMenu, "Change Media (Media, Picture, Text and Ink)", ChangeMediaAll);
+			_tabMediaMenuAllRev.Visibility = Visibility.Collapsed;
+			_customMenu = AddItem(_tabMenu, "_Custom");
+			AddItem(_customMenu, "Ink Notes and Text Note", InkTextCommand);
+			AddItem(_customMenu, "Ink Notes and Picture", InkImageCommand);
+			_tabInkMediaMenu = AddItem(_customMenu, "Ink Notes and Media", InkMediaCommand);
+			_tabTextInkMenu = AddItem(_customMenu, "Text Notes and Ink Note", TextInkCommand);
+			AddItem(_customMenu, "Text Notes and Picture", TextImageCommand);
+			_tabTextMediaMenu = AddItem(_customMenu, "Text Notes and Media", TextMediaCommand);
+			_tabTextMediaMenuRev = AddItem(_customMenu, "Change Media (Text Notes)", ChangeMediaText);
+			_tabTextMediaMenuRev.Visibility = Visibility.Collapsed;
+			_tabImageInkMenu = AddItem(_customMenu, "Pictures and Ink Note", ImageInkCommand);
+			AddItem(_customMenu, "Pictures and Text Note", ImageTextCommand);
+			_tabImageMediaMenu = AddItem(_customMenu, "Pictures and Media", ImageMediaCommand);
+			_tabImageMediaMenuRev = AddItem(_customMenu, "Change Media (Pictures)", ChangeMediaImage);
+			_tabImageMediaMenuRev.Visibility = Visibility.Collapsed;
 
-			_expMenu = AddItem(_InsertMenu);
-			_expInkMenu = AddItem(_expMenu);
-			_expMediaMenu = AddItem(_expMenu);
-			_expMediaMenuRev = AddItem(_expMenu);
-			_expCustomMenu = AddItem(_expMenu);
-			_expInkMenuTab = AddItem(_expCustomMenu);
-			_expMediaMenuTab = AddItem(_expCustomMenu);
-			_expMediaMenuTabRev = AddItem(_expCustomMenu);
-			_expMediaMenuAll = AddItem(_expCustomMenu);
-			_expMediaMenuAllRev = AddItem(_expCustomMenu);
-			_expInkMediaMenu = AddItem(_expCustomMenu);
-			_expTextInkMenu = AddItem(_expCustomMenu);
-			_expTextMediaMenu = AddItem(_expCustomMenu);
-			_expTextMediaMenuRev = AddItem(_expCustomMenu);
-			_expImageInkMenu = AddItem(_expCustomMenu);
-			_expImageMediaMenu = AddItem(_expCustomMenu);
-			_expImageMediaMenuRev = AddItem(_expCustomMenu);
+			_expMenu = AddItem(_InsertMenu, "_Expander Panel");
+			_expInkMenu = AddItem(_expMenu, "Ink Note", ExpInkCommand);
+			AddItem(_expMenu, "Picture", ExpImageCommand);
+			AddItem(_expMenu, "Text Note", ExpTextCommand);
+			_expMediaMenu = AddItem(_expMenu, "Media Player", ExpMediaCommand);
+			_expMediaMenuRev = AddItem(_expMenu, "Change Media", ChangeMediaExpStdr);
+			_expMediaMenuRev.Visibility = Visibility.Collapsed;
+			AddTabsItem(_expMenu, "Ink Notes", 2, ExpTabInkCommand2, ExpTabInkCommand3, ExpTabInkCommand4, ExpTabInkCommand5, ExpTabInkCommand6);
+			AddTabsItem(_expMenu, "Text Notes", 1, ExpTabRichCommand1, ExpTabRichCommand2, ExpTabRichCommand3, ExpTabRichCommand4, ExpTabRichCommand5, ExpTabRichCommand6);
+			AddTabsItem(_expMenu, "Pictures", 1, ExpTabImageCommand1, ExpTabImageCommand2, ExpTabImageCommand3, ExpTabImageCommand4, ExpTabImageCommand5, ExpTabImageCommand6);
+			_expCustomMenu = AddItem(_expMenu, "_Custom");
+			_expInkMenuTab = AddItem(_expCustomMenu, "Ink Note Tab", ExpTabInkCommand1);
+			_expMediaMenuTab = AddItem(_expCustomMenu, "Media Player Tab", ExpTabMediaCommand1);
+			_expMediaMenuTabRev = AddItem(_expCustomMenu, "Change Media (Tab)", ChangeMediaExpTab);
+			_expMediaMenuTabRev.Visibility = Visibility.Collapsed;
+			_expMediaMenuAll = AddItem(_expCustomMenu, "Media, Picture, Text and Ink", ExpAllOneCommand);
+			_expMediaMenuAllRev = AddItem(_expCustomMenu, "Change Media (Media, Picture, Text and Ink)", ChangeMediaExpAll);
+			_expMediaMenuAllRev.Visibility = Visibility.Collapsed;
+			AddItem(_expCustomMenu, "Ink Notes and Text Note", ExpInkTextCommand);
+			AddItem(_expCustomMenu, "Ink Notes and Picture", ExpInkImageCommand);
+			_expInkMediaMenu = AddItem(_expCustomMenu, "Ink Notes and Media", ExpInkMediaCommand);
+			_expTextInkMenu = AddItem(_expCustomMenu, "Text Notes and Ink Note", ExpTextInkCommand);
+			AddItem(_expCustomMenu, "Text Notes and Picture", ExpTextImageCommand);
+			_expTextMediaMenu = AddItem(_expCustomMenu, "Text Notes and Media", ExpTextMediaCommand);
+			_expTextMediaMenuRev = AddItem(_expCustomMenu, "Change Media (Text Notes)", ChangeMediaExpText);
+			_expTextMediaMenuRev.Visibility = Visibility.Collapsed;
+			_expImageInkMenu = AddItem(_expCustomMenu, "Pictures and Ink Note", ExpImageInkCommand);
+			AddItem(_expCustomMenu, "Pictures and Text Note", ExpImageTextCommand);
+			_expImageMediaMenu = AddItem(_expCustomMenu, "Pictures and Media", ExpImageMediaCommand);
+			_expImageMediaMenuRev = AddItem(_expCustomMenu, "Change Media (Pictures)", ChangeMediaExpImage);
+			_expImageMediaMenuRev.Visibility = Visibility.Collapsed;
 
-			_floaterMenu = AddItem(_InsertMenu);
-			_figureMenu = AddItem(_InsertMenu);
-			_spacingMenu = AddItem(_InsertMenu);
+			_floaterMenu = AddItem(_InsertMenu, "_Floater", FloaterCommand);
+			_figureMenu = AddItem(_InsertMenu, "Fi_gure");
+			// Suffix 1, 2 and 3 of the figure commands is the top, center and bottom of the page;
+			// the Print figures are placed on the whole page, the View figures inside the margins.
+			string[] figurePlaces =
+			{
+				"Top Left", "Top Center", "Top Right", "Center Left", "Center", "Center Right",
+				"Bottom Left", "Bottom Center", "Bottom Right"
+			};
+			ICommand[] printFigureCommands =
+			{
+				PrintFigureLeftCommand1, PrintFigureCenterCommand1, PrintFigureRightCommand1,
+				PrintFigureLeftCommand2, PrintFigureCenterCommand2, PrintFigureRightCommand2,
+				PrintFigureLeftCommand3, PrintFigureCenterCommand3, PrintFigureRightCommand3
+			};
+			ICommand[] viewFigureCommands =
+			{
+				ViewFigureLeftCommand1, ViewFigureCenterCommand1, ViewFigureRightCommand1,
+				ViewFigureLeftCommand2, ViewFigureCenterCommand2, ViewFigureRightCommand2,
+				ViewFigureLeftCommand3, ViewFigureCenterCommand3, ViewFigureRightCommand3
+			};
+			MenuItem printFigureMenu = AddItem(_figureMenu, "On the _Page (Print)");
+			MenuItem viewFigureMenu = AddItem(_figureMenu, "In the _Margins (View)");
+			for (int i = 0; i < figurePlaces.Length; i++)
+			{
+				AddItem(printFigureMenu, figurePlaces[i], printFigureCommands[i]);
+				AddItem(viewFigureMenu, figurePlaces[i], viewFigureCommands[i]);
+			}
+			_spacingMenu = AddItem(_InsertMenu, "_Line Spacing");
 			// The order of this array is the order of the line-spacing menu, with the default
-			// entry first. There are fourteen entries, and each item is reachable only through its
-			// handler because no field keeps it.
+			// entry first. There are fourteen entries, each headed by the line height its handler
+			// sets (in 1/96 inch), and each item is reachable only through its handler because no
+			// field keeps it.
 			RoutedEventHandler[] spacingHandlers =
 			{
 				LineDefaultCommand, DuaPuluhCommand, DuaSatuCommand, DuaDuaCommand, DuaTigaCommand,
 				DuaEmpatCommand, DuaLimaCommand, DuaEnamCommand, DuaTujuhCommand, DuaDelapanCommand,
 				DuaSembilanCommand, TigaPuluhCommand, TigaLimaCommand, EmpatPuluhCommand
 			};
-			foreach (RoutedEventHandler handler in spacingHandlers)
+			string[] spacingHeaders =
 			{
-				AddItem(_spacingMenu).Click += handler;
+				"Default", "20", "21", "22", "23", "24", "25", "26", "27", "28", "29", "30", "35", "40"
+			};
+			for (int i = 0; i < spacingHandlers.Length; i++)
+			{
+				AddItem(_spacingMenu, spacingHeaders[i]).Click += spacingHandlers[i];
 			}
-			_backImageMenu = AddItem(_InsertMenu);
-			_videoBackMenu = AddItem(_InsertMenu);
+			_backImageMenu = AddItem(_InsertMenu, "Background _Image...", BackImageCommand);
+			_videoBackMenu = AddItem(_InsertMenu, "Background _Video...", BackVideoCommand);
 
-			_viewMenu = AddItem(_mainMenu);
-			_statusBarMenu = AddItem(_viewMenu);
-			_headerFooterMenu = AddItem(_viewMenu);
+			_viewMenu = AddItem(_mainMenu, "_View");
+			// A click toggles the check of the status bar and spelling items along with the state
+			// their handlers toggle; the spelling handler saves the new check.
+			_statusBarMenu = AddItem(_viewMenu, "_Status Bar", ShowStatusBarCommand);
+			_statusBarMenu.IsCheckable = true;
+			_headerFooterMenu = AddItem(_viewMenu, "_Header and Footer...", ShowHeaderFooterCommand);
 			// This item is stored nowhere, so later code can't change its header or state.
-			AddItem(_viewMenu).Click += EditingCmd;
-			_fontMenu = AddItem(_viewMenu);
-			_spellChecked = AddItem(_viewMenu);
-			masterVolumeMenu = AddItem(_viewMenu);
+			AddItem(_viewMenu, "_Editing Window").Click += EditingCmd;
+			_fontMenu = AddItem(_viewMenu, "_Font...", FontCommand);
+			_spellChecked = AddItem(_viewMenu, "S_pell Check", SpellCheckCommand);
+			_spellChecked.IsCheckable = true;
+			AddItem(_viewMenu, "_Thumbnails", ThumbnailsCommand);
+			AddItem(_viewMenu, "P_revious Page", PreviousCommand);
+			AddItem(_viewMenu, "_Next Page", NextCommand);
+			AddItem(_viewMenu, "File _Associations...", FileAssociationsCommand);
+			masterVolumeMenu = AddItem(_viewMenu, "Master _Volume");
 			// A Slider is not a MenuItem, so the menu wraps it in its own container item. It shows
-			// as a row inside the submenu, not as a menu entry.
+			// as a row inside the submenu, not as a menu entry. It sets the volume of every player
+			// in the document, which runs from 0 to 1.
 			VolumeSlider = new Slider();
+			VolumeSlider.Minimum = 0;
+			VolumeSlider.Maximum = 1;
+			VolumeSlider.LargeChange = 0.1;
+			VolumeSlider.MinWidth = 100;
 			VolumeSlider.ValueChanged += VolumeSliderChanged;
 			masterVolumeMenu.Items.Add(VolumeSlider);
 
-			_speakMenu = AddItem(_viewMenu);
+			MenuItem speechMenu = AddItem(_viewMenu, "Spee_ch");
+			_speakMenu = AddItem(speechMenu, "Speak When a Document _Opens");
+			_speakMenu.IsCheckable = true;
 			_speakMenu.Click += OpenSpeakCommand;
-			_speechMenuStart = AddItem(_speakMenu);
-			_speechMenuPause = AddItem(_speakMenu);
-			_SpeechMenuResume = AddItem(_speakMenu);
-			_speechMenuStop = AddItem(_speakMenu);
-			_speechMenuInVol = AddItem(_speakMenu);
-			_speechMenuDeVol = AddItem(_speakMenu);
+			_speechMenuStart = AddItem(speechMenu, "_Start Speech", BeginSpeechCommand);
+			_speechMenuPause = AddItem(speechMenu, "_Pause Speech", PauseSpeechCommand);
+			_SpeechMenuResume = AddItem(speechMenu, "_Resume Speech", ResumeSpeechCommand);
+			_speechMenuStop = AddItem(speechMenu, "S_top Speech", StopSpeechCommand);
+			_speechMenuInVol = AddItem(speechMenu, "_Increase Volume", IncreaseVolumeCommand);
+			_speechMenuDeVol = AddItem(speechMenu, "_Decrease Volume", DecreaseVolumeCommand);
 			// This slider and the speed slider below are placed among the speech items. Their
-			// position in the list depends on the order in which they are added.
+			// position in the list depends on the order in which they are added. The synthesizer
+			// takes a volume of 0 to 100 and a rate of -10 to 10.
 			SpeechVolumeSlider = new Slider();
-			_speakMenu.Items.Add(SpeechVolumeSlider);
-			_speechMenuInSpd = AddItem(_speakMenu);
-			_speechMenuDeSpd = AddItem(_speakMenu);
+			SpeechVolumeSlider.Minimum = 0;
+			SpeechVolumeSlider.Maximum = 100;
+			SpeechVolumeSlider.MinWidth = 100;
+			SpeechVolumeSlider.Value = 100;
+			speechMenu.Items.Add(SpeechVolumeSlider);
+			_speechMenuInSpd = AddItem(speechMenu, "Increase Spee_d", IncreaseSpeedCommand);
+			_speechMenuDeSpd = AddItem(speechMenu, "Decrease Spe_ed", DecreaseSpeedCommand);
 			SpeedSlider = new Slider();
-			_speakMenu.Items.Add(SpeedSlider);
-			_speechMenuSave = AddItem(_speakMenu);
+			SpeedSlider.Minimum = -10;
+			SpeedSlider.Maximum = 10;
+			SpeedSlider.MinWidth = 100;
+			speechMenu.Items.Add(SpeedSlider);
+			_speechMenuSave = AddItem(speechMenu, "Save Speech to _WAV...", SaveSpeechCommand);
 
 			// The help menu and all but its last item are local only. Their click handlers are
 			// their sole link to the rest of the editor.
-			MenuItem helpMenu = AddItem(_mainMenu);
-			AddItem(helpMenu).Click += GoHomeCommand;
-			AddItem(helpMenu).Click += MailToCommand;
-			AddItem(helpMenu).Click += CheckUpdatesCommand;
-			AddItem(helpMenu).Click += SupportCommand;
-			AddItem(helpMenu).Click += GoProCommand;
-			AddItem(helpMenu).Click += DonateCommand;
-			AboutMenu = AddItem(helpMenu);
+			MenuItem helpMenu = AddItem(_mainMenu, "_Help");
+			AddItem(helpMenu, "_Help", ApplicationCommands.Help);
+			AddItem(helpMenu, "_Home Page").Click += GoHomeCommand;
+			AddItem(helpMenu, "_Mail the Author").Click += MailToCommand;
+			AddItem(helpMenu, "Check for _Updates").Click += CheckUpdatesCommand;
+			AddItem(helpMenu, "_Support").Click += SupportCommand;
+			AddItem(helpMenu, "_Pro Version").Click += GoProCommand;
+			AddItem(helpMenu, "_Donate").Click += DonateCommand;
+			AddItem(helpMenu, "_Register...").Click += DoRegisterCommand;
+			AboutMenu = AddItem(helpMenu, "_About", AboutCommand);
 
 			return _mainMenu;
 		}
@@ -591,26 +753,30 @@ namespace SelbeTix
 
 			ToolBar toolBar = new ToolBar();
 			toolBarTray.ToolBars.Add(toolBar);
-			NewBar = AddButton(toolBar);
-			OpenBar = AddButton(toolBar);
-			SaveBar = AddButton(toolBar);
-			PrintBar = AddButton(toolBar);
-			PrintSetupBar = AddButton(toolBar);
-			DocPreviewBar = AddButton(toolBar);
-			CutBar = AddButton(toolBar);
-			CopyBar = AddButton(toolBar);
-			PasteBar = AddButton(toolBar);
-			UndoBar = AddButton(toolBar);
-			RedoBar = AddButton(toolBar);
-			GrowBar = AddButton(toolBar);
-			ShrinkBar = AddButton(toolBar);
+			NewBar = AddButton(toolBar, "New", ApplicationCommands.New);
+			OpenBar = AddButton(toolBar, "Open", ApplicationCommands.Open);
+			SaveBar = AddButton(toolBar, "Save", ApplicationCommands.Save);
+			PrintBar = AddButton(toolBar, "Print", ApplicationCommands.Print);
+			PrintBar.CommandTarget = this;
+			PrintSetupBar = AddButton(toolBar, "Page Setup", PageSetupCommand);
+			DocPreviewBar = AddButton(toolBar, "Preview", ApplicationCommands.PrintPreview);
+			CutBar = AddButton(toolBar, "Cut", ApplicationCommands.Cut);
+			CopyBar = AddButton(toolBar, "Copy", ApplicationCommands.Copy);
+			PasteBar = AddButton(toolBar, "Paste", ApplicationCommands.Paste);
+			UndoBar = AddButton(toolBar, "Undo", ApplicationCommands.Undo);
+			RedoBar = AddButton(toolBar, "Redo", ApplicationCommands.Redo);
+			GrowBar = AddButton(toolBar, "Grow Font", IncreaseFontSizeCommand);
+			ShrinkBar = AddButton(toolBar, "Shrink Font", DecreaseFontSizeCommand);
 			// A Menu rather than a Button, so the picture entry can open a drop-down list of
 			// choices from inside the toolbar.
 			PictureBar = new Menu();
+			MenuItem pictureBarItem = AddItem(PictureBar, "Picture");
+			AddItem(pictureBarItem, "Picture...", ImageCommand1);
+			AddItem(pictureBarItem, "Bordered Picture...", ImageCommand2);
 			toolBar.Items.Add(PictureBar);
-			MediaBar = AddButton(toolBar);
-			PlayBar = AddButton(toolBar);
-			PauseBar = AddButton(toolBar);
+			MediaBar = AddButton(toolBar, "Media", MediaCommand);
+			PlayBar = AddButton(toolBar, "Play All", PlayCommand);
+			PauseBar = AddButton(toolBar, "Pause All", PauseCommand);
 
 			// Each box below has its own IsEnabledChanged handler in addition to its selection
 			// handler, so enabling or disabling a box runs code, not just a change of look.
@@ -623,6 +789,14 @@ namespace SelbeTix
 			colorBottomBox.IsEnabledChanged += boBoxTrans;
 			colorBottomBox.SelectionChanged += ColorBottomChanged;
 			toolBar.Items.Add(colorBottomBox);
+
+			// The lists of the reader and of the page setup, so an index saved or copied by one
+			// names the same colour in the other. Item 1 is the default a saved index falls back
+			// to: white at the top, the olive tint at the bottom.
+			string[] colors = { "Ivory", "#FFFFF0", "Light Yellow", "#FFFFE0", "Light Blue", "#ADD8E6", "Light Green", "#90EE90",
+				"Light Gray", "#D3D3D3", "Blue Tint", "#3008", "Red Tint", "#3800", "Green Tint", "#3080" };
+			AddComboItems(AddComboItems(colorTopBox, "Olive Tint", "#3880", "White", "#FFF"), colors);
+			AddComboItems(AddComboItems(colorBottomBox, "White", "#FFF", "Olive Tint", "#3880"), colors);
 
 			toolBar1 = new ToolBar();
 			toolBarTray.ToolBars.Add(toolBar1);
@@ -652,20 +826,35 @@ namespace SelbeTix
 			columnBrushBox.SelectionChanged += ColumnBrushChanged;
 			toolBar1.Items.Add(columnBrushBox);
 
-			BoldBar = AddButton(toolBar1);
-			ItalicBar = AddButton(toolBar1);
-			UnderBar = AddButton(toolBar1);
-			AlignLeftBar = AddButton(toolBar1);
-			AlignCenterBar = AddButton(toolBar1);
-			AlignRightBar = AddButton(toolBar1);
-			JustifyBar = AddButton(toolBar1);
-			BulletsBar = AddButton(toolBar1);
-			NumberingBar = AddButton(toolBar1);
-			IncreaseBar = AddButton(toolBar1);
-			DecreaseBar = AddButton(toolBar1);
-			FontBar = AddButton(toolBar1);
+			// Item 0 of the font colour and column brush boxes takes the current colour: black in
+			// the text modes (SetTextMode), the open layout's own foreground or column rule brush
+			// otherwise (GetFlowForeground, GetColumnBrush). The selection colour box is cleared
+			// after each choice and has no such item.
+			string[] inks = { "Blue", "#FF0000FF", "Black", "#FF000000", "Red", "#FFFF0000", "Green", "#FF008000",
+				"Orange", "#FFFFA500", "Silver", "#FFC0C0C0", "Aqua", "#FF00FFFF" };
+			AddComboItems(AddComboItems(fontColorBox, "Current", "#FF000000"), inks);
+			AddComboItems(richColorBox, inks);
+			AddComboItems(AddComboItems(columnBrushBox, "Current", "#FF0000FF"), inks);
 
+			// Bold, italic and alignment go through the editor's own handlers; underline, bullets,
+			// numbering and indentation are carried out by the rich text box itself.
+			BoldBar = AddButton(toolBar1, "Bold", BoldCommand);
+			ItalicBar = AddButton(toolBar1, "Italic", ItalicCommand);
+			UnderBar = AddButton(toolBar1, "Underline", EditingCommands.ToggleUnderline);
+			AlignLeftBar = AddButton(toolBar1, "Left", AlignLeftCommand);
+			AlignCenterBar = AddButton(toolBar1, "Center", AlignCenterCommand);
+			AlignRightBar = AddButton(toolBar1, "Right", AlignRightCommand);
+			JustifyBar = AddButton(toolBar1, "Justify", AlignJustifyCommand);
+			BulletsBar = AddButton(toolBar1, "Bullets", EditingCommands.ToggleBullets);
+			NumberingBar = AddButton(toolBar1, "Numbering", EditingCommands.ToggleNumbering);
+			IncreaseBar = AddButton(toolBar1, "Indent", EditingCommands.IncreaseIndentation);
+			DecreaseBar = AddButton(toolBar1, "Outdent", EditingCommands.DecreaseIndentation);
+			FontBar = AddButton(toolBar1, "Font", FontCommand);
+
+			// The rich text mode handler sets the check to the mode it has switched to.
 			_richCheckBox = new CheckBox();
+			_richCheckBox.Content = "Rich Text";
+			_richCheckBox.Command = RichTextModeCommand;
 			toolBar1.Items.Add(_richCheckBox);
 
 			// These text boxes sit in the toolbar next to the combo boxes. The two with

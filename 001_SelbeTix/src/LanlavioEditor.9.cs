@@ -433,6 +433,12 @@ namespace SelbeTix
 
         #region Links
 
+        private void DoRegisterCommand(object sender, RoutedEventArgs e)
+        {
+            EnterWindow win1 = new EnterWindow();
+            win1.ShowDialog();
+        }
+
         private void EditingCmd(object sender, RoutedEventArgs e)
         {
             EditingWindow win1 = new EditingWindow();
