@@ -41,9 +41,12 @@ namespace SelbeTix
                 e.Cancel = true;
         }
 
+        // An open XPS package writes its changed properties and signatures when it is closed.
         void WindowClosed(object sender, EventArgs e)
         {
             SaveSettingsToRegistry();
+            if (_xpsDocument != null)
+                _xpsDocument.Close();
         }
 
         //....................... DRAG A FILE INTO THE WINDOW ...............//
@@ -270,6 +273,8 @@ namespace SelbeTix
             _plainTextBox.IsInactiveSelectionHighlightEnabled = true;
             _plainTextBox.ContextMenu = GetTextBoxContextMenu();
             _plainTextBox.Text = text;
+            // The status bar may be shown later (word wrap off), so the caret is followed always.
+            _plainTextBox.SelectionChanged += OnCaretPositionChanged;
 
             _currentTextBox = _plainTextBox;
             textBoxHostingPanel.Children.Add(_plainTextBox);
@@ -277,23 +282,21 @@ namespace SelbeTix
         }
 
         /// <summary>
-        /// Puts the rich text box in the hosting panel in place of the current box. The rich box is
-        /// made once and kept; SetRangeRunParaRichText then fills it and makes it current.
+        /// Puts a new rich text box in the hosting panel in place of the current box, as the plain
+        /// mode does (SetRangeRunParaRichText hooks its handlers on each switch); it then fills it
+        /// and makes it current.
         /// </summary>
         private void SetPropertyTextModeRich()
         {
             textBoxHostingPanel.Children.Remove(_currentTextBox);
 
-            if (_richTextBox == null)
-            {
-                _richTextBox = new RichTextBox();
-                _richTextBox.AcceptsTab = true;
-                // The players, buttons and ink canvases inserted into the document work only
-                // with the document enabled.
-                _richTextBox.IsDocumentEnabled = true;
-                _richTextBox.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
-                _richTextBox.ContextMenu = GetTextBoxContextMenu();
-            }
+            _richTextBox = new RichTextBox();
+            _richTextBox.AcceptsTab = true;
+            // The players, buttons and ink canvases inserted into the document work only
+            // with the document enabled.
+            _richTextBox.IsDocumentEnabled = true;
+            _richTextBox.VerticalScrollBarVisibility = ScrollBarVisibility.Auto;
+            _richTextBox.ContextMenu = GetTextBoxContextMenu();
             textBoxHostingPanel.Children.Add(_richTextBox);
             SetTextModeControls(true);
         }
