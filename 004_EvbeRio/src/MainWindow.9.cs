@@ -147,8 +147,11 @@ namespace EvbeRio
             AllowDrop = true;
             Closed += WindowClosed;
             Initialized += WindowInitialized;
-            AddHandler(DragDrop.DropEvent, new DragEventHandler(WindowDragDrop));
-            AddHandler(DragDrop.DragEnterEvent, new DragEventHandler(WindowDragEnter));
+            // The page handles drags itself and refuses a file (no drop effect), so the window
+            // also takes the handled events and offers the file drop again while it moves.
+            AddHandler(DragDrop.DropEvent, new DragEventHandler(WindowDragDrop), true);
+            AddHandler(DragDrop.DragEnterEvent, new DragEventHandler(WindowDragEnter), true);
+            AddHandler(DragDrop.DragOverEvent, new DragEventHandler(WindowDragEnter), true);
             Loaded += WindowLoaded;
 
             // Command bindings
@@ -289,7 +292,7 @@ namespace EvbeRio
             _saveOtherMenu = new MenuItem { Header = "Save _Other...", Command = SaveOtherCommand };
             _previewMenu = new MenuItem { Header = "Print Pre_view", Command = ApplicationCommands.PrintPreview };
             _setupMenu = new MenuItem { Header = "Page Set_up...", Command = PageSetupCommand };
-            _printMenu = new MenuItem { Header = "_Print...", Command = ApplicationCommands.Print };
+            _printMenu = new MenuItem { Header = "_Print...", Command = ApplicationCommands.Print, CommandTarget = this };
             SelectAllMenu = new MenuItem { Header = "Select _All", Command = ApplicationCommands.SelectAll };
             _dropShadowMenu = new MenuItem { Header = "_Drop Shadow", IsCheckable = true };
             _pictureMenu = new MenuItem { Header = "_Picture" };
@@ -407,7 +410,7 @@ namespace EvbeRio
             Menu mainMenu = new Menu();
             DockPanel.SetDock(mainMenu, Dock.Top);
             mainMenu.Items.Add(AddMenuItems(new MenuItem { Header = "_File" }, _openMenu, _saveMenu, _saveAsMenu, _saveOtherMenu, _previewMenu, _setupMenu, _printMenu, CreateMenuItem("E_xit", DoExitCommand)));
-            mainMenu.Items.Add(AddMenuItems(new MenuItem { Header = "_Edit" }, SelectAllMenu, CreateMenuItem("_Find...", ApplicationCommands.Find)));
+            mainMenu.Items.Add(AddMenuItems(new MenuItem { Header = "_Edit" }, SelectAllMenu, new MenuItem { Header = "_Find...", Command = ApplicationCommands.Find, CommandTarget = this }));
             mainMenu.Items.Add(AddMenuItems(new MenuItem { Header = "_Insert" }, _dropShadowMenu, _pictureMenu, _mediaMenu, _mediaMenuRev, _checkMenu, _inkMenuHost, _boxMenu, _blockMenu, _tabMenu, _expMenu));
             mainMenu.Items.Add(AddMenuItems(new MenuItem { Header = "F_ormat" }, _spacingMenu, _styleMenu, _backImageMenu));
             mainMenu.Items.Add(AddMenuItems(new MenuItem { Header = "_View" }, _readingMenu2, _optimalMenu2, _hypeMenu2, CreateMenuItem("_Editing Window", EditingCmd),
@@ -428,7 +431,7 @@ namespace EvbeRio
             // Tool bar
             OpenBar = new Button { Content = "Open", Command = ApplicationCommands.Open };
             SaveBar = new Button { Content = "Save", Command = ApplicationCommands.Save };
-            PrintBar = new Button { Content = "Print", Command = ApplicationCommands.Print };
+            PrintBar = new Button { Content = "Print", Command = ApplicationCommands.Print, CommandTarget = this };
             PrintSetupBar = new Button { Content = "Page Setup", Command = PageSetupCommand };
             DocPreviewBar = new Button { Content = "Preview", Command = ApplicationCommands.PrintPreview };
             colorTopBox = new ComboBox();
