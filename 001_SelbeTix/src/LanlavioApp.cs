@@ -113,7 +113,12 @@ namespace SelbeTix
 		private void PrintArgs(string document, bool printCommand)
 		{
 			if (printCommand) {
-				if(document != null) {
+				// Printing passes the registration check that every shown start passes; a failed
+				// check closes the editor, and then nothing is printed.
+				bool registered = true;
+				editor.Closed += delegate { registered = false; };
+				editor.checkSerialCommand();
+				if(document != null && registered) {
 					editor.SetUpPrintDialog();
 					editor.PrintDocument();
 				}

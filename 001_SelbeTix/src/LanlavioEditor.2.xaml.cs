@@ -1059,9 +1059,9 @@ namespace SelbeTix
             }
             catch
             {
-                _mediaMenu.IsEnabled = false;
+                _mediaMenu.IsEnabled = true;
                 _mediaMenu.Visibility = Visibility.Visible;
-                MediaBar.IsEnabled = false;
+                MediaBar.IsEnabled = true;
                 _mediaMenuRev.Visibility = Visibility.Hidden;
 
             }

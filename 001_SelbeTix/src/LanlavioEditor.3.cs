@@ -780,7 +780,7 @@ namespace SelbeTix
         /// This gets its text boxes from SetTextBox and passes them to ValidateSerial, which does
         /// the licence check.
         /// </summary>
-        private void checkSerialCommand()
+        internal void checkSerialCommand()
         {
             TextBox box1, box2, box3, boxname, boxcomp, boxnum;
             SetTextBox(out box1, out box2, out box3, out boxname, out boxcomp, out boxnum);

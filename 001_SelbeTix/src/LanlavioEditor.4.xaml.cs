@@ -786,6 +786,7 @@ namespace SelbeTix
                     // Required for pagination functionality
                     flowDoc = _richTextBox.Document;
                     flowDoc.LineHeight = Double.NaN;
+                    GetInsertedElements();
                     break;
                 default:
                     // Only the two editing modes are supported.

@@ -446,6 +446,15 @@ namespace SelbeTix
             flowDoc.ColumnRuleWidth = 0.5;
             flowDoc.IsColumnWidthFlexible = true;
 
+            GetInsertedElements();
+        }
+
+        /// <summary>
+        /// Runs for each document the rich box gets: an insert the document holds is hooked and
+        /// its menu item turned off; a missing one has its item turned on again.
+        /// </summary>
+        private void GetInsertedElements()
+        {
             GetMediaElementStrd();
             GetMediaElementTab();
             GetMediaElementInk();

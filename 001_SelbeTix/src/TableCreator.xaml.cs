@@ -50,6 +50,13 @@ namespace SelbeTix
         public TableCreator()
         {
             InitializeComponent();
+            // The seven colour boxes list the named colours in name order, each name also its Tag;
+            // LoadSettings selects them by index.
+            string[] colourNames = Array.ConvertAll(typeof(Colors).GetProperties(), p => p.Name);
+            Array.Sort(colourNames, StringComparer.Ordinal);
+            foreach (ComboBox box in new ComboBox[] { tabelBorderBox, headingBackBox, headingForeBox, hfBackBox, cellBackBox1, cellBackBox2, cellBackBox3 })
+                foreach (string name in colourNames)
+                    box.Items.Add(new ComboBoxItem { Tag = name, Content = name });
             Host1.Child = columnUpDown;
             Host2.Child = rowUpDown;
 
