@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Windows;
 
 namespace IxdeZa
@@ -10,6 +11,20 @@ namespace IxdeZa
         public donate()
         {
             InitializeComponent();
+        }
+        /*----------------------------------------------
+         * Open the donate page
+         ----------------------------------------------*/
+        private void DonateLink_Click(object sender, RoutedEventArgs e)
+        {
+            Process.Start("www.vendor.example/?q=donate");
+        }
+        /*----------------------------------------------
+         * Close
+         ----------------------------------------------*/
+        private void Close_Click(object sender, RoutedEventArgs e)
+        {
+            this.Close();
         }
     }
 }

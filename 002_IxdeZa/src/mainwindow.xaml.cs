@@ -490,6 +490,10 @@ namespace IxdeZa
                 
                 string path = myCollectionView.CurrentItem.ToString();
                 myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                // The new entry plays unless the player was stopped; LoadedBehavior is Manual, so it
+                // would otherwise keep a Pause.
+                if (_stopped == false)
+                { myMediaElement.Play(); }
             }
             else
             {   myMediaElement.Source = null;
@@ -499,6 +503,8 @@ namespace IxdeZa
                 {                   
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                    if (_stopped == false)
+                    { myMediaElement.Play(); }
                 }
                 else
                 {
@@ -564,6 +570,10 @@ namespace IxdeZa
                 myMediaElement.Source = null;
                 string path = myCollectionView.CurrentItem.ToString();
                 myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                // The new entry plays unless the player was stopped; LoadedBehavior is Manual, so it
+                // would otherwise keep a Pause.
+                if (_stopped == false)
+                { myMediaElement.Play(); }
             }
             else
             {   myMediaElement.Source = null;
@@ -574,6 +584,8 @@ namespace IxdeZa
                 {                    
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                    if (_stopped == false)
+                    { myMediaElement.Play(); }
                 }
                 else
                 {   
@@ -799,6 +811,7 @@ namespace IxdeZa
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
                     myMediaElement.Play();
+                    _stopped = false;
                 }
             }
             else
@@ -1038,6 +1051,7 @@ namespace IxdeZa
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
                     myMediaElement.Play();
+                    _stopped = false;
                 }
                 else
                 {
@@ -1198,6 +1212,7 @@ namespace IxdeZa
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
                     myMediaElement.Play();
+                    _stopped = false;
                 }
                 else
                 {   _videos.Add(new Videos(info.FullName, info.Name));
@@ -1224,6 +1239,7 @@ namespace IxdeZa
                 {   string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
                     myMediaElement.Play();
+                    _stopped = false;
                     this.InitializePropertyValues();
                 }
                 else
@@ -1896,6 +1912,7 @@ namespace IxdeZa
                         string path = myCollectionView.CurrentItem.ToString();
                         myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
                         myMediaElement.Play();
+                        _stopped = false;
                     }
                     else
                     {
@@ -1964,6 +1981,7 @@ namespace IxdeZa
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
                     myMediaElement.Play();
+                    _stopped = false;
                 }
             }
             else
@@ -2024,6 +2042,10 @@ namespace IxdeZa
             {   myMediaElement.Source = null;
                 string path = myCollectionView.CurrentItem.ToString();
                 myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                // The new entry plays unless the player was stopped; LoadedBehavior is Manual, so it
+                // would otherwise keep a Pause.
+                if (_stopped == false)
+                { myMediaElement.Play(); }
             }
             else
             {   myMediaElement.Source = null;
@@ -2033,6 +2055,8 @@ namespace IxdeZa
                 {                    
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                    if (_stopped == false)
+                    { myMediaElement.Play(); }
                 }
                 else
                 {
@@ -2057,6 +2081,10 @@ namespace IxdeZa
                 myMediaElement.Source = null;
                 string path = myCollectionView.CurrentItem.ToString();
                 myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                // The new entry plays unless the player was stopped; LoadedBehavior is Manual, so it
+                // would otherwise keep a Pause.
+                if (_stopped == false)
+                { myMediaElement.Play(); }
             }
             else
             {   myMediaElement.Source = null;
@@ -2067,6 +2095,8 @@ namespace IxdeZa
                 {                    
                     string path = myCollectionView.CurrentItem.ToString();
                     myMediaElement.Source = new System.Uri(path, System.UriKind.RelativeOrAbsolute);
+                    if (_stopped == false)
+                    { myMediaElement.Play(); }
                 }
                 else
                 {   
