@@ -61,8 +61,9 @@ namespace SelbeTix
         }
 
         /// <summary>
-        /// Opens the first dropped file the way Open does: the document shows itself by its
-        /// extension (SetExtension).
+        /// A dropped .xaml file opens in the page layout view (the application's docReader), where
+        /// Save writes back to it; any other file opens the way Open does: the document shows
+        /// itself by its extension (SetExtension).
         /// </summary>
         private void WindowDrop(object sender, DragEventArgs e)
         {
@@ -75,7 +76,33 @@ namespace SelbeTix
 
                 if (TryDocClose())
                 {
-                    Document = new LanlavioDocument(filename);
+                    if (filename.EndsWith(".xaml"))
+                    {
+                        try
+                        {
+                            SetPropertyOpenXamlFile();
+                            if (_lanlavioSaver.OpenDropFile(filename, _docReader))
+                            {
+                                _doc = new LanlavioDocument(filename);
+                                flowDoc = _lanlavioSaver.content;
+                                SetXamlAnnotations();
+                                SetSpeechMethods();
+                                GetColumnBrush();
+                                GetFlowForeground();
+                                ResetColorReader();
+                                _lanlavioSaver.GetWindowTitle(filename, _mainWindow);
+                                GetInsertedElements();
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show("Cannot open the file. The file may already in use, " +
+                                            "or it may be corrupt.\n\nReported error: " + ex.Message, "SelbeTix",
+                                            MessageBoxButton.OK, MessageBoxImage.Warning);
+                        }
+                    }
+                    else
+                        Document = new LanlavioDocument(filename);
                 }
             }
         }

@@ -187,41 +187,46 @@ namespace SelbeTix
         #region Formatting
 
         // Bold, italic and alignment act on the selection of the rich text box, the way its own
-        // keys do; in plain mode there is no formatting to change.
-        private void DoRichEditingCommand(RoutedUICommand command)
+        // keys do; the layout view has no selection, so there the whole document takes the
+        // format, as in the reader. In plain mode there is no formatting to change.
+        private void DoRichEditingCommand(RoutedUICommand command, Action<FlowDocument> viewFormat)
         {
             if (textBoxHostingPanel.Children.Contains(_richTextBox))
                 command.Execute(null, _richTextBox);
+            else if (textBoxHostingPanel.Children.Contains(_docReader))
+                viewFormat(_lanlavioSaver.content);
         }
 
         private void DoBoldCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            DoRichEditingCommand(EditingCommands.ToggleBold);
+            DoRichEditingCommand(EditingCommands.ToggleBold,
+                doc => doc.FontWeight = doc.FontWeight == FontWeights.Bold ? FontWeights.Normal : FontWeights.Bold);
         }
 
         private void DoItalicCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            DoRichEditingCommand(EditingCommands.ToggleItalic);
+            DoRichEditingCommand(EditingCommands.ToggleItalic,
+                doc => doc.FontStyle = doc.FontStyle == FontStyles.Italic ? FontStyles.Normal : FontStyles.Italic);
         }
 
         private void DoAlignLeftCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            DoRichEditingCommand(EditingCommands.AlignLeft);
+            DoRichEditingCommand(EditingCommands.AlignLeft, doc => doc.TextAlignment = TextAlignment.Left);
         }
 
         private void DoAlignCenterCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            DoRichEditingCommand(EditingCommands.AlignCenter);
+            DoRichEditingCommand(EditingCommands.AlignCenter, doc => doc.TextAlignment = TextAlignment.Center);
         }
 
         private void DoAlignRightCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            DoRichEditingCommand(EditingCommands.AlignRight);
+            DoRichEditingCommand(EditingCommands.AlignRight, doc => doc.TextAlignment = TextAlignment.Right);
         }
 
         private void DoAlignJustifyCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            DoRichEditingCommand(EditingCommands.AlignJustify);
+            DoRichEditingCommand(EditingCommands.AlignJustify, doc => doc.TextAlignment = TextAlignment.Justify);
         }
 
         /// <summary>

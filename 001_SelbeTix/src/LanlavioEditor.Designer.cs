@@ -288,6 +288,20 @@ namespace SelbeTix
                             mRange.Save(fStream, System.Windows.DataFormats.Rtf);
                             fStream.Close();
                         }
+                        else if (extensions == "dan")
+                        {
+                            TextRange mRange = new TextRange(richBoxFlowDoc.ContentStart, richBoxFlowDoc.ContentEnd);
+                            System.IO.FileStream fStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
+                            mRange.Save(fStream, System.Windows.DataFormats.Rtf);
+                            fStream.Close();
+                        }
+                        else if (extensions == "danx")
+                        {
+                            TextRange mRange = new TextRange(richBoxFlowDoc.ContentStart, richBoxFlowDoc.ContentEnd);
+                            System.IO.FileStream fStream = new System.IO.FileStream(fileName, System.IO.FileMode.Create);
+                            mRange.Save(fStream, System.Windows.DataFormats.Xaml);
+                            fStream.Close();
+                        }
                         else if (extensions == "doc")
                         {
                             TextRange mRange = new TextRange(richBoxFlowDoc.ContentStart, richBoxFlowDoc.ContentEnd);

@@ -234,6 +234,8 @@ namespace SelbeTix
 		public void RegisterSerializer()
 		{
 			try {
+				// The layout view's Save and Save As write .xaml through this writer, as the reader does.
+				SerializerProvider.RegisterSerializer (SerializerDescriptor.CreateFromFactoryInstance (new XamlSerializerFactory ()), true);
 				SerializerProvider.RegisterSerializer (SerializerDescriptor.CreateFromFactoryInstance (new HtmlSerializerFactory ()), true);
 			} catch {;}
 		}
