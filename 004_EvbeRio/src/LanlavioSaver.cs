@@ -17,7 +17,7 @@ namespace EvbeRio
     /// <summary>
     /// This class is responsible for saving & loading a file.
     /// </summary>
-    internal class LanlavioSaver
+    public class LanlavioSaver
     {
         #region Private fields
         private LanlavioPrint _lanlavioPrint = new LanlavioPrint();
@@ -368,6 +368,7 @@ namespace EvbeRio
                     {
                         ParserContext parserContext = new ParserContext();
                         parserContext.BaseUri = new Uri(Environment.CurrentDirectory + "/");
+                        CheckFlowContent(fileStream);
                         content = XamlReader.Load(fileStream, parserContext) as FlowDocument;
 
                         if (content == null)
@@ -418,6 +419,7 @@ namespace EvbeRio
                     {
                         ParserContext parserContext = new ParserContext();
                         parserContext.BaseUri = new Uri(filename);
+                        CheckFlowContent(fileStream);
                         content = XamlReader.Load(fileStream, parserContext) as FlowDocument;
 
                         if (content == null)
@@ -444,6 +446,52 @@ namespace EvbeRio
 
             content.IsColumnWidthFlexible = true;
             return true;
+        }
+
+        /// <summary>
+        /// Reads the markup without building it and throws XamlParseException when it holds an
+        /// object XamlReader.Load should not create from a file: one that is not a
+        /// DependencyObject, a markup extension, a primitive or a string (as ObjectDataProvider or
+        /// ResourceDictionary), or code, a factory method or constructor arguments.
+        /// </summary>
+        public static void CheckFlowContent(Stream stream)
+        {
+            try
+            {
+                System.Xml.XmlReaderSettings settings = new System.Xml.XmlReaderSettings();
+                settings.CloseInput = false;
+                using (System.Xaml.XamlXmlReader reader = new System.Xaml.XamlXmlReader(System.Xml.XmlReader.Create(stream, settings), XamlReader.GetWpfSchemaContext()))
+                {
+                    while (reader.Read())
+                    {
+                        if (reader.NodeType == System.Xaml.XamlNodeType.StartObject)
+                        {
+                            Type type = reader.Type.UnderlyingType;
+                            if (type == null || !(typeof(DependencyObject).IsAssignableFrom(type) || typeof(MarkupExtension).IsAssignableFrom(type) || type.IsPrimitive || type == typeof(string)))
+                            {
+                                throw new XamlParseException("The document holds " + reader.Type.Name + ", which is not opened.");
+                            }
+                        }
+                        else if (reader.NodeType == System.Xaml.XamlNodeType.StartMember &&
+                            (reader.Member == System.Xaml.XamlLanguage.Code || reader.Member == System.Xaml.XamlLanguage.FactoryMethod || reader.Member == System.Xaml.XamlLanguage.Arguments))
+                        {
+                            throw new XamlParseException("The document holds " + reader.Member.Name + ", which is not opened.");
+                        }
+                    }
+                }
+            }
+            catch (System.Xml.XmlException e)
+            {
+                throw new XamlParseException(e.Message, e);
+            }
+            catch (System.Xaml.XamlException e)
+            {
+                throw new XamlParseException(e.Message, e);
+            }
+            finally
+            {
+                stream.Seek(0, SeekOrigin.Begin);
+            }
         }
 
         private void CopyStream(Stream src, Stream dest)
