@@ -67,8 +67,8 @@ namespace SelbeTix
                 gridStandard.BitmapEffect = shadow;
 
             // Fills mediaStandard before the Source test below; when it leaves Source null,
-            // nothing is inserted and SetMediaStandard is not called, though the menus above stay
-            // disabled.
+            // nothing is inserted, SetMediaStandard is not called and the menus above are
+            // restored.
             GetMediaStdr(mediaStandard);
 
             if (mediaStandard.Source != null)
@@ -98,6 +98,13 @@ namespace SelbeTix
 
                 // Runs only after a media source was obtained and the element placed.
                 SetMediaStandard();
+            }
+            else
+            {
+                this._mediaMenu.IsEnabled = true;
+                this.MediaBar.IsEnabled = true;
+                this._mediaMenu.Visibility = Visibility.Visible;
+                this._mediaMenuRev.Visibility = Visibility.Collapsed;
             }
         }
 		
@@ -383,9 +390,9 @@ namespace SelbeTix
                     return;
 
                 brush.Stretch = Stretch.UniformToFill;
-                // This branch sets the flowDoc field rather than reading the reader's Document, so
-                // it affects only the document that field currently refers to.
-                this.flowDoc.Background = brush;
+                // This branch sets the background on the document the reader currently shows.
+                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                doc.Background = brush;
             }
         }
 	
@@ -421,7 +428,8 @@ namespace SelbeTix
                     return;
 
                 brush.Stretch = Stretch.UniformToFill;
-                this.flowDoc.Background = brush;
+                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                doc.Background = brush;
             }
         }
 	
