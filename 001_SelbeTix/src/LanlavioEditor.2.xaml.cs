@@ -501,6 +501,7 @@ namespace SelbeTix
 
                 if (_annService == null) // no service enabled, so lets do it!
                 {
+                    CloseOtherAnnotations(AnnotationService.GetService(_docReader));
                     _annStream = new FileStream(fileNameStr + ".annotations.xml", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     _annService = new AnnotationService(_docViewer);
                     _annStore = new XmlStreamStore(_annStream);
@@ -566,6 +567,7 @@ namespace SelbeTix
 
                 if (_annService == null) // no service enabled, so lets do it!
                 {
+                    CloseOtherAnnotations(AnnotationService.GetService(_docReader));
 
                     _annStream = new FileStream(to_replace + ".annotations.xml", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     _annService = new AnnotationService(_docViewer);
@@ -615,6 +617,7 @@ namespace SelbeTix
 
                 if (_annService == null) // no service enabled, so lets do it!
                 {
+                    CloseOtherAnnotations(AnnotationService.GetService(_docViewer));
                     _annStream = new FileStream(fileNameStr + ".annotations.xml", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     _annService = new AnnotationService(_docReader);
                     _annStore = new XmlStreamStore(_annStream);
@@ -667,6 +670,7 @@ namespace SelbeTix
 
                 if (_annService == null) // no service enabled, so lets do it!
                 {
+                    CloseOtherAnnotations(AnnotationService.GetService(_docViewer));
 
                     _annStream = new FileStream(to_replace + ".annotations.xml", FileMode.OpenOrCreate, FileAccess.ReadWrite);
                     _annService = new AnnotationService(_docReader);
@@ -698,6 +702,26 @@ namespace SelbeTix
             {
             }
 
+        }
+
+
+        /// <summary>
+        /// Flushes and closes the shared annotation stream and disables the service on the other
+        /// container, so only one container holds the shared store at a time.
+        /// </summary>
+        private void CloseOtherAnnotations(AnnotationService otherService)
+        {
+            if (_annStore != null)
+                _annStore.Flush();
+            if (_annStream != null)
+            {
+                _annStream.Flush();
+                _annStream.Close();
+            }
+            if (otherService != null && otherService.IsEnabled)
+                otherService.Disable();
+            _annStore = null;
+            _annStream = null;
         }
 
 
