@@ -136,6 +136,12 @@ namespace SelbeTix
                 buttonExpStandard.Content = "Play";
                 // Setting Value fires ValueChanged, which also sets Position to zero.
                 expSpeedStandard.Value = 0;
+                buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_ClickRev);
+                buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_Click);
+                buttonExpStandard.Click += new RoutedEventHandler(buttonExpStandard_Click);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
             }
             catch
             {
@@ -286,7 +292,7 @@ namespace SelbeTix
             expMediaTab.ContextMenu = cmExpTab;
             miExpTab = new MenuItem();
             miExpTab.Header = "Change Media";
-            miExpTab.Command = ChangeMediaExpStdr;
+            miExpTab.Command = ChangeMediaExpTab;
             cmExpTab.Items.Add(miExpTab);
 
             SetMediaExpTabEvent();
@@ -357,6 +363,12 @@ namespace SelbeTix
                 expMediaTab.Stop();
                 buttonExpTab.Content = "Play";
                 expSpeedTab.Value = 0;
+                buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_ClickRev);
+                buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_Click);
+                buttonExpTab.Click += new RoutedEventHandler(buttonExpTab_Click);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
             }
             catch
             {
@@ -457,8 +469,8 @@ namespace SelbeTix
         }
 
         /// <summary>
-        /// Playback is controlled only by clicking the picture, and the end of playback only stops
-        /// it.
+        /// Playback is controlled only by clicking the picture, and the end of playback stops it
+        /// and resets the click toggle to play.
         /// </summary>
         private void SetExpMediaInk()
         {
@@ -509,6 +521,9 @@ namespace SelbeTix
             try
             {
                 expMediaInk.Stop();
+                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
+                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
             }
             catch
             {
@@ -572,7 +587,7 @@ namespace SelbeTix
             expMediaText.ContextMenu = cmExpText;
             miExpText = new MenuItem();
             miExpText.Header = "Change Media";
-            miExpText.Command = ChangeMediaExpStdr;
+            miExpText.Command = ChangeMediaExpText;
             cmExpText.Items.Add(miExpText);
 
             SetMediaExpTextEvent();
@@ -640,6 +655,12 @@ namespace SelbeTix
                 expMediaText.Stop();
                 buttonExpText.Content = "Play";
                 expSpeedText.Value = 0;
+                buttonExpText.Click -= new RoutedEventHandler(buttonExpText_ClickRev);
+                buttonExpText.Click -= new RoutedEventHandler(buttonExpText_Click);
+                buttonExpText.Click += new RoutedEventHandler(buttonExpText_Click);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
             }
             catch
             {
@@ -771,7 +792,7 @@ namespace SelbeTix
             expMediaImage.ContextMenu = cmExpImage;
             miExpImage = new MenuItem();
             miExpImage.Header = "Change Media";
-            miExpImage.Command = ChangeMediaExpStdr;
+            miExpImage.Command = ChangeMediaExpImage;
             cmExpImage.Items.Add(miExpImage);
 
             SetMediaExpImageEvent();
@@ -839,6 +860,12 @@ namespace SelbeTix
                 expMediaImage.Stop();
                 buttonExpImage.Content = "Play";
                 expSpeedImage.Value = 0;
+                buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_ClickRev);
+                buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_Click);
+                buttonExpImage.Click += new RoutedEventHandler(buttonExpImage_Click);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
             }
             catch
             {
@@ -1044,7 +1071,7 @@ namespace SelbeTix
             expMediaAll.ContextMenu = cmExpAll;
             miExpAll = new MenuItem();
             miExpAll.Header = "Change Media";
-            miExpAll.Command = ChangeMediaExpStdr;
+            miExpAll.Command = ChangeMediaExpAll;
             cmExpAll.Items.Add(miExpAll);
 
             SetMediaExpAllEvent();
