@@ -507,6 +507,17 @@ namespace SelbeTix
                     _speechSynth.SpeakAsync(textRange.Text);
                 }
 
+                // The instance writing the wave file is released once its last queued prompt is
+                // done, which closes and completes the file.
+                SpeechSynthesizer fileSynth = _speechSynth;
+                Prompt lastPrompt = null;
+                fileSynth.SpeakCompleted += (s, args) =>
+                {
+                    if (lastPrompt != null && args.Prompt == lastPrompt)
+                        fileSynth.Dispose();
+                };
+                lastPrompt = fileSynth.SpeakAsync(string.Empty);
+
                 // Replaces _speechSynth with a new instance, so later speech commands go to that
                 // instance and not to the one writing the wave file.
                 InitializePropertyValues();
