@@ -228,11 +228,14 @@ namespace SelbeTix
                         try
                         {
                             // Media is reset before the flow document is serialized; any failure
-                            // while saving is ignored and no message is shown.
+                            // while saving is reported in a message box.
                             ResetMedia();
                             _lanlavioSaver.SaveFlowToFile(saveFileDialog.FileName, _docReader, _mainWindow);
                         }
-                        catch { }
+                        catch (Exception ex)
+                        {
+                            MessageBox.Show(ex.Message, "SelbeTix", MessageBoxButton.OK, MessageBoxImage.Error);
+                        }
                     }
                 }
             }
@@ -310,7 +313,10 @@ namespace SelbeTix
                         ResetMedia();
                         _lanlavioSaver.SaveFlowToFile(_doc.FileName, _docReader, _mainWindow);
                     }
-                    catch { }
+                    catch (Exception ex)
+                    {
+                        MessageBox.Show(ex.Message, "SelbeTix", MessageBoxButton.OK, MessageBoxImage.Error);
+                    }
                 }
             }
         }
