@@ -75,6 +75,9 @@ namespace SelbeTix
             // built but never added to either view.
             if (expMediaStandard.Source == null)
             {                
+                _expMediaMenu.IsEnabled = true;
+                _expMediaMenu.Visibility = Visibility.Visible;
+                _expMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
