@@ -211,9 +211,12 @@ namespace SelbeTix {
             this._expTextMediaMenuRev.Visibility = Visibility.Visible;
             GetMediaExpText(this.expMediaText);
             // If Source is still null after the pick, the method returns before inserting the
-            // panel. The menu changes above stay in effect and SetExpMediaText is not called. A
+            // panel. The menu changes above are undone and SetExpMediaText is not called. A
             // Source left from an earlier pick passes this check.
             if (this.expMediaText.Source == null) {
+                this._expTextMediaMenu.IsEnabled = true;
+                this._expTextMediaMenu.Visibility = Visibility.Visible;
+                this._expTextMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
             if (textBoxHostingPanel.Children.Contains(_richTextBox) && true) {
@@ -406,8 +409,11 @@ namespace SelbeTix {
             GetImage2(this._image2);
             GetMediaExpImage(this.expMediaImage);
             // Same rule as the text and media panel: with no source there is no panel, and
-            // SetExpMediaImage is skipped, while the menu changes above remain.
+            // SetExpMediaImage is skipped, while the menu changes above are undone.
             if (this.expMediaImage.Source == null) {
+                this._expImageMediaMenu.IsEnabled = true;
+                this._expImageMediaMenu.Visibility = Visibility.Visible;
+                this._expImageMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -472,14 +478,17 @@ namespace SelbeTix {
                 System.IO.Directory.CreateDirectory(myPictureFolder);
             } catch {
             }
+            // As with media, an existing file of the same name is kept. If its content differs,
+            // the copy gets a numbered name instead.
+            copyTo = myPictureFolder + "/" + FileName;
+            for (int n = 1; System.IO.File.Exists(copyTo) && !SameFileContent(openDlg.FileName, copyTo); n++) {
+                copyTo = myPictureFolder + "/" + PositionSubstr + n + FileName.Substring(FileName.LastIndexOf('.'));
+            }
             try {
-                // As with media, an existing file of the same name is kept and the error is
-                // swallowed.
-                System.IO.File.Copy(openDlg.FileName, myPictureFolder + "/" + FileName);
+                System.IO.File.Copy(openDlg.FileName, copyTo);
             } catch {
             }
             // Returned whether or not the copy succeeded.
-            copyTo = myPictureFolder + "/" + FileName;
             return copyTo;
         }
         private string SetMediaDirectory(Microsoft.Win32.OpenFileDialog openDlg) {
@@ -508,15 +517,18 @@ namespace SelbeTix {
                 System.IO.Directory.CreateDirectory(myMultiMediaFolder);
             } catch {
             }
-            // File.Copy does not overwrite. If a file of that name is already in Multimedia, the
-            // exception is swallowed and the existing file stays, so two different sources with
-            // the same name end up sharing one copy.
+            // File.Copy does not overwrite. If a file of that name with the same content is
+            // already in Multimedia, it is shared; if its content differs, the copy gets a
+            // numbered name instead.
+            copyTo = myMultiMediaFolder + "/" + FileName;
+            for (int n = 1; System.IO.File.Exists(copyTo) && !SameFileContent(openDlg.FileName, copyTo); n++) {
+                copyTo = myMultiMediaFolder + "/" + PositionSubstr + n + FileName.Substring(FileName.LastIndexOf('.'));
+            }
             try {
-                System.IO.File.Copy(openDlg.FileName, myMultiMediaFolder + "/" + FileName);
+                System.IO.File.Copy(openDlg.FileName, copyTo);
             } catch {
             }
             // Built whether or not the copy succeeded.
-            copyTo = myMultiMediaFolder + "/" + FileName;
             return copyTo;
         }
         private void DeleteMedia(string mtitle) {
@@ -527,6 +539,26 @@ namespace SelbeTix {
                 String myMultiMediaFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Multimedia";
                 System.IO.File.Delete(myMultiMediaFolder + "/" + mtitle);
             } catch {
+            }
+        }
+
+        private static bool SameFileContent(string a, string b) {
+            try {
+                using (FileStream fa = File.OpenRead(a), fb = File.OpenRead(b)) {
+                    if (fa.Length != fb.Length) {
+                        return false;
+                    }
+                    int x;
+                    do {
+                        x = fa.ReadByte();
+                        if (x != fb.ReadByte()) {
+                            return false;
+                        }
+                    } while (x != -1);
+                    return true;
+                }
+            } catch {
+                return false;
             }
         }
 
@@ -565,8 +597,7 @@ namespace SelbeTix {
                     } else {
                         string copyTo;
                         // The path comes back even when the copy failed, because SetMediaDirectory
-                        // ignores copy errors. Source may then point at an older file of that name
-                        // or at nothing.
+                        // ignores copy errors. Source may then point at nothing.
                         copyTo = SetMediaDirectory(openDlg);
                         // Source is switched to the new copy before the old file is deleted below,
                         // so the element no longer refers to the file being removed.
