@@ -132,6 +132,12 @@ namespace SelbeTix
                 mediaStandard.Stop();
                 buttonStandard.Content = "Play";
                 speedStandard.Value = 0;
+                buttonStandard.Click -= new RoutedEventHandler(buttonStandard_ClickRev);
+                buttonStandard.Click -= new RoutedEventHandler(buttonStandard_Click);
+                buttonStandard.Click += new RoutedEventHandler(buttonStandard_Click);
+                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
             }
             catch { }
         }
