@@ -410,14 +410,16 @@ namespace SelbeTix
             SetPropertyOpenXamlPackage();
 
             try {
-                FileStream _fileStream = new FileStream(_doc.FileName,
+                using (FileStream _fileStream = new FileStream(_doc.FileName,
                                                         FileMode.Open, 
                                                         FileAccess.Read,
-                                                        FileShare.Read);
+                                                        FileShare.Read)) {
                 ParserContext _parserContext = new ParserContext();
                 _parserContext.BaseUri = new Uri(_doc.FileName);
 
+                EvbeRio.LanlavioSaver.CheckFlowContent(_fileStream);
                 flowDoc = XamlReader.Load(_fileStream, _parserContext) as FlowDocument;
+                }
 
                 _richTextBox.Document = flowDoc;
                 SetSpeechMethods();
