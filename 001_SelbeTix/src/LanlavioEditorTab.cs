@@ -206,10 +206,15 @@ namespace SelbeTix
         {
             try
             {
-                // The play/pause handler pairs are not reset. The next click runs whichever
-                // handler was attached last.
+                // The play/pause handler pairs are reset, so the next click plays.
                 mediaTab.Stop();
                 buttonTab.Content = "Play";
+                buttonTab.Click -= new RoutedEventHandler(buttonTab_ClickRev);
+                buttonTab.Click -= new RoutedEventHandler(buttonTab_Click);
+                buttonTab.Click += new RoutedEventHandler(buttonTab_Click);
+                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
                 speedTab.Value = 0;
             }
             catch { }
