@@ -488,7 +488,12 @@ namespace SelbeTix
 
 			// With no media source the built panel is dropped and SetExpMediaTab is skipped.
 			if (expMediaTab.Source == null)
+			{
+				_expMediaMenuTab.IsEnabled = true;
+				_expMediaMenuTab.Visibility = Visibility.Visible;
+				_expMediaMenuTabRev.Visibility = Visibility.Collapsed;
 				return;
+			}
 
 			if (textBoxHostingPanel.Children.Contains(_richTextBox))
 			{
@@ -589,7 +594,7 @@ namespace SelbeTix
 
 			SetExpanderShadow(newExpander);
 
-			// These menu changes happen before the media is picked and stay in place if the method
+			// These menu changes happen before the media is picked and are undone if the method
 			// returns early.
 			_expMediaMenuAll.IsEnabled = false;
 			_expMediaMenuAll.Visibility = Visibility.Hidden;
@@ -603,7 +608,12 @@ namespace SelbeTix
 			// Without a media source nothing is inserted, and SetExpMediaAll and SetExpInkAll are
 			// skipped.
 			if (expMediaAll.Source == null)
+			{
+				_expMediaMenuAll.IsEnabled = true;
+				_expMediaMenuAll.Visibility = Visibility.Visible;
+				_expMediaMenuAllRev.Visibility = Visibility.Collapsed;
 				return;
+			}
 
 			if (textBoxHostingPanel.Children.Contains(_richTextBox))
 			{
@@ -790,15 +800,17 @@ namespace SelbeTix
 
 			newExpander.Content = tabControl;
 
-			// Disabled before the media is picked and left disabled on the early return below.
+			// Disabled before the media is picked and enabled again on the early return below.
 			_expInkMediaMenu.IsEnabled = false;
 
 			GetMediaExpInk(expMediaInk);
 
-			// Without a media source the panel is dropped, but expMediaInk stays a child of the
-			// resource Grid.
+			// Without a media source the panel is dropped and the menu is enabled again.
 			if (expMediaInk.Source == null)
+			{
+				_expInkMediaMenu.IsEnabled = true;
 				return;
+			}
 
 			if (textBoxHostingPanel.Children.Contains(_richTextBox))
 			{
