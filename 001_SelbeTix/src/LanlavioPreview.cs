@@ -545,8 +545,14 @@ namespace SelbeTix
             catch { }
             try
             {
-                // File.Copy refuses to overwrite, so picking a file whose name already exists
-                // there keeps the earlier copy, and the returned path points at that earlier copy.
+                // File.Copy refuses to overwrite, so a different file whose name already exists
+                // there is copied under a new unique name, and earlier copies are kept.
+                if (File.Exists(MyDocumentDir + "/" + fileName)
+                    && !string.Equals(Path.GetFullPath(MyDocumentDir + "/" + fileName),
+                        Path.GetFullPath(openDlg.FileName), StringComparison.OrdinalIgnoreCase))
+                {
+                    fileName = _fileName + Guid.NewGuid().ToString("N") + Path.GetExtension(fileName);
+                }
                 File.Copy(openDlg.FileName, MyDocumentDir + "/" + fileName);
             }
             catch { }
