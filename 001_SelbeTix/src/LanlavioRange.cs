@@ -69,6 +69,7 @@ namespace SelbeTix
 			switch (_thisApp.CurrentEditingMode) {
 			case EditingMode.Rich:
 				TextRange range = new TextRange (_richTextBox.Document.ContentStart, _richTextBox.Document.ContentEnd);
+				_doc.Content = TextRange_GetRtf (range);
 				break;
 			case EditingMode.Plain:
 				_doc.Content = TextContent;
