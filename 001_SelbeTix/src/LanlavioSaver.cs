@@ -307,6 +307,7 @@ namespace SelbeTix
 					{
 						ParserContext pcx = new ParserContext();
 						pcx.BaseUri = new Uri(Environment.CurrentDirectory + "/");
+						EvbeRio.LanlavioSaver.CheckFlowContent (stream);
 						content = System.Windows.Markup.XamlReader.Load (stream, pcx) as FlowDocument;
 						if (content == null)
 						{
@@ -353,6 +354,7 @@ namespace SelbeTix
 					{
 						ParserContext pcx = new ParserContext();
 						pcx.BaseUri = new Uri(filename);
+						EvbeRio.LanlavioSaver.CheckFlowContent (stream);
 						content = System.Windows.Markup.XamlReader.Load (stream, pcx) as FlowDocument;
 						if (content == null)
 						{
