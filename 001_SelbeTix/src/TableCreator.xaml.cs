@@ -93,10 +93,21 @@ namespace SelbeTix
         private void rowUpDown_ValueChanged(object sender, EventArgs e)
         {
             totalRow = rowUpDown.Value.ToString();
+            RebuildPreview();
         }
         private void columnUpDown_ValueChanged(object sender, EventArgs e)
         {
             totalColumn = columnUpDown.Value.ToString();
+            RebuildPreview();
+        }
+
+        // Rebuilds the preview with the current counts once LoadSettings has built it the first time.
+        private void RebuildPreview()
+        {
+            if (myTable.Columns.Count == 0) { return; }
+            myTable.Columns.Clear();
+            myTable.RowGroups.Clear();
+            GetTablePreview();
         }
 
         private void WindowLoaded(object sender, RoutedEventArgs e)
