@@ -25,13 +25,13 @@ namespace SelbeTix
         }
 
         /// <summary>
-        /// Formats with the current culture and up to two decimals, for example 10.5 shows as
-        /// "10,5" under a comma-decimal culture. That text may not parse back under the en-US rules
+        /// Formats with the en-US rules and up to two decimals, for example 10.5 shows as
+        /// "10.5" under any culture. That text parses back under the same en-US rules
         /// used in CompareWithString.
         /// </summary>
         public override string ToString()
         {
-            return _size.ToString("0.##", System.Globalization.CultureInfo.CurrentCulture);
+            return _size.ToString("0.##", cultureInfo);
         }
     }
 
