@@ -228,6 +228,8 @@ namespace IxdeZa
         }
 
         private DispatcherTimer timer;
+        // Failures in a row since media last opened; reset when a file opens or playback stops.
+        private int _failedCount = 0;
         // Set by Stop and cleared by Play: a file that opens after Stop opens stopped.
         private bool _stopped;
         /// <summary>
@@ -309,6 +311,7 @@ namespace IxdeZa
             // 20 s file gives 200,000. NaturalDuration.TimeSpan throws for a duration with no time
             // span, so this expects media that reports its length.
             SeekSlider.Maximum = myMediaElement.NaturalDuration.TimeSpan.TotalMilliseconds;
+            _failedCount = 0;
 
             timer.Start();
 
@@ -417,6 +420,15 @@ namespace IxdeZa
                                  ----------------------------------------------*/
         private void MediaFailed_Click(object sender, ExceptionRoutedEventArgs e)
         {
+            _failedCount++;
+            if (_failedCount >= myCollectionView.Count)
+            {
+                // Every item has failed in turn, so playback stops instead of cycling.
+                _failedCount = 0;
+                myMediaElement.Stop();
+                timer.Stop();
+                return;
+            }
             myCollectionView.MoveCurrentToNext();
             PlayButton.IsEnabled = false;
             StopButton.IsEnabled = false;
