@@ -57,6 +57,7 @@ namespace EvbeRio {
                             ParserContext context = new ParserContext();
                             context.BaseUri = new Uri(arg);
 
+							LanlavioSaver.CheckFlowContent(file);
 							_mainWindow.flowDoc = System.Windows.Markup.XamlReader.Load(file, context) as FlowDocument;
 							file.Close();
 							_mainWindow._docReader.Document = _mainWindow.flowDoc;
