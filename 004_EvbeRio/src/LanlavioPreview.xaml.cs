@@ -398,7 +398,7 @@ catch { }
 }
 /// <summary>
 /// Copies the chosen picture into Documents\Lanlavio Resources\Pictures and returns the copy's
-/// path, not the original.
+/// path, or the original's path when the copy cannot be made.
 /// </summary>
 private string SetImageDirectory(OpenFileDialog openDlg)
 {
@@ -411,11 +411,11 @@ string documentPath = System.Environment.GetFolderPath(Environment.SpecialFolder
 // CreateDirectory does nothing when the folder already exists.
 try { Directory.CreateDirectory(documentPath); }
 catch { }
-// File.Copy does not overwrite. If a file with the same name is already there, the exception is
-// swallowed and the returned path points at that earlier file.
-try { File.Copy(openDlg.FileName, documentPath + "/" + title); }
-catch { }
+// File.Copy does not overwrite. If a file with the same name is already there, or the copy fails
+// for another reason, the returned path points at the chosen file itself.
 string imgPath = documentPath + "/" + title;
+try { File.Copy(openDlg.FileName, imgPath); }
+catch { imgPath = openDlg.FileName; }
 return imgPath;
 }
 private void DoAlignCenterCommand(object sender, ExecutedRoutedEventArgs e)
