@@ -234,8 +234,8 @@ namespace EvbeRio
             expander.Content = tabControl;
             SetExpanderShadow(expander);
             
-            // The menu entry is swapped for its reverse entry before the file is chosen. So this
-            // swap still holds when the method returns early below.
+            // The menu entry is swapped for its reverse entry before the file is chosen. This
+            // swap is undone when the method returns early below.
             _expTextMediaMenu.IsEnabled = false;
             _expTextMediaMenu.Visibility = Visibility.Hidden;
             _expTextMediaMenuRev.Visibility = Visibility.Visible;
@@ -247,6 +247,9 @@ namespace EvbeRio
             // document.
             if (expMediaText.Source == null)
             {
+                _expTextMediaMenu.IsEnabled = true;
+                _expTextMediaMenu.Visibility = Visibility.Visible;
+                _expTextMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -451,8 +454,8 @@ namespace EvbeRio
 
             expander.Content = tabControl;
             SetExpanderShadow(expander);
-            // The menu is swapped before the three file dialogs run, so it stays swapped even when
-            // no media gets chosen.
+            // The menu is swapped before the three file dialogs run, and swapped back when no
+            // media gets chosen.
             _expImageMediaMenu.IsEnabled = false;
             _expImageMediaMenu.Visibility = Visibility.Hidden;
             _expImageMediaMenuRev.Visibility = Visibility.Visible;
@@ -465,6 +468,9 @@ namespace EvbeRio
             // inserted.
             if (expMediaImage.Source == null)
             {
+                _expImageMediaMenu.IsEnabled = true;
+                _expImageMediaMenu.Visibility = Visibility.Visible;
+                _expImageMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -533,8 +539,9 @@ namespace EvbeRio
 
             try
             {
-                // File.Copy does not overwrite. If a file of the same name is already there, the
-                // copy fails silently and the existing file is used instead.
+                // File.Copy does not overwrite. If a different file of the same name is already
+                // there, a numbered name is used so the chosen file is still copied.
+                fileName = GetFreeFileName(destPath, fileName, openDlg.FileName);
                 System.IO.File.Copy(openDlg.FileName, destPath + "/" + fileName);
             }
             catch
@@ -569,6 +576,7 @@ namespace EvbeRio
 
             try
             {
+                fileName = GetFreeFileName(destPath, fileName, openDlg.FileName);
                 System.IO.File.Copy(openDlg.FileName, destPath + "/" + fileName);
             }
             catch
@@ -578,6 +586,21 @@ namespace EvbeRio
             string destLocation = destPath + "/" + fileName;
             return destLocation;
 
+        }
+
+        /// <summary>
+        /// Returns a name in destPath that is free, or that already is the source file itself.
+        /// </summary>
+        private string GetFreeFileName(string destPath, string fileName, string sourcePath)
+        {
+            string name = fileName;
+            int n = 1;
+            while (System.IO.File.Exists(destPath + "/" + name) && !string.Equals(System.IO.Path.GetFullPath(destPath + "/" + name), System.IO.Path.GetFullPath(sourcePath), StringComparison.OrdinalIgnoreCase))
+            {
+                name = System.IO.Path.GetFileNameWithoutExtension(fileName) + " - " + n + System.IO.Path.GetExtension(fileName);
+                n++;
+            }
+            return name;
         }
 
         /// <summary>
