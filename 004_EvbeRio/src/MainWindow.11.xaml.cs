@@ -129,8 +129,7 @@ namespace EvbeRio
         }
 
         /// <summary>
-        /// Same steps as GetMediaImage for mediaInk, except that the old file name is passed to
-        /// DeleteMedia without comparing it to the new one.
+        /// Same steps as GetMediaImage, applied to mediaInk.
         /// </summary>
         void GetMediaInk(MediaElement mediaInk)
         {
@@ -157,8 +156,12 @@ namespace EvbeRio
 
                     string source = SetMediaDirectory(dlg);
                     mediaInk.Source = new Uri(source, UriKind.RelativeOrAbsolute);
-                    // Runs even when the picked file has the same name as the old one.
-                    DeleteMedia(mtitle);
+                    int indx1 = source.LastIndexOf('/') + 1;
+                    string mtitle1 = source.Substring(indx1);
+                    if (!mtitle.Contains(mtitle1))
+                    {
+                        DeleteMedia(mtitle);
+                    }
 
                 }
                 catch
@@ -718,6 +721,9 @@ namespace EvbeRio
                 {
                     // From here this instance writes to the file instead of the speakers.
                     _speechSynth.SetOutputToWaveFile(saveDoc.FileName);
+                    // Releases the wave file once this instance has finished or been cancelled.
+                    SpeechSynthesizer fileSynth = _speechSynth;
+                    fileSynth.SpeakCompleted += (s, args) => fileSynth.Dispose();
                     FlowDocument doc = _docReader.Document;
                     TextRange text = new TextRange(doc.ContentStart, doc.ContentEnd);
                     // Speaking is asynchronous, so the file is still being written after this
