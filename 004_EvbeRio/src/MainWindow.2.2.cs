@@ -145,9 +145,14 @@ namespace EvbeRio
             try
             {
                 mediaText.Stop();
-                // The label is reset, but the Click handler is not swapped back. If the last click
-                // was play, the next click runs the pause handler.
+                // The label is reset and the Click and mouse handlers are swapped back to play.
                 buttonText.Content = "Play";
+                buttonText.Click -= new RoutedEventHandler(buttonText_ClickRev);
+                buttonText.Click -= new RoutedEventHandler(buttonText_Click);
+                buttonText.Click += new RoutedEventHandler(buttonText_Click);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
                 speedText.Value = 0;
             }
             catch { }
