@@ -25,14 +25,13 @@ namespace EvbeRio {
                     try
                     {
                         // This branch handles .xps, .html and .xml, and the else-if chain below
-                        // handles the other five. EndsWith is case-sensitive, so a name ending in
-                        // ".XPS" matches no branch and nothing is written, even though fileName
-                        // has already been updated.
-                        if (!this.fileName.EndsWith(".xaml") && !this.fileName.EndsWith(".dxaml") && !this.fileName.EndsWith(".rtf") && !this.fileName.EndsWith(".doc") && !this.fileName.EndsWith(".txt"))
+                        // handles the other five. The extension tests ignore case, so a name
+                        // ending in ".XPS" is handled the same as one ending in ".xps".
+                        if (!this.fileName.EndsWith(".xaml", System.StringComparison.OrdinalIgnoreCase) && !this.fileName.EndsWith(".dxaml", System.StringComparison.OrdinalIgnoreCase) && !this.fileName.EndsWith(".rtf", System.StringComparison.OrdinalIgnoreCase) && !this.fileName.EndsWith(".doc", System.StringComparison.OrdinalIgnoreCase) && !this.fileName.EndsWith(".txt", System.StringComparison.OrdinalIgnoreCase))
                         {
-                            if (!this.fileName.EndsWith(".xml"))
+                            if (!this.fileName.EndsWith(".xml", System.StringComparison.OrdinalIgnoreCase))
                             {
-                                if (this.fileName.EndsWith(".xps"))
+                                if (this.fileName.EndsWith(".xps", System.StringComparison.OrdinalIgnoreCase))
                                 {
                                     // Convert to XPS
                                     try
@@ -170,7 +169,7 @@ namespace EvbeRio {
                                         }
                                     }
                                 }
-                                else if (this.fileName.EndsWith(".html"))
+                                else if (this.fileName.EndsWith(".html", System.StringComparison.OrdinalIgnoreCase))
                                 {
                                     System.Windows.Controls.FlowDocumentReader doc = new System.Windows.Controls.FlowDocumentReader();
                                     System.Windows.Documents.FlowDocument flowDoc1 = new System.Windows.Documents.FlowDocument();
@@ -201,7 +200,7 @@ namespace EvbeRio {
                                 GetWindowTitle(this.fileName, this._mainWindow);
                             }
                         } 
-                        else if (this.fileName.EndsWith(".xaml"))
+                        else if (this.fileName.EndsWith(".xaml", System.StringComparison.OrdinalIgnoreCase))
                         {
                             // SetMediaState and SetMediaStateToManual bracket the XAML write, so
                             // the saved markup is written while the embedded players are in the
@@ -218,7 +217,7 @@ namespace EvbeRio {
                             this._stream = null;
                             SetMediaStateToManual();
                         } 
-                        else if (this.fileName.EndsWith(".dxaml"))
+                        else if (this.fileName.EndsWith(".dxaml", System.StringComparison.OrdinalIgnoreCase))
                         {
                             System.Windows.Documents.TextRange range = new System.Windows.Documents.TextRange(this.flowDoc.ContentStart, this.flowDoc.ContentEnd);
                             this._stream = new System.IO.FileStream(this.fileName, System.IO.FileMode.Create);
@@ -229,7 +228,7 @@ namespace EvbeRio {
                             GetWindowTitle(this.fileName, this._mainWindow);
 
                         } 
-                        else if (this.fileName.EndsWith(".rtf"))
+                        else if (this.fileName.EndsWith(".rtf", System.StringComparison.OrdinalIgnoreCase))
                         {
                             System.Windows.Documents.TextRange range = new System.Windows.Documents.TextRange(this.flowDoc.ContentStart, this.flowDoc.ContentEnd);
                             this._stream = new System.IO.FileStream(this.fileName, System.IO.FileMode.Create);
@@ -238,7 +237,7 @@ namespace EvbeRio {
                             GetWindowTitle(this.fileName, this._mainWindow);
 
                         }
-                        else if (this.fileName.EndsWith(".doc"))
+                        else if (this.fileName.EndsWith(".doc", System.StringComparison.OrdinalIgnoreCase))
                         {
                             // .doc is written as RTF content under a .doc name. No Word binary
                             // format is produced.
@@ -248,7 +247,7 @@ namespace EvbeRio {
                             this._stream.Close();
                             GetWindowTitle(this.fileName, this._mainWindow);
                         }
-                        else if (this.fileName.EndsWith(".txt"))
+                        else if (this.fileName.EndsWith(".txt", System.StringComparison.OrdinalIgnoreCase))
                         {
                             System.Windows.Documents.TextRange range = new System.Windows.Documents.TextRange(this.flowDoc.ContentStart, this.flowDoc.ContentEnd);
                             this._stream = new System.IO.FileStream(this.fileName, System.IO.FileMode.Create);
@@ -629,9 +628,8 @@ namespace EvbeRio {
             {
                 mediaStandard.Play();
                 buttonStandard.Content = "Pause";
-                // This adds the pause handler alongside the play handler. Nothing here removes
-                // either one, so later clicks run every handler attached so far, in the order they
-                // were added.
+                // This swaps the play handler for the pause handler, so the next click pauses.
+                buttonStandard.Click -= new System.Windows.RoutedEventHandler(buttonStandard_Click);
                 buttonStandard.Click += new System.Windows.RoutedEventHandler(buttonStandard_ClickRev);
             }
             catch { }
@@ -645,8 +643,9 @@ namespace EvbeRio {
             {
                 mediaStandard.Pause();
                 buttonStandard.Content = "Play";
-                // This adds the play handler again without removing the pause handler. See the
-                // note in buttonStandard_Click.
+                // This swaps the pause handler back for the play handler. See the note in
+                // buttonStandard_Click.
+                buttonStandard.Click -= new System.Windows.RoutedEventHandler(buttonStandard_ClickRev);
                 buttonStandard.Click += new System.Windows.RoutedEventHandler(buttonStandard_Click);
             }
             catch { }
@@ -693,7 +692,8 @@ namespace EvbeRio {
             {
                 mediaStandard.Play();
                 buttonStandard.Content = "Pause";
-                // Clicking the video stacks handlers the same way the play button does.
+                // Clicking the video swaps handlers the same way the play button does.
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
                 mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
             }
             catch { }
@@ -707,6 +707,7 @@ namespace EvbeRio {
             {
                 mediaStandard.Pause();
                 buttonStandard.Content = "Play";
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
                 mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
             }
             catch { }
@@ -723,6 +724,12 @@ namespace EvbeRio {
                 // Setting the value to zero also seeks to the start through ValueChanged. Stop has
                 // already rewound, so the result is the same.
                 speedStandard.Value = 0;
+                buttonStandard.Click -= new System.Windows.RoutedEventHandler(buttonStandard_ClickRev);
+                buttonStandard.Click -= new System.Windows.RoutedEventHandler(buttonStandard_Click);
+                buttonStandard.Click += new System.Windows.RoutedEventHandler(buttonStandard_Click);
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -844,6 +851,7 @@ namespace EvbeRio {
             {
                 mediaTab.Play();
                 buttonTab.Content = "Pause";
+                buttonTab.Click -= new System.Windows.RoutedEventHandler(buttonTab_Click);
                 buttonTab.Click += new System.Windows.RoutedEventHandler(buttonTab_ClickRev);
             }
             catch { }
@@ -857,6 +865,7 @@ namespace EvbeRio {
             {
                 mediaTab.Pause();
                 buttonTab.Content = "Play";
+                buttonTab.Click -= new System.Windows.RoutedEventHandler(buttonTab_ClickRev);
                 buttonTab.Click += new System.Windows.RoutedEventHandler(buttonTab_Click);
             }
             catch { }
@@ -902,6 +911,7 @@ namespace EvbeRio {
                 // Unlike the standard player, clicking this video does not change buttonTab's
                 // label.
                 mediaTab.Play();
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
                 mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
             }
             catch { }
@@ -914,6 +924,7 @@ namespace EvbeRio {
             try
             {
                 mediaTab.Pause();
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
                 mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
             }
             catch { }
@@ -930,6 +941,12 @@ namespace EvbeRio {
                 mediaTab.Stop();
                 buttonTab.Content = "Play";
                 speedTab.Value = 0;
+                buttonTab.Click -= new System.Windows.RoutedEventHandler(buttonTab_ClickRev);
+                buttonTab.Click -= new System.Windows.RoutedEventHandler(buttonTab_Click);
+                buttonTab.Click += new System.Windows.RoutedEventHandler(buttonTab_Click);
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
             }
             catch { }
         }
