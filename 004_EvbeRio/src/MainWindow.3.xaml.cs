@@ -49,6 +49,7 @@ namespace EvbeRio
                             _stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                             ParserContext pc = new ParserContext();
                             pc.BaseUri = new Uri(filename);
+                            LanlavioSaver.CheckFlowContent(_stream);
                             flowDoc = XamlReader.Load(_stream, pc) as FlowDocument;
                             _stream.Close();
                             _docReader.Document = flowDoc;
@@ -501,7 +502,7 @@ namespace EvbeRio
             flowRead5 = (string)key.GetValue("iDropShadow", "False");
             flowRead6 = (string)key.GetValue("iMasterVolume", "0.5");
 
-            VolumeSlider.Value = double.Parse(flowRead6, nfinfo);
+            VolumeSlider.Value = double.Parse(flowRead6.Replace(',', '.'), nfinfo);
 
             #region Flowstyle options
             if (flowRead1 == "True")
