@@ -201,8 +201,8 @@ namespace EvbeRio
         }
 
         /// <summary>
-        /// Stop rewinds the player, and the slider reset seeks to 0. The Click handler is not
-        /// swapped back.
+        /// Stop rewinds the player, and the slider reset seeks to 0. The Click handlers are
+        /// swapped back to play.
         /// </summary>
         private void mediaAll_MediaEnded(object sender, RoutedEventArgs e)
         {
@@ -210,6 +210,12 @@ namespace EvbeRio
             {
                 mediaAll.Stop();
                 buttonAll.Content = "Play";
+                buttonAll.Click -= new RoutedEventHandler(buttonAll_ClickRev);
+                buttonAll.Click -= new RoutedEventHandler(buttonAll_Click);
+                buttonAll.Click += new RoutedEventHandler(buttonAll_Click);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
                 speedAll.Value = 0;
             }
             catch { }
