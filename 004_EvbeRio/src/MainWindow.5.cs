@@ -128,8 +128,8 @@ namespace EvbeRio
         }
        
         /// <summary>
-        /// Resetting the slider fires ValueChanged and seeks to 0. The button handler is left
-        /// unchanged.
+        /// Resetting the slider fires ValueChanged and seeks to 0. The click handlers are set
+        /// back so the next click plays.
         /// </summary>
         private void expMediaStandard_MediaEnded(object sender, RoutedEventArgs e)
         {
@@ -137,6 +137,12 @@ namespace EvbeRio
             {
                 expMediaStandard.Stop();
                 buttonExpStandard.Content = "Play";
+                buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_ClickRev);
+                buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_Click);
+                buttonExpStandard.Click += new RoutedEventHandler(buttonExpStandard_Click);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
                 expSpeedStandard.Value = 0;
             }
             catch { }
