@@ -76,8 +76,11 @@ namespace EvbeRio
             // 리소스 검사
             if (mediaTab.Source == null)
             {
-                // With no media source chosen, nothing is inserted into the document. The menu
-                // swap above has already happened at this point.
+                // With no media source chosen, nothing is inserted into the document and the
+                // menu swap above is undone.
+                _tabMediaMenu.IsEnabled = true;
+                _tabMediaMenu.Visibility = Visibility.Visible;
+                _tabMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -214,6 +217,9 @@ namespace EvbeRio
             {
                 // With no media source, the whole panel, including its image, text and ink tabs,
                 // is discarded.
+                _tabMediaMenuAll.IsEnabled = true;
+                _tabMediaMenuAll.Visibility = Visibility.Visible;
+                _tabMediaMenuAllRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -423,7 +429,8 @@ namespace EvbeRio
             // 리소스 검사
             if (mediaInk.Source == null)
             {
-                // With no source chosen, the panel is discarded and its menu item stays disabled.
+                // With no source chosen, the panel is discarded and its menu item is enabled again.
+                _tabInkMediaMenu.IsEnabled = true;
                 return;
             }
 
@@ -654,6 +661,9 @@ namespace EvbeRio
             if (mediaText.Source == null)
             {
                 // Without a source, nothing is inserted and the final media setup is skipped.
+                _tabTextMediaMenu.IsEnabled = true;
+                _tabTextMediaMenu.Visibility = Visibility.Visible;
+                _tabTextMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -873,6 +883,9 @@ namespace EvbeRio
             {
                 // Without a media source, the two loaded images are discarded along with the
                 // panel.
+                _tabImageMediaMenu.IsEnabled = true;
+                _tabImageMediaMenu.Visibility = Visibility.Visible;
+                _tabImageMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
