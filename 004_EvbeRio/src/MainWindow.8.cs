@@ -15,8 +15,8 @@ namespace EvbeRio
                 // Pauses and then attaches the start handler so the next left click on the player
                 // plays it.
                 expMediaTab.Pause();
-                // Attaching a handler adds to the event's list, so it is added once more each time
-                // this method runs.
+                // The pause handler is removed first, so only the start handler stays attached.
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
                 expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
             }
             catch { }
@@ -30,6 +30,12 @@ namespace EvbeRio
                 expMediaTab.Stop();
                 buttonExpTab.Content = "Play";
                 expSpeedTab.Value = 0;
+                buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_ClickRev);
+                buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_Click);
+                buttonExpTab.Click += new RoutedEventHandler(buttonExpTab_Click);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -163,7 +169,13 @@ namespace EvbeRio
         }
         private void expMediaInk_MediaEnded(object sender, RoutedEventArgs e)
         {
-          try { expMediaInk.Stop(); }
+          try
+          {
+            expMediaInk.Stop();
+            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
+            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+          }
           catch { }
         }
         #endregion
@@ -223,9 +235,8 @@ namespace EvbeRio
             expMediaText.ContextMenu = this.cmExpText;
             miExpText = new MenuItem();
             miExpText.Header = "Change Media";
-            // The context menu uses the shared change-media command, while the change button below
-            // gets the one specific to this player.
-            miExpText.Command = ChangeMediaExpStdr;
+            // The context menu and the change button below both use this player's own command.
+            miExpText.Command = ChangeMediaExpText;
             cmExpText.Items.Add(miExpText);
             SetMediaExpTextEvent();
             // This runs after the player is set up, so the volume values apply to a player that is
@@ -292,6 +303,12 @@ namespace EvbeRio
                 expMediaText.Stop();
                 buttonExpText.Content = "Play";
                 expSpeedText.Value = 0;
+                buttonExpText.Click -= new RoutedEventHandler(buttonExpText_ClickRev);
+                buttonExpText.Click -= new RoutedEventHandler(buttonExpText_Click);
+                buttonExpText.Click += new RoutedEventHandler(buttonExpText_Click);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -396,9 +413,9 @@ namespace EvbeRio
           this.expMediaImage.ContextMenu = this.cmExpImage;
           this.miExpImage = new MenuItem();
           this.miExpImage.Header = "Change Media";
-          // The menu entry is bound to the shared command. The button gets its own command in
+          // The menu entry is bound to this player's own command, as the button is in
           // SetMediaExpImageEvent.
-          this.miExpImage.Command = ChangeMediaExpStdr;
+          this.miExpImage.Command = ChangeMediaExpImage;
           this.cmExpImage.Items.Add(miExpImage);
           SetMediaExpImageEvent();
           InitializePropertyVolumeValues();
@@ -457,6 +474,12 @@ namespace EvbeRio
                 expMediaImage.Stop();
                 buttonExpImage.Content = "Play";
                 expSpeedImage.Value = 0;
+                buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_ClickRev);
+                buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_Click);
+                buttonExpImage.Click += new RoutedEventHandler(buttonExpImage_Click);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -622,7 +645,7 @@ namespace EvbeRio
           expMediaAll.ContextMenu = this.cmExpAll;
           miExpAll = new MenuItem();
           miExpAll.Header = "Change Media";
-          miExpAll.Command = ChangeMediaExpStdr;
+          miExpAll.Command = ChangeMediaExpAll;
           cmExpAll.Items.Add(miExpAll);
           SetMediaExpAllEvent();
           InitializePropertyVolumeValues();
@@ -682,6 +705,12 @@ namespace EvbeRio
                 expMediaAll.Stop();
                 buttonExpAll.Content = "Play";
                 expSpeedAll.Value = 0;
+                buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_ClickRev);
+                buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_Click);
+                buttonExpAll.Click += new RoutedEventHandler(buttonExpAll_Click);
+                expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media12_MouseLeftButtonDownRev);
+                expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
+                expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
             }
             catch { }
         }
