@@ -108,6 +108,9 @@ namespace EvbeRio
             // before inserting the expander and before wiring the media handlers.
             if (expMediaStandard.Source == null)
             {
+                _expMediaMenu.IsEnabled = true;
+                _expMediaMenu.Visibility = Visibility.Visible;
+                _expMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
             else if (this.textBoxHostingPanel.Children.Contains(_richTextBox))
