@@ -483,7 +483,7 @@ namespace EvbeRio
 
             expander.Content = theTabControl;
 
-            // The menu swap happens before the file pick, so it still applies if the pick is
+            // The menu swap happens before the file pick, and is undone if the pick is
             // cancelled and the method returns early.
             _expMediaMenuTab.IsEnabled = false;
             _expMediaMenuTab.Visibility = Visibility.Hidden;
@@ -495,6 +495,9 @@ namespace EvbeRio
             // empty video panel is inserted.
             if (expMediaTab.Source == null)
             {
+                _expMediaMenuTab.IsEnabled = true;
+                _expMediaMenuTab.Visibility = Visibility.Visible;
+                _expMediaMenuTabRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -606,8 +609,8 @@ namespace EvbeRio
             expander.Content = theTabControl;
             SetExpanderShadow(expander);
 
-            // The menu state changes before the clip is picked, so it stays changed even if
-            // nothing is inserted.
+            // The menu state changes before the clip is picked, and changes back if nothing is
+            // inserted.
             _expMediaMenuAll.IsEnabled = false;
             _expMediaMenuAll.Visibility = Visibility.Hidden;
             _expMediaMenuAllRev.Visibility = Visibility.Visible;
@@ -621,6 +624,9 @@ namespace EvbeRio
             // With no clip the whole panel is dropped, including the image just picked.
             if (expMediaAll.Source == null)
             {
+                _expMediaMenuAll.IsEnabled = true;
+                _expMediaMenuAll.Visibility = Visibility.Visible;
+                _expMediaMenuAllRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
@@ -807,8 +813,8 @@ namespace EvbeRio
 
             expander.Content = theTabControl;
 
-            // The menu is disabled before the clip pick, so it stays disabled even when the pick
-            // is cancelled.
+            // The menu is disabled before the clip pick, and enabled again when the pick is
+            // cancelled.
             _expInkMediaMenu.IsEnabled = false;
 
             GetMediaExpInk(expMediaInk);
@@ -816,6 +822,7 @@ namespace EvbeRio
             // Without a chosen clip the panel is discarded and SetExpMediaInk does not run.
             if (expMediaInk.Source == null)
             {
+                _expInkMediaMenu.IsEnabled = true;
                 return;
             }
 
