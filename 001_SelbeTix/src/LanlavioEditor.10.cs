@@ -241,7 +241,7 @@ namespace SelbeTix
                 flowRead5 = (string)key.GetValue("iDropShadow", "False");
                 flowRead6 = (string)key.GetValue("iMasterVolume", "0.5");
 
-                VolumeSlider.Value = double.Parse(flowRead6, nfinfo);
+                VolumeSlider.Value = double.Parse(flowRead6.Replace(',', '.'), nfinfo);
 
                 _styleOneMenu.IsChecked = flowRead1 == "True";
                 _styleTwoMenu.IsChecked = !_styleOneMenu.IsChecked && flowRead2 == "True";
