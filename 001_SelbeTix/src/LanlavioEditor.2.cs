@@ -72,10 +72,15 @@ namespace SelbeTix
             {
               // Stop returns the position to the start, and the slider is set to 0 to match.
               this.expMediaAll.Stop();
-              // Only the label is reset here. Whichever Click handler the last toggle attached
-              // stays attached.
+              // The label and both handler pairs are reset here, so the next click plays.
               this.buttonExpAll.Content = "Play";
               this.expSpeedAll.Value = 0;
+              this.buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_ClickRev);
+              this.buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_Click);
+              this.buttonExpAll.Click += new RoutedEventHandler(buttonExpAll_Click);
+              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this._media12_MouseLeftButtonDownRev);
+              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
+              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
             }
             catch { }
         }
