@@ -58,8 +58,8 @@ namespace SelbeTix
             tabControl.Items.Add(tabItemImage);
             tabControl.Items.Add(tabItemText);
             tabControl.Items.Add(tabItemInk);
-             // The menu switch happens before the source check below. It stays in effect even when
-             // no media was picked and the method returns without inserting anything.
+             // The menu switch happens before the source check below, which undoes it when no
+             // media was picked and the method returns without inserting anything.
              _tabMediaMenuAll.IsEnabled = false;
             _tabMediaMenuAll.Visibility = Visibility.Collapsed;
             _tabMediaMenuAllRev.Visibility = Visibility.Visible;
@@ -67,7 +67,13 @@ namespace SelbeTix
             GetImage1(_image1);
             // When GetMediaAll leaves Source null, no panel is inserted and SetMediaAll and
             // SetInkAll are skipped.
-            if(mediaAll.Source == null) return;  
+            if(mediaAll.Source == null)
+            {
+                _tabMediaMenuAll.IsEnabled = true;
+                _tabMediaMenuAll.Visibility = Visibility.Visible;
+                _tabMediaMenuAllRev.Visibility = Visibility.Collapsed;
+                return;
+            }
 
             // Which view is hosted decides how the panel goes in. In the editor it is inserted
             // inline at the selection. In the reader it is appended as a new paragraph. If neither
@@ -255,8 +261,12 @@ namespace SelbeTix
 
             GetMediaInk(mediaInk);
             // Without a media source the method returns before inserting and before SetMediaInk,
-            // and _tabInkMediaMenu stays disabled.
-            if(mediaInk.Source == null) return;      
+            // and _tabInkMediaMenu is enabled again.
+            if(mediaInk.Source == null)
+            {
+                _tabInkMediaMenu.IsEnabled = true;
+                return;
+            }
 
             if (textBoxHostingPanel.Children.Contains(_richTextBox))
             {
@@ -447,8 +457,14 @@ namespace SelbeTix
 
             GetMediaText(mediaText);
             // When GetMediaText leaves Source null, nothing is inserted and SetMediaText is
-            // skipped. The menu changes above stay as set.
-            if(mediaText.Source == null) return;            
+            // skipped. The menu changes above are undone.
+            if(mediaText.Source == null)
+            {
+                _tabTextMediaMenu.IsEnabled = true;
+                _tabTextMediaMenu.Visibility = Visibility.Visible;
+                _tabTextMediaMenuRev.Visibility = Visibility.Collapsed;
+                return;
+            }
 
             if (textBoxHostingPanel.Children.Contains(_richTextBox))
             {   
@@ -627,7 +643,13 @@ namespace SelbeTix
             GetMediaImage(mediaImage);
             // When GetMediaImage leaves Source null, nothing is inserted and SetMediaImage is
             // skipped. Both images have already been requested.
-            if(mediaImage.Source == null) return;  
+            if(mediaImage.Source == null)
+            {
+                _tabImageMediaMenu.IsEnabled = true;
+                _tabImageMediaMenu.Visibility = Visibility.Visible;
+                _tabImageMediaMenuRev.Visibility = Visibility.Collapsed;
+                return;
+            }
 
             if (textBoxHostingPanel.Children.Contains(_richTextBox))
             {               
