@@ -593,6 +593,9 @@ namespace SelbeTix
             GetMediaTab(mediaTab);
             if(mediaTab.Source == null)
             {
+                _tabMediaMenu.IsEnabled = true;
+                _tabMediaMenu.Visibility = Visibility.Visible;
+                _tabMediaMenuRev.Visibility = Visibility.Collapsed;
                 return;
             }
 
