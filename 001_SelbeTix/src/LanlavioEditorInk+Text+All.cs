@@ -89,9 +89,12 @@ namespace SelbeTix
         {
             try
             {
-                // Stop rewinds to the start. The click handler pair stays as it was, so the next
-                // click may pause rather than play.
+                // Stop rewinds to the start. The click handler pair is reset, so the next click
+                // plays.
                 mediaInk.Stop();
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -234,10 +237,16 @@ namespace SelbeTix
             try
             {
                 // Resetting Value also triggers speedText_ValueChanged, which seeks to 0. The
-                // click handler pairs are not reset.
+                // click handler pairs are reset to play.
                 mediaText.Stop();
                 buttonText.Content = "Play";
                 speedText.Value = 0;
+                buttonText.Click -= new RoutedEventHandler(buttonText_ClickRev);
+                buttonText.Click -= new RoutedEventHandler(buttonText_Click);
+                buttonText.Click += new RoutedEventHandler(buttonText_Click);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -429,10 +438,16 @@ namespace SelbeTix
             try
             {
                 // Setting Value to 0 also seeks via speedImage_ValueChanged. The handler pairs are
-                // not reset.
+                // reset to play.
                 mediaImage.Stop();
                 buttonImage.Content = "Play";
                 speedImage.Value = 0;
+                buttonImage.Click -= new RoutedEventHandler(buttonImage_ClickRev);
+                buttonImage.Click -= new RoutedEventHandler(buttonImage_Click);
+                buttonImage.Click += new RoutedEventHandler(buttonImage_Click);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -696,10 +711,16 @@ namespace SelbeTix
             try
             {
                 // Setting Value to 0 also seeks via speedAll_ValueChanged. The handler pairs are
-                // not reset.
+                // reset to play.
                 mediaAll.Stop();
                 buttonAll.Content = "Play";
                 speedAll.Value = 0;
+                buttonAll.Click -= new RoutedEventHandler(buttonAll_ClickRev);
+                buttonAll.Click -= new RoutedEventHandler(buttonAll_Click);
+                buttonAll.Click += new RoutedEventHandler(buttonAll_Click);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
             }
             catch { }
         }
