@@ -130,8 +130,8 @@ namespace EvbeRio
         }
 
         /// <summary>
-        /// Resetting the slider fires ValueChanged and seeks to 0. The Click handler is left as it
-        /// was.
+        /// Resetting the slider fires ValueChanged and seeks to 0. Both handler pairs are reset to
+        /// play.
         /// </summary>
         private void mediaImage_MediaEnded(object sender, RoutedEventArgs e)
         {
@@ -140,6 +140,12 @@ namespace EvbeRio
                 mediaImage.Stop();
                 buttonImage.Content = "Play";
                 speedImage.Value = 0;
+                buttonImage.Click -= new RoutedEventHandler(buttonImage_ClickRev);
+                buttonImage.Click -= new RoutedEventHandler(buttonImage_Click);
+                buttonImage.Click += new RoutedEventHandler(buttonImage_Click);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
             }
             catch { }
         }
