@@ -227,10 +227,17 @@ namespace EvbeRio
 			{
 				gridStandard.BitmapEffect = dropShadow;
 			}
-			// If GetMediaStdr leaves Source null, the method returns before inserting anything and
-			// before SetMediaStandard, with the media menu already disabled and collapsed.
+			// If GetMediaStdr leaves Source null, the media menu is restored and the method returns
+			// before inserting anything and before SetMediaStandard.
 			GetMediaStdr(mediaStandard);
-			if(mediaStandard.Source == null) {return;}
+			if(mediaStandard.Source == null)
+			{
+				_mediaMenu.IsEnabled = true;
+				MediaBar.IsEnabled = true;
+				_mediaMenu.Visibility = Visibility.Visible;
+				_mediaMenuRev.Visibility = Visibility.Collapsed;
+				return;
+			}
 			if(textBoxHostingPanel.Children.Contains(_richTextBox))
 			{
 
