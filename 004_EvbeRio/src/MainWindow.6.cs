@@ -109,6 +109,7 @@ namespace EvbeRio
             try
             {
                 expMediaTab.Play();
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
                 expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
             }
             catch { }
