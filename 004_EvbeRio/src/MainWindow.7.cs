@@ -60,9 +60,11 @@ namespace EvbeRio
         {
             try
             {
-                // After Stop the click handler is not reset, so if the last click was play, the
-                // next click pauses a stopped player.
+                // After Stop the click handler is reset, so the next click plays.
                 mediaInk.Stop();
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
             }
             catch { }
         }
