@@ -179,6 +179,7 @@ namespace EvbeRio {
                         _stream = new FileStream(openDlg.FileName, FileMode.Open, FileAccess.Read, FileShare.Read);
                         ParserContext context = new ParserContext();
                         context.BaseUri = new Uri(openDlg.FileName);
+                        LanlavioSaver.CheckFlowContent(_stream);
                         flowDoc = XamlReader.Load(_stream, context) as FlowDocument;
                         _stream.Close();
                         _docReader.Document = flowDoc;
