@@ -191,9 +191,9 @@ namespace EvbeRio {
         }
 
         /// <summary>
-        /// Chooses the output format by the extension at the end of fileName. The test is
-        /// case-sensitive, so a name ending in ".XAML" matches no branch and nothing is written. An
-        /// extension that matches no branch also writes nothing and gives no message.
+        /// Chooses the output format by the extension at the end of fileName. The test ignores
+        /// case, so a name ending in ".XAML" is written as XAML. An extension that matches no
+        /// branch writes nothing and gives no message.
         /// </summary>
         private void DoSave()
         {
@@ -202,7 +202,7 @@ namespace EvbeRio {
                 return;
             try
             {
-                if (fileName.EndsWith(".xaml"))
+                if (fileName.EndsWith(".xaml", System.StringComparison.OrdinalIgnoreCase))
                 {
                     // Switches every media element to Play before serialising. XamlWriter records
                     // each element's current LoadedBehavior, so the saved markup starts its media
@@ -217,7 +217,7 @@ namespace EvbeRio {
 
                     SetMediaStateToManual();
                 }
-                else if (fileName.EndsWith(".dxaml"))
+                else if (fileName.EndsWith(".dxaml", System.StringComparison.OrdinalIgnoreCase))
                 {
                     // Saves the document's entire content range. Packaged markup keeps embedded
                     // images, which plain markup cannot hold.
@@ -226,21 +226,21 @@ namespace EvbeRio {
                     range.Save(_stream, System.Windows.DataFormats.XamlPackage);
                     _stream.Close();
                 }
-                else if (fileName.EndsWith(".rtf"))
+                else if (fileName.EndsWith(".rtf", System.StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.Documents.TextRange range = new System.Windows.Documents.TextRange(flowDoc.ContentStart, flowDoc.ContentEnd);
                     this._stream = new FileStream(fileName, FileMode.Create);
                     range.Save(_stream, System.Windows.DataFormats.Rtf);
                     _stream.Close();
                 }
-                else if (fileName.EndsWith(".doc"))
+                else if (fileName.EndsWith(".doc", System.StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.Documents.TextRange range = new System.Windows.Documents.TextRange(flowDoc.ContentStart, flowDoc.ContentEnd);
                     this._stream = new FileStream(fileName, FileMode.Create);
                     range.Save(_stream, System.Windows.DataFormats.Rtf);
                     _stream.Close();
                 }
-                else if (fileName.EndsWith(".txt"))
+                else if (fileName.EndsWith(".txt", System.StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.Documents.TextRange range =
                         new System.Windows.Documents.TextRange(flowDoc.ContentStart, flowDoc.ContentEnd);
@@ -248,13 +248,13 @@ namespace EvbeRio {
                     range.Save(_stream, System.Windows.DataFormats.Text);
                     _stream.Close();
                 }
-                else if (fileName.EndsWith(".xml"))
+                else if (fileName.EndsWith(".xml", System.StringComparison.OrdinalIgnoreCase))
                 {
                     // The Word XML branch writes the full content range straight to the path,
                     // without opening a stream here.
                     WordXmlSerializer.SaveToFile(fileName, flowDoc.ContentStart, flowDoc.ContentEnd);
                 }
-                else if (fileName.EndsWith(".html"))
+                else if (fileName.EndsWith(".html", System.StringComparison.OrdinalIgnoreCase))
                 {
                     System.Windows.Controls.FlowDocumentReader flowReader =
                         new System.Windows.Controls.FlowDocumentReader();
@@ -277,7 +277,7 @@ namespace EvbeRio {
                     ser.Write(paginator);
                     this._stream.Close();
                 }
-                else if (fileName.EndsWith(".xps"))
+                else if (fileName.EndsWith(".xps", System.StringComparison.OrdinalIgnoreCase))
                 {
                     // The outer try attempts a packaged XPS write with a header and footer. If any
                     // step throws, the catch block rebuilds the copy and hands it to _lanlavioSaver
@@ -392,7 +392,13 @@ namespace EvbeRio {
             {
                 SetSaveAsFile();
             }
-            catch { }
+            catch (Exception exc)
+            {
+                string caption = "EvbeRio";
+                MessageBox.Show(
+                    "Cannot save the file. The file may already in use.\n\nReported error: " + exc.Message, caption,
+                    MessageBoxButton.OK, MessageBoxImage.Warning);
+            }
         }
 
         /// <summary>
@@ -559,7 +565,7 @@ namespace EvbeRio {
                     fileName = dialog.FileName;
                     // Only the three formats offered by the dialog filter are handled here. The
                     // other extensions supported by DoSave are not reachable from this dialog.
-                    if (fileName.EndsWith(".xaml"))
+                    if (fileName.EndsWith(".xaml", System.StringComparison.OrdinalIgnoreCase))
                     {
                         // Same Play-then-Manual pairing as in DoSave, so the saved markup
                         // autoplays its media while the open document stays under command control.
@@ -577,7 +583,7 @@ namespace EvbeRio {
                         // Called only for the xaml and dxaml branches, after the stream is closed.
                         SetAnnotations(fileName);
                     }
-                    else if (fileName.EndsWith(".dxaml"))
+                    else if (fileName.EndsWith(".dxaml", System.StringComparison.OrdinalIgnoreCase))
                     {
                         System.Windows.Documents.TextRange range =
                            new System.Windows.Documents.TextRange(flowDoc.ContentStart, flowDoc.ContentEnd);
@@ -589,7 +595,7 @@ namespace EvbeRio {
 
                         SetAnnotations(fileName);
                     }
-                    else if (fileName.EndsWith(".xps"))
+                    else if (fileName.EndsWith(".xps", System.StringComparison.OrdinalIgnoreCase))
                     {
                         // Same fallback as in DoSave: a failed packaged write with header and
                         // footer falls back to _lanlavioSaver with the same stored settings.
