@@ -201,7 +201,7 @@ namespace SelbeTix
 		/// <summary>
 		/// Registers every editor action as a command binding on the window. Routed commands look
 		/// for bindings along the element tree, so one binding here covers commands raised from any
-		/// element inside the window. Each binding is made for the static command (LanlavioEditor.7.cs)
+		/// element inside the window. Each binding is made for the static command (LanlavioEditor.Commands.cs)
 		/// or the standard command that the menus, buttons, keys and context menus raise.
 		/// </summary>
 		private void BindCommands()
