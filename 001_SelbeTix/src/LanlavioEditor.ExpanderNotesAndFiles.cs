@@ -472,7 +472,7 @@ namespace SelbeTix {
 
             // Pictures go to <Documents>/Lanlavio Resources/Pictures; the mixed separators resolve on
             // Windows.
-            myPictureFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Pictures";
+            myPictureFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Pictures";
 
             try {
                 System.IO.Directory.CreateDirectory(myPictureFolder);
@@ -509,7 +509,7 @@ namespace SelbeTix {
 
             // Windows accepts both '/' and '\\', so the mixed separators resolve. The copy lands
             // at <Documents>/Lanlavio Resources/Multimedia/clip.wmv.
-            myMultiMediaFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Multimedia";
+            myMultiMediaFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Multimedia";
 
             // CreateDirectory does nothing if the folder exists. Other failures are ignored and
             // then surface only as a failed copy.
@@ -536,7 +536,7 @@ namespace SelbeTix {
                 // Deletes by name inside Multimedia only, so files elsewhere are never touched
                 // here. File.Delete does not fail on a missing file, and other failures are
                 // ignored.
-                String myMultiMediaFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Multimedia";
+                String myMultiMediaFolder = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Multimedia";
                 System.IO.File.Delete(myMultiMediaFolder + "/" + mtitle);
             } catch {
             }

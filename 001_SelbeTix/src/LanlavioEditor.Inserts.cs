@@ -22,7 +22,7 @@ namespace SelbeTix
             gridStandard = (Grid)_mainWindow.Resources["GridStandard"];
             // Setting Background here changes the resource object itself, so the black fill
             // persists on later uses of the same resource.
-            gridStandard.Background = (System.Windows.Media.Brush)System.Windows.Media.Brushes.Black;
+            gridStandard.Background = System.Windows.Media.Brushes.Black;
 
             buttonStandard = new Button();
             buttonStandard = (Button)_mainWindow.Resources["ButtonStandard"];
@@ -90,7 +90,7 @@ namespace SelbeTix
                 {
                     // The document reader always receives the item in a new paragraph at the end
                     // of its document, whatever the caret position.
-                    FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                    FlowDocument doc = (FlowDocument)this._docReader.Document;
                     Paragraph para = new Paragraph();
                     doc.Blocks.Add(para);
                     para.Inlines.Add(gridStandard);
@@ -147,7 +147,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 inkStandard.Background = doc.Background;
                 Paragraph para = new Paragraph();
                 doc.Blocks.Add(para);
@@ -207,7 +207,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 inkStandard.Background = doc.Background;
                 Paragraph para = new Paragraph();
                 doc.Blocks.Add(para);
@@ -249,7 +249,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 txt.Background = doc.Background;
                 txt.Foreground = doc.Foreground;
                 Paragraph para = new Paragraph();
@@ -299,7 +299,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _txt.Background = doc.Background;
                 _txt.Foreground = doc.Foreground;
                 Paragraph para = new Paragraph();
@@ -333,7 +333,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 Paragraph para = new Paragraph();
                 doc.Blocks.Add(para);
                 para.Inlines.Add(chk);
@@ -348,7 +348,7 @@ namespace SelbeTix
         {
             if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 Paragraph paraBefore = new Paragraph();
                 Paragraph paraAfter = new Paragraph();
                 // Two empty paragraphs are appended to the end of the document; neither holds
@@ -391,7 +391,7 @@ namespace SelbeTix
 
                 brush.Stretch = Stretch.UniformToFill;
                 // This branch sets the background on the document the reader currently shows.
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 doc.Background = brush;
             }
         }
@@ -428,7 +428,7 @@ namespace SelbeTix
                     return;
 
                 brush.Stretch = Stretch.UniformToFill;
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 doc.Background = brush;
             }
         }
@@ -502,7 +502,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 inkTab.Background = doc.Background;
                 Paragraph para = new Paragraph();
                 doc.Blocks.Add(para);
@@ -547,7 +547,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _inkCanvas1.Background = doc.Background;
                 _inkCanvas2.Background = doc.Background;
                 Paragraph para = new Paragraph();
@@ -590,7 +590,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _inkCanvas1.Background = doc.Background;
                 _inkCanvas2.Background = doc.Background;
                 _inkCanvas3.Background = doc.Background;
@@ -640,7 +640,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _inkCanvas1.Background = doc.Background;
                 _inkCanvas2.Background = doc.Background;
                 _inkCanvas3.Background = doc.Background;
@@ -697,7 +697,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _inkCanvas1.Background = doc.Background;
                 _inkCanvas2.Background = doc.Background;
                 _inkCanvas3.Background = doc.Background;
@@ -761,7 +761,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _inkCanvas1.Background = doc.Background;
                 _inkCanvas2.Background = doc.Background;
                 _inkCanvas3.Background = doc.Background;
@@ -801,7 +801,7 @@ namespace SelbeTix
             }
             else if (this.textBoxHostingPanel.Children.Contains(this._docReader))
             {
-                FlowDocument doc = (FlowDocument)this._docReader.Document as FlowDocument;
+                FlowDocument doc = (FlowDocument)this._docReader.Document;
                 _txt.Background = doc.Background;
                 _txt.Foreground = doc.Foreground;
                 Paragraph para = new Paragraph();

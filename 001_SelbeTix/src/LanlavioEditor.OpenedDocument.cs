@@ -549,7 +549,7 @@ namespace SelbeTix
                 // The service is looked up again because the first attempt may have thrown before
                 // or after a new service was attached to the viewer.
                 _annService = AnnotationService.GetService(_docViewer);
-                string p = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Annotations";
+                string p = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Annotations";
                 string to_replace = p + "/" + fileName;
 
                 // A failure to create the folder is ignored here. If the folder is missing, the
@@ -654,7 +654,7 @@ namespace SelbeTix
 
 
                 _annService = AnnotationService.GetService(_docReader);
-                string p = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Annotations";
+                string p = Environment.GetFolderPath(Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Annotations";
                 string to_replace = p + "/" + fileName;
 
                 try

@@ -534,7 +534,7 @@ namespace SelbeTix
             //this folder is used for management of documents saved from this
             //small application.
             string MyDocumentDir
-                = Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString()
+                = Environment.GetFolderPath(Environment.SpecialFolder.Personal)
                 + "/Lanlavio Resources/Pictures";
             try
             {

@@ -406,7 +406,7 @@ string path = openDlg.FileName;
 int lastIndex = path.LastIndexOf('\\') + 1;
 string title = path.Substring(lastIndex);
 string titleName = title.Remove(title.LastIndexOf('.')) + " - ";
-string documentPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() +
+string documentPath = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
 @"/Lanlavio Resources/Pictures";
 // CreateDirectory does nothing when the folder already exists.
 try { Directory.CreateDirectory(documentPath); }

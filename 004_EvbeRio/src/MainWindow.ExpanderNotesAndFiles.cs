@@ -525,7 +525,7 @@ namespace EvbeRio
 
 
             // Personal resolves to the user's documents folder.
-            string destPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Pictures";
+            string destPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Pictures";
             try
             {
                 // CreateDirectory does nothing if the folder already exists. Any error here is
@@ -564,7 +564,7 @@ namespace EvbeRio
 
             string _fileTitle = fileName.Remove(fileName.LastIndexOf('.')) + " - ";
 
-            string destPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Multimedia";
+            string destPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Multimedia";
             try
             {
                 System.IO.Directory.CreateDirectory(destPath);
@@ -612,7 +612,7 @@ namespace EvbeRio
             try
             {
                
-                string photoPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal).ToString() + "/Lanlavio Resources/Multimedia";
+                string photoPath = System.Environment.GetFolderPath(System.Environment.SpecialFolder.Personal) + "/Lanlavio Resources/Multimedia";
                 System.IO.File.Delete(photoPath + "/" + mtitle);
             }
             catch

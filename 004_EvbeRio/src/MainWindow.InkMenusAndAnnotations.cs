@@ -880,7 +880,7 @@ namespace EvbeRio
 
                     _annService = AnnotationService.GetService(_docReader);
 
-                    string _folder = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal).ToString() +
+                    string _folder = System.Environment.GetFolderPath(Environment.SpecialFolder.Personal) +
                                      @"/Lanlavio Resources/Annotations";
 
                     _annFile = _folder + @"/" + _fName;
