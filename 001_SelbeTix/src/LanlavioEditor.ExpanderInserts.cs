@@ -30,7 +30,6 @@ namespace SelbeTix
         {
             Expander expanderMain = new Expander();
             expMediaStandard = new MediaElement();
-            expGridStandard = new Grid();
             // The grid, buttons, player and speed slider are taken from _mainWindow.Resources
             // rather than built here. Those resource keys must exist and hold these exact types,
             // or the casts throw.
@@ -38,16 +37,12 @@ namespace SelbeTix
             // The black background is set after the grid is fetched from resources, so it applies
             // to that resource grid itself.
             expGridStandard.Background = Brushes.Black;
-            buttonExpStandard = new Button();
             buttonExpStandard =
                 (Button)_mainWindow.Resources["ButtonExpStandard"];
-            changeExpStandard = new Button();
             changeExpStandard =
                 (Button)_mainWindow.Resources["ChangeExpStandard"];
-            expMediaStandard = new MediaElement();
             expMediaStandard =
                 (MediaElement)_mainWindow.Resources["ExpMediaStandard"];
-            expSpeedStandard = new Slider();
             expSpeedStandard =
                 (Slider)_mainWindow.Resources["ExpSpeedStandard"];
 
@@ -120,7 +115,6 @@ namespace SelbeTix
             Expander _expanderMain = new Expander();
             TabControl _tabControlExpander = new TabControl();
             TabItem _tabItemCanvas = new TabItem();
-            expInkTab = new InkCanvas();
             // This canvas is the one held in the main window's resources under "ExpInkTab", not a
             // new one. Its background is changed below.
             expInkTab =

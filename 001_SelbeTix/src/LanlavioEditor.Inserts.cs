@@ -15,25 +15,19 @@ namespace SelbeTix
         //this is to show media
         private void DoMediaCommand(object sender, ExecutedRoutedEventArgs e)
         {
-            // The new Grid is discarded at once; the field ends up holding the shared instance
-            // from the window's resources, so every insert reuses that one element unless the
-            // resource is declared non-shared.
-            gridStandard = new Grid();
+            // The field holds the instance from the window's resources, so every insert reuses
+            // that one element unless the resource is declared non-shared.
             gridStandard = (Grid)_mainWindow.Resources["GridStandard"];
             // Setting Background here changes the resource object itself, so the black fill
             // persists on later uses of the same resource.
             gridStandard.Background = System.Windows.Media.Brushes.Black;
 
-            buttonStandard = new Button();
             buttonStandard = (Button)_mainWindow.Resources["ButtonStandard"];
 
-            changeStandard = new Button();
             changeStandard = (Button)_mainWindow.Resources["ChangeStandard"];
 
-            mediaStandard = new MediaElement();
             mediaStandard = (MediaElement)_mainWindow.Resources["MediaStandard"];
 
-            speedStandard = new Slider();
             speedStandard = (Slider)_mainWindow.Resources["SpeedStandard"];
 
             // Must run after all five fields are loaded from resources, since it works on those
@@ -111,9 +105,7 @@ namespace SelbeTix
         // This is to show other standard components. Eg. inkCanvas, textBox, checkBox
         private void DoInkCommand1(object sender, ExecutedRoutedEventArgs e)
         {
-            // As with the media grid, the new InkCanvas is replaced by the shared resource
-            // instance.
-            inkStandard = new InkCanvas();
+            // As with the media grid, the InkCanvas is the shared resource instance.
             inkStandard = (InkCanvas)_mainWindow.Resources["InkStandard"];
 
             // Both ink menu entries are disabled because they draw from the same resource canvas,
@@ -160,7 +152,6 @@ namespace SelbeTix
 	
         private void DoInkCommand2(object sender, ExecutedRoutedEventArgs e)
         {
-            inkStandard = new InkCanvas();
             inkStandard = (InkCanvas)_mainWindow.Resources["InkStandard"];
 
             // The hex string is parsed at runtime on each call; an invalid string would throw here
@@ -476,9 +467,8 @@ namespace SelbeTix
         {
             TabControl tabControl = new TabControl();
             TabItem item1 = new TabItem();
-            // Replaced at once by the shared resource canvas, so the single-tab ink note reuses
-            // one canvas across inserts.
-            inkTab = new InkCanvas();
+            // The shared resource canvas, so the single-tab ink note reuses one canvas across
+            // inserts.
 
             inkTab = (InkCanvas)_mainWindow.Resources["TabInkStandard"];
 

@@ -22,21 +22,15 @@ namespace SelbeTix
             TabItem tabItemImage = new TabItem();
             TabItem tabItemText = new TabItem();
             TabItem tabItemInk = new TabItem();
-            gridAll = new Grid();
-            // The field ends up holding the object stored under "TabGridAll", not the Grid created
-            // on the line above. If that resource is a single shared instance, every call works on
-            // the same element.
+            // The field holds the object stored under "TabGridAll". If that resource is a single
+            // shared instance, every call works on the same element.
             gridAll = (Grid)_mainWindow.Resources["TabGridAll"];
             // This overrides whatever Background the resource carries, every time the command
             // runs.
             gridAll.Background = Brushes.Black;
-            buttonAll = new Button();
             buttonAll = (Button)_mainWindow.Resources["ButtonAll"];
-            changeAll = new Button();
             changeAll = (Button)_mainWindow.Resources["ChangeAll"];  
-            mediaAll = new MediaElement();
             mediaAll = (MediaElement)_mainWindow.Resources["TabMediaAll"];
-            speedAll = new Slider();
             speedAll = (Slider)_mainWindow.Resources["SpeedAll"];
             SetUIMediaAll();
             SetTabControlShadow(tabControl);
@@ -44,7 +38,6 @@ namespace SelbeTix
             // refers only to the latest Image, while earlier panels keep their own.
             _image1 = new Image();
             RichTextBox richTextBox = new RichTextBox();
-            inkAll = new InkCanvas();
             inkAll = (InkCanvas)_mainWindow.Resources["TabInkAll"];
             tabItemMedia.Header = "Media";
             tabItemImage.Header = "Image";
@@ -236,11 +229,8 @@ namespace SelbeTix
             InkCanvas inkCanvas1 = new InkCanvas();
             InkCanvas inkCanvas2 = new InkCanvas();
             
-            gridInk = new Grid();
-            // As with the other resource lookups, gridInk ends up as the stored resource object,
-            // not the new Grid above.
+            // As with the other resource lookups, gridInk is the stored resource object.
             gridInk = (Grid)_mainWindow.Resources["TabGridInk"];
-            mediaInk = new MediaElement();
             mediaInk = (MediaElement)_mainWindow.Resources["TabMediaInk"];
             // Panel.Children.Add throws when the element already has a parent. If the resource
             // hands back the same instance on every lookup, this line can run only once for that
@@ -306,7 +296,6 @@ namespace SelbeTix
             TabItem tabItemInk = new TabItem();
             RichTextBox richTextBox1 = new RichTextBox();
             RichTextBox richTextBox2 = new RichTextBox();
-            inkText = new InkCanvas();
             inkText = (InkCanvas)_mainWindow.Resources["TabInkText"];
             this._tabTextInkMenu.IsEnabled = false;
 
@@ -426,16 +415,11 @@ namespace SelbeTix
             TabItem tabItemMedia = new TabItem();
             RichTextBox richTextBox1 = new RichTextBox();
             RichTextBox richTextBox2 = new RichTextBox();
-            gridText = new Grid();
             gridText = (Grid)_mainWindow.Resources["TabGridText"];
             gridText.Background = Brushes.Black;
-            buttonText = new Button();
             buttonText = (Button)_mainWindow.Resources["ButtonText"];
-            changeText = new Button();
             changeText = (Button)_mainWindow.Resources["ChangeText"];
-            mediaText = new MediaElement();
             mediaText = (MediaElement)_mainWindow.Resources["TabMediaText"];
-            speedText = new Slider();
             speedText = (Slider)_mainWindow.Resources["SpeedText"];
             SettUIMediaText();
             SetTabControlShadow(tabControl);
@@ -505,7 +489,6 @@ namespace SelbeTix
             TabItem tabItemInk = new TabItem();
             _image1 = new Image();            
             _image2 = new Image();
-            inkImage = new InkCanvas();
             inkImage = (InkCanvas)_mainWindow.Resources["TabInkImage"];
             this._tabImageInkMenu.IsEnabled = false;
 
@@ -611,16 +594,11 @@ namespace SelbeTix
             TabItem tabItemMedia = new TabItem();
             _image1 = new Image();            
             _image2 = new Image();
-            gridImage = new Grid();
             gridImage = (Grid)_mainWindow.Resources["TabGridImage"];
             gridImage.Background = Brushes.Black;
-            buttonImage = new Button();
             buttonImage = (Button)_mainWindow.Resources["ButtonImage"];
-            changeImage = new Button();
             changeImage = (Button)_mainWindow.Resources["ChangeImage"];
-            mediaImage = new MediaElement();
             mediaImage = (MediaElement)_mainWindow.Resources["TabMediaImage"];
-            speedImage = new Slider();
             speedImage = (Slider)_mainWindow.Resources["SpeedImage"] ;
             SetUIMediaImage();
             SetTabControlShadow(tabControl);
@@ -713,7 +691,6 @@ namespace SelbeTix
         private void DoExpInkCommand(object sender, ExecutedRoutedEventArgs e)
         {
             Expander expander = new Expander();
-            expInkStandard = new InkCanvas();
             expInkStandard = (InkCanvas)_mainWindow.Resources["ExpInkStandard"];
             this._expInkMenu.IsEnabled = false;
             // The expander starts collapsed, so its content takes no room in the document until

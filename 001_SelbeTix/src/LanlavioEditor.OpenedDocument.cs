@@ -28,7 +28,6 @@ namespace SelbeTix
             textBoxHostingPanel.Children.Remove(host);
 
 
-            _docViewer = new DocumentViewer();
 
             // The viewer shown is the shared instance from the application resources, so its state
             // carries over from one XPS file to the next.
@@ -158,7 +157,6 @@ namespace SelbeTix
             textBoxHostingPanel.Children.Remove(host);
 
 
-            _docReader = new FlowDocumentPageViewer();
 
             // The reader is the shared resource instance, like the XPS viewer, and is reused for
             // every XAML file.

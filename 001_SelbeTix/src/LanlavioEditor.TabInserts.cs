@@ -567,16 +567,11 @@ namespace SelbeTix
         {
             TabControl tabControl = new TabControl();
             TabItem tabItem = new TabItem();
-            gridTab = new Grid();
             gridTab = (Grid)_mainWindow.Resources["TabGridStandard"];
             gridTab.Background = Brushes.Black;
-            buttonTab = new Button();
             buttonTab = (Button)_mainWindow.Resources["ButtonTab"];
-            changeTab = new Button();
             changeTab = (Button)_mainWindow.Resources["ChangeTab"];
-            mediaTab = new MediaElement();
             mediaTab = (MediaElement)_mainWindow.Resources["TabMediaStandard"];
-            speedTab = new Slider();
             speedTab = (Slider)_mainWindow.Resources["SpeedTab"];
             SetUIMediaTab();
 

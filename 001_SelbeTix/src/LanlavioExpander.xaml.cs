@@ -447,7 +447,6 @@ namespace SelbeTix
 
 			TabItem tabItem1 = new TabItem();
 
-			expGridTab = new Grid();
 			// A resource lookup returns the same instance each time unless the resource is
 			// declared non-shared. An element can have only one parent, so these elements can sit
 			// in only one panel at a time.
@@ -456,16 +455,12 @@ namespace SelbeTix
 			// later lookups.
 			expGridTab.Background = Brushes.Black;
 
-			buttonExpTab = new Button();
 			buttonExpTab = ((Button)_mainWindow.Resources["ButtonExpTab"]);
 
-			changeExpTab = new Button();
 			changeExpTab = ((Button)_mainWindow.Resources["ChangeExpTab"]);
 
-			expMediaTab = new MediaElement();
 			expMediaTab = ((MediaElement)_mainWindow.Resources["ExpMediaTab"]);
 
-			expSpeedTab = new Slider();
 			expSpeedTab = ((Slider)_mainWindow.Resources["ExpSpeedTab"]);
 
 			SetUIExpMediaTab();
@@ -547,21 +542,16 @@ namespace SelbeTix
 			TabItem tabItem3 = new TabItem();
 			TabItem tabItem4 = new TabItem();
 
-			expGridAll = new Grid();
 			expGridAll = ((Grid)_mainWindow.Resources["ExpGridAll"]);
 			// Sets the background on the shared resource Grid, not on a copy.
 			expGridAll.Background = Brushes.Black;
 
-			buttonExpAll = new Button();
 			buttonExpAll = ((Button)_mainWindow.Resources["ButtonExpAll"]);
 
-			changeExpAll = new Button();
 			changeExpAll = ((Button)_mainWindow.Resources["ChangeExpAll"]);
 
-			expMediaAll = new MediaElement();
 			expMediaAll = ((MediaElement)_mainWindow.Resources["ExpMediaAll"]);
 
-            expSpeedAll = new Slider();
 			expSpeedAll = ((Slider)_mainWindow.Resources["ExpSpeedAll"]);
 
 			SetUIExpMediaAll();
@@ -570,7 +560,6 @@ namespace SelbeTix
 
 			RichTextBox richTextBox = new RichTextBox();
 
-			expInkAll = new InkCanvas();
 			// This InkCanvas is a resource instance too, so the Background set below changes it
 			// for every later lookup.
 			expInkAll = ((InkCanvas)_mainWindow.Resources["ExpInkAll"]);
@@ -776,10 +765,8 @@ namespace SelbeTix
 			InkCanvas inkCanvas1 = new InkCanvas();
 			InkCanvas inkCanvas2 = new InkCanvas();
 
-			expMediaInk = new MediaElement();
 			expMediaInk = ((MediaElement)_mainWindow.Resources["ExpMediaInk"]);
 
-			expGridInk = new Grid();
 			expGridInk = ((Grid)_mainWindow.Resources["ExpGridInk"]);
 			// Children.Add throws if expMediaInk already has a parent. So this succeeds only while
 			// the resource MediaElement sits in no other panel, and a second run with the same

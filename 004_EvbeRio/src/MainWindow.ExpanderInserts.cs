@@ -66,7 +66,6 @@ namespace EvbeRio
             // Every one of these fields is reassigned from resources below, so only the resource
             // objects are used afterwards.
             expMediaStandard = new MediaElement();
-            expGridStandard = new Grid();
 
             // These controls come from the window's resources, so the field refers to the stored
             // resource object. If a key is missing, the lookup returns null and the next member
@@ -74,16 +73,12 @@ namespace EvbeRio
             expGridStandard = (Grid)_mainWindow.Resources["ExpGridStandard"];
             expGridStandard.Background = System.Windows.Media.Brushes.Black;
 
-            buttonExpStandard = new Button();
             buttonExpStandard = (Button)_mainWindow.Resources["ButtonExpStandard"];
 
-            changeExpStandard = new Button();
             changeExpStandard = (Button)_mainWindow.Resources["ChangeExpStandard"];
 
-            expMediaStandard = new MediaElement();
             expMediaStandard = (MediaElement)_mainWindow.Resources["ExpMediaStandard"];
 
-            expSpeedStandard = new Slider();
             expSpeedStandard = (Slider)_mainWindow.Resources["ExpSpeedStandard"];
 
             // UI 속성
@@ -145,7 +140,6 @@ namespace EvbeRio
             TabItem itemOb1 = new TabItem();
             // The single-tab ink note uses the canvas stored in resources. The two-to-six variants
             // create new canvases on every call.
-            expInkTab = new InkCanvas();
 
             // 리소스 개체 참조
             expInkTab = (InkCanvas)_mainWindow.Resources["ExpInkTab"];

@@ -44,9 +44,7 @@ namespace EvbeRio
             RichTextBox expText1 = new RichTextBox();
             RichTextBox expText2 = new RichTextBox();
 
-            expInkText = new InkCanvas();
-            // The ink canvas comes from the window's resource dictionary under "ExpInkText", so
-            // the instance created just above is replaced and never used.
+            // The ink canvas comes from the window's resource dictionary under "ExpInkText".
             expInkText = (InkCanvas)_mainWindow.Resources["ExpInkText"];
             
             // Turns this menu entry off once a text-and-ink panel has been added.
@@ -198,21 +196,16 @@ namespace EvbeRio
             RichTextBox expText1 = new RichTextBox();
             RichTextBox expText2 = new RichTextBox();
 
-            expGridText = new Grid();
             expGridText = (Grid)_mainWindow.Resources["ExpGridText"];
             // A black grid background sits behind the video area.
             expGridText.Background = Brushes.Black;
 
-            buttonExpText = new Button();
             buttonExpText = (Button)_mainWindow.Resources["ButtonExpText"];
 
-            changeExpText = new Button();
             changeExpText = (Button)_mainWindow.Resources["ChangeExpText"];
 
-            expMediaText = new MediaElement();
             expMediaText = (MediaElement)_mainWindow.Resources["ExpMediaText"];
 
-            expSpeedText = new Slider();
             expSpeedText = (Slider)_mainWindow.Resources["ExpSpeedText"];
             // Sets up the media controls before they are placed into the tab.
             SettUIExpMediaText();
@@ -298,7 +291,6 @@ namespace EvbeRio
    
             _image1 = new Image();
             _image2 = new Image();
-            expInkImage = new InkCanvas();
             expInkImage = (InkCanvas)_mainWindow.Resources["ExpInkImage"];
             
             _expImageInkMenu.IsEnabled = false;
@@ -420,20 +412,15 @@ namespace EvbeRio
             _image1 = new Image();
             _image2 = new Image();
             
-            expGridImage = new Grid();
             expGridImage = (Grid)_mainWindow.Resources["ExpGridImage"];
             expGridImage.Background = Brushes.Black;
 
-            buttonExpImage = new Button();
             buttonExpImage = (Button)_mainWindow.Resources["ButtonExpImage"];
 
-            changeExpImage = new Button();
             changeExpImage = (Button)_mainWindow.Resources["ChangeExpImage"];
 
-            expMediaImage = new MediaElement();
             expMediaImage = (MediaElement)_mainWindow.Resources["ExpMediaImage"];
 
-            expSpeedImage = new Slider();
             expSpeedImage = (Slider)_mainWindow.Resources["ExpSpeedImage"];
             SetUIExpMediaImage();
 

@@ -451,25 +451,20 @@ namespace EvbeRio
             TabItem theTabItem1 = new TabItem();
 
             //MediaElements
-            expGridTab = new Grid();
             // The grid comes from the window's resources, so its layout is defined in markup. It
             // is given a black background behind the video.
             expGridTab = (Grid)_mainWindow.Resources["ExpGridTab"];
             expGridTab.Background = Brushes.Black;
 
             //Buttons
-            buttonExpTab = new Button();
             buttonExpTab = (Button)_mainWindow.Resources["ButtonExpTab"];
 
-            changeExpTab = new Button();
             changeExpTab = (Button)_mainWindow.Resources["ChangeExpTab"];
 
             //File Locations
-            expMediaTab = new MediaElement();
             expMediaTab = (MediaElement)_mainWindow.Resources["ExpMediaTab"];
 
             //Slider Speed
-            expSpeedTab = new Slider();
             expSpeedTab = (Slider)_mainWindow.Resources["ExpSpeedTab"];
 
             // SetUIExpMediaTab runs after every resource element is fetched, so it works on the
@@ -556,25 +551,20 @@ namespace EvbeRio
             TabItem theTabItem4 = new TabItem();
 
             //MediaElements
-            expGridAll = new Grid();
             // The video grid, buttons, media element, slider and ink canvas are taken from window
             // resources, so their markup setup carries over.
             expGridAll = (Grid)_mainWindow.Resources["ExpGridAll"];
             expGridAll.Background = Brushes.Black;
 
             //Buttons
-            buttonExpAll = new Button();
             buttonExpAll = (Button)_mainWindow.Resources["ButtonExpAll"];
 
-            changeExpAll = new Button();
             changeExpAll = (Button)_mainWindow.Resources["ChangeExpAll"];
 
             //File Locations
-            expMediaAll = new MediaElement();
             expMediaAll = (MediaElement)_mainWindow.Resources["ExpMediaAll"];
 
             //Slider Speed
-            expSpeedAll = new Slider();
             expSpeedAll = (Slider)_mainWindow.Resources["ExpSpeedAll"];
 
             // Runs once every "All" resource element has been fetched.
@@ -588,7 +578,6 @@ namespace EvbeRio
 
             //Ink Notes
 
-            expInkAll = new InkCanvas();
             expInkAll = (InkCanvas)_mainWindow.Resources["ExpInkAll"];
 
             theTabItem1.Header = "Media";
@@ -787,10 +776,8 @@ namespace EvbeRio
             TabItem theTabItem1 = new TabItem();
             TabItem theTabItem2 = new TabItem();
             TabItem theTabItem3 = new TabItem();
-            expMediaInk = new MediaElement();
             expMediaInk = (MediaElement)_mainWindow.Resources["ExpMediaInk"];
 
-            expGridInk = new Grid();
             expGridInk = (Grid)_mainWindow.Resources["ExpGridInk"];
             // The media element is added as a child of the resource grid here rather than in
             // markup, so the grid must not already hold it.

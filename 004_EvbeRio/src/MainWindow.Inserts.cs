@@ -198,16 +198,11 @@ namespace EvbeRio
 		// INSERT STANDARD MEDIA
 		private void DoMediaCommand(object sender, ExecutedRoutedEventArgs e)
 		{
-			gridStandard = new Grid();
 			gridStandard = (Grid) _mainWindow.Resources["GridStandard"];
 			gridStandard.Background = Brushes.Black;
-			buttonStandard = new Button();
 			buttonStandard = (Button) _mainWindow.Resources["ButtonStandard"];
-			changeStandard = new Button();
 			changeStandard = (Button) _mainWindow.Resources["ChangeStandard"];
-			mediaStandard = new MediaElement();
 			mediaStandard = (MediaElement) _mainWindow.Resources["MediaStandard"];
-			speedStandard = new Slider();
 			speedStandard = (Slider) _mainWindow.Resources["SpeedStandard"];
 			
 			SetUIMediaStandard();
@@ -260,7 +255,6 @@ namespace EvbeRio
 		// INSERT STANDARD INK NOTE
 		private void DoInkCommand1(object sender, ExecutedRoutedEventArgs e)
 		{
-			inkStandard = new InkCanvas();
 			inkStandard = (InkCanvas) _mainWindow.Resources["InkStandard"];
 			// Both ink commands place the same "InkStandard" resource canvas, so each one disables
 			// both ink menus.
@@ -302,7 +296,6 @@ namespace EvbeRio
 		// INSERT BORDERED INK NOTE WITH DROPSHADOW
 		private void DoInkCommand2(object sender, ExecutedRoutedEventArgs e)
 		{
-			inkStandard = new InkCanvas();
 			inkStandard = (InkCanvas) _mainWindow.Resources["InkStandard"];
 			Color border_color = (Color) ColorConverter.ConvertFromString("#8C8E94");
 			var inkStandardBorder = new Border();
@@ -560,7 +553,6 @@ namespace EvbeRio
 		{
 			var tabControl = new TabControl();
 			TabItem tabItem = new TabItem();
-			inkTab = new InkCanvas();
 			inkTab = (InkCanvas) _mainWindow.Resources["TabInkStandard"];
 			SetTabControlShadow(tabControl);
 			// Only this tab command uses a resource canvas and disables its menu. Commands 2 to 5

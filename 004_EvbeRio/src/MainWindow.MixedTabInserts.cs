@@ -30,26 +30,21 @@ namespace EvbeRio
             TabItem _tabItemMedia = new TabItem();
 
             // Grid 생성
-            gridTab = new Grid();
             // The grid, buttons, player and slider all come from window resources, so their layout
             // is defined in XAML rather than here.
             gridTab = _mainWindow.Resources["TabGridStandard"] as Grid;
             gridTab.Background = Brushes.Black;
 
             //Button 생성
-            buttonTab = new Button();
             buttonTab = _mainWindow.Resources["ButtonTab"] as Button;
 
             // Button 생성
-            changeTab = new Button();
             changeTab = _mainWindow.Resources["ChangeTab"] as Button;
 
             //MediaElement 생성
-            mediaTab = new MediaElement();
             mediaTab = _mainWindow.Resources["TabMediaStandard"] as MediaElement;
 
             //Slider 생성
-            speedTab = new Slider();
             speedTab = _mainWindow.Resources["SpeedTab"] as Slider;
 
             // This runs before the grid is put into the tab, so the grid's media controls are
@@ -151,24 +146,19 @@ namespace EvbeRio
             TabItem _tabItemInk = new TabItem();
 
             // Grid 생성
-            gridAll = new Grid();
             gridAll = _mainWindow.Resources["TabGridAll"] as Grid;
             gridAll.Background = Brushes.Black;
 
             //Button 생성
-            buttonAll = new Button();
             buttonAll = _mainWindow.Resources["ButtonAll"] as Button;
 
             // Button 생성
-            changeAll = new Button();
             changeAll = _mainWindow.Resources["ChangeAll"] as Button;
 
             //MediaElement 생성
-            mediaAll = new MediaElement();
             mediaAll = _mainWindow.Resources["TabMediaAll"] as MediaElement;
 
             //Slider 생성
-            speedAll = new Slider();
             speedAll = _mainWindow.Resources["SpeedAll"] as Slider;
 
             // The media controls in the grid are arranged before the grid is assigned to its tab.
@@ -183,7 +173,6 @@ namespace EvbeRio
 
             RichTextBox _richText = new RichTextBox();
 
-            inkAll = new InkCanvas();
             inkAll = _mainWindow.Resources["TabInkAll"] as InkCanvas;
 
             _tabItemMedia.Header = "Media";
@@ -399,10 +388,8 @@ namespace EvbeRio
             InkCanvas inkMedia2 = new InkCanvas();
 
             // Grid 생성
-            gridInk = new Grid();
             gridInk = _mainWindow.Resources["TabGridInk"] as Grid;
 
-            mediaInk = new MediaElement();
             mediaInk = _mainWindow.Resources["TabMediaInk"] as MediaElement;
 
             // The player is placed in the grid here in code, instead of through a separate
@@ -475,7 +462,6 @@ namespace EvbeRio
             RichTextBox _richText1 = new RichTextBox();
             RichTextBox _richText2 = new RichTextBox();
 
-            inkText = new InkCanvas();
             // The ink canvas comes from resources, unlike the canvases the ink-first panels create
             // locally.
             inkText = _mainWindow.Resources["TabInkText"] as InkCanvas;
@@ -613,22 +599,17 @@ namespace EvbeRio
             RichTextBox _richText2 = new RichTextBox();
 
             // Grid 생성
-            gridText = new Grid();
             gridText = _mainWindow.Resources["TabGridText"] as Grid;
             gridText.Background = Brushes.Black;
 
             //Button 생성
-            buttonText = new Button();
             buttonText = _mainWindow.Resources["ButtonText"] as Button;
 
             // Button 생성
-            changeText = new Button();
             changeText = _mainWindow.Resources["ChangeText"] as Button;
 
-            mediaText = new MediaElement();
             mediaText = _mainWindow.Resources["TabMediaText"] as MediaElement;
 
-            speedText = new Slider();
             speedText = _mainWindow.Resources["SpeedText"] as Slider;
 
             // The media grid's controls are arranged before the grid becomes tab content.
@@ -713,7 +694,6 @@ namespace EvbeRio
             _image1 = new Image();
             // Both image fields are replaced, so they now refer to this panel's images.
             _image2 = new Image();
-            inkImage = new InkCanvas();
             inkImage = _mainWindow.Resources["TabInkImage"] as InkCanvas;
 
             // This disables the menu entry while the panel is being built.
@@ -832,22 +812,17 @@ namespace EvbeRio
             _image2 = new Image();
 
             // Grid 생성
-            gridImage = new Grid();
             gridImage = _mainWindow.Resources["TabGridImage"] as Grid;
             gridImage.Background = Brushes.Black;
 
             //Button 생성
-            buttonImage = new Button();
             buttonImage = _mainWindow.Resources["ButtonImage"] as Button;
 
             // Button 생성
-            changeImage = new Button();
             changeImage = _mainWindow.Resources["ChangeImage"] as Button;
 
-            mediaImage = new MediaElement();
             mediaImage = _mainWindow.Resources["TabMediaImage"] as MediaElement;
 
-            speedImage = new Slider();
             speedImage = _mainWindow.Resources["SpeedImage"] as Slider;
 
             // The media grid's controls are arranged before the grid becomes tab content.
@@ -948,7 +923,6 @@ namespace EvbeRio
         {
             Expander _expInk = new Expander(); //Expander 생성
 
-            expInkStandard = new InkCanvas();
             expInkStandard = _mainWindow.Resources["ExpInkStandard"] as InkCanvas;
 
             _expInkMenu.IsEnabled = false;
