@@ -83,7 +83,7 @@ namespace SelbeTix
         private void SetMediaExpStandardEvent()
         {
             expMediaStandard.MediaEnded += new RoutedEventHandler(expMediaStandard_MediaEnded);
-            expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+            expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
             buttonExpStandard.Click += new RoutedEventHandler(buttonExpStandard_Click);
             changeExpStandard.Command = ChangeMediaExpStdr;
         }
@@ -91,7 +91,7 @@ namespace SelbeTix
         /// <summary>
         /// The first click plays, then hands the next click to the Rev handler.
         /// </summary>
-        void _media7_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        void expMediaStandard_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             // Play runs before the swap. If it throws, the catch leaves the old handler attached
             // and the next click tries to play again.
@@ -102,24 +102,24 @@ namespace SelbeTix
                 // when they wrap the same method on the same target. This detaches the handler
                 // added in SetMediaExpStandardEvent. After the swap the next left click goes to
                 // the Rev handler, so clicks alternate between play and pause.
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
-                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDownRev);
             }
             catch
             { }
         }
 
         /// <summary>
-        /// Mirror of _media7_MouseLeftButtonDown: pauses, then hands the next click back to the
+        /// Mirror of expMediaStandard_MouseLeftButtonDown: pauses, then hands the next click back to the
         /// play handler.
         /// </summary>
-        void _media7_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        void expMediaStandard_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaStandard.Pause();
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
-                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
             }
             catch
             { }
@@ -139,9 +139,9 @@ namespace SelbeTix
                 buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_ClickRev);
                 buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_Click);
                 buttonExpStandard.Click += new RoutedEventHandler(buttonExpStandard_Click);
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
-                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
             }
             catch
             {
@@ -323,33 +323,33 @@ namespace SelbeTix
         private void SetMediaExpTabEvent()
         {
             expMediaTab.MediaEnded += new RoutedEventHandler(expMediaTab_MediaEnded);
-            expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+            expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
             buttonExpTab.Click += new RoutedEventHandler(buttonExpTab_Click);
             changeExpTab.Command = ChangeMediaExpTab;
         }
 
         /// <summary>
-        /// Same alternating click toggle as _media7, for the tab player.
+        /// Same alternating click toggle as expMediaStandard, for the tab player.
         /// </summary>
-        void _media8_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        void expMediaTab_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaTab.Play();
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
-                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDownRev);
             }
             catch
             { }
         }
 
-        void _media8_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        void expMediaTab_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaTab.Pause();
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
-                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
             }
             catch
             { }
@@ -366,9 +366,9 @@ namespace SelbeTix
                 buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_ClickRev);
                 buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_Click);
                 buttonExpTab.Click += new RoutedEventHandler(buttonExpTab_Click);
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
-                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
             }
             catch
             {
@@ -486,28 +486,28 @@ namespace SelbeTix
             cmExpInk.Items.Add(miExpInk);
 
             expMediaInk.MediaEnded += new RoutedEventHandler(expMediaInk_MediaEnded);
-            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
         }
 
-        void _media9_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        void expMediaInk_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaInk.Play();
-                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
-                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
+                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
+                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDownRev);
             }
             catch
             { }
         }
 
-        void _media9_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        void expMediaInk_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaInk.Pause();
-                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
-                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDownRev);
+                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
             }
             catch
             { }
@@ -521,9 +521,9 @@ namespace SelbeTix
             try
             {
                 expMediaInk.Stop();
-                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
-                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
-                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDownRev);
+                expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
+                expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
             }
             catch
             {
@@ -615,33 +615,33 @@ namespace SelbeTix
         private void SetMediaExpTextEvent()
         {
             expMediaText.MediaEnded += new RoutedEventHandler(expMediaText_MediaEnded);
-            expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+            expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
             buttonExpText.Click += new RoutedEventHandler(buttonExpText_Click);
             changeExpText.Command = ChangeMediaExpText;
         }
 
         /// <summary>
-        /// Same alternating click toggle as _media7, for the text player.
+        /// Same alternating click toggle as expMediaStandard, for the text player.
         /// </summary>
-        void _media10_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        void expMediaText_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaText.Play();
-                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
-                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDownRev);
             }
             catch
             { }
         }
 
-        void _media10_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        void expMediaText_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaText.Pause();
-                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
-                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDownRev);
+                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
             }
             catch
             { }
@@ -658,9 +658,9 @@ namespace SelbeTix
                 buttonExpText.Click -= new RoutedEventHandler(buttonExpText_ClickRev);
                 buttonExpText.Click -= new RoutedEventHandler(buttonExpText_Click);
                 buttonExpText.Click += new RoutedEventHandler(buttonExpText_Click);
-                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
-                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
-                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDownRev);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
             }
             catch
             {
@@ -820,33 +820,33 @@ namespace SelbeTix
         private void SetMediaExpImageEvent()
         {
             expMediaImage.MediaEnded += new RoutedEventHandler(expMediaImage_MediaEnded);
-            expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+            expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
             buttonExpImage.Click += new RoutedEventHandler(buttonExpImage_Click);
             changeExpImage.Command = ChangeMediaExpImage;
         }
 
         /// <summary>
-        /// Same alternating click toggle as _media7, for the image player.
+        /// Same alternating click toggle as expMediaStandard, for the image player.
         /// </summary>
-        void _media11_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        void expMediaImage_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaImage.Play();
-                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
-                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDownRev);
             }
             catch
             { }
         }
 
-        void _media11_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        void expMediaImage_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaImage.Pause();
-                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
-                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDownRev);
+                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
             }
             catch
             { }
@@ -863,9 +863,9 @@ namespace SelbeTix
                 buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_ClickRev);
                 buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_Click);
                 buttonExpImage.Click += new RoutedEventHandler(buttonExpImage_Click);
-                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
-                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
-                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDownRev);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
             }
             catch
             {

@@ -31,15 +31,15 @@ namespace SelbeTix
             this.expMediaAll.MediaEnded += new RoutedEventHandler(expMediaAll_MediaEnded);
             // The handler declares RoutedEventArgs, and delegate contravariance lets it stand in
             // for a MouseButtonEventHandler. The element starts in the play state, and
-            // _media12_MouseLeftButtonDownRev takes over after the first click.
-            this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
+            // expMediaAll_MouseLeftButtonDownRev takes over after the first click.
+            this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDown);
 
             this.buttonExpAll.Click += new RoutedEventHandler(this.buttonExpAll_Click);
 
             this.changeExpAll.Command = ChangeMediaExpAll;
         }
 
-        private void _media12_MouseLeftButtonDown(Object sender, RoutedEventArgs e)
+        private void expMediaAll_MouseLeftButtonDown(Object sender, RoutedEventArgs e)
         {
             try
             {
@@ -49,19 +49,19 @@ namespace SelbeTix
               // Each handler unsubscribes itself and subscribes its opposite, so successive left
               // clicks alternate between Play and Pause. Removing with a newly built delegate
               // works because delegates compare equal by target and method.
-              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
-              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this._media12_MouseLeftButtonDownRev);   
+              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDown);
+              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDownRev);   
             }
             catch { }
         }
 
-        private void _media12_MouseLeftButtonDownRev(Object sender, RoutedEventArgs e)
+        private void expMediaAll_MouseLeftButtonDownRev(Object sender, RoutedEventArgs e)
         {
             try
             {
               this.expMediaAll.Pause();
-              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this._media12_MouseLeftButtonDownRev);
-              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
+              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDownRev);
+              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -78,9 +78,9 @@ namespace SelbeTix
               this.buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_ClickRev);
               this.buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_Click);
               this.buttonExpAll.Click += new RoutedEventHandler(buttonExpAll_Click);
-              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this._media12_MouseLeftButtonDownRev);
-              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
-              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this._media12_MouseLeftButtonDown);
+              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDownRev);
+              this.expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDown);
+              this.expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(this.expMediaAll_MouseLeftButtonDown);
             }
             catch { }
         }

@@ -34,7 +34,7 @@ namespace SelbeTix
             // Handlers are only ever added here, so calling this twice would run each of them
             // twice per event.
             mediaStandard.MediaEnded += new RoutedEventHandler(mediaStandard_MediaEnded);
-            mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+            mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
             buttonStandard.Click += new RoutedEventHandler(buttonStandard_Click);
             changeStandard.Command = ChangeMediaStdr;
         }
@@ -98,7 +98,7 @@ namespace SelbeTix
         }
 
         // Standard Media Method Play
-        private void _media1_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaStandard_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -106,20 +106,20 @@ namespace SelbeTix
                 buttonStandard.Content = "Pause";
                 // Only the media's own handler pair is swapped here. The button keeps whichever
                 // handler it had.
-                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
-                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDownRev);
             }
             catch { }
         }
         // Standard Media Method Pause
-        private void _media1_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaStandard_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaStandard.Pause();
                 buttonStandard.Content = "Play";
-                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
-                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -135,9 +135,9 @@ namespace SelbeTix
                 buttonStandard.Click -= new RoutedEventHandler(buttonStandard_ClickRev);
                 buttonStandard.Click -= new RoutedEventHandler(buttonStandard_Click);
                 buttonStandard.Click += new RoutedEventHandler(buttonStandard_Click);
-                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
-                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
-                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
             }
             catch { }
         }

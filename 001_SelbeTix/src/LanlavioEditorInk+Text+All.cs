@@ -56,30 +56,30 @@ namespace SelbeTix
             cmInk.Items.Add(miInk);
 
             mediaInk.MediaEnded += new RoutedEventHandler(mediaInk_MediaEnded);
-            mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+            mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
         }
 
         // Ink Media Method Play
-        private void _media3_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaInk_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
-                // Exactly one of the _media3 pair is attached at a time. A new delegate over the
+                // Exactly one of the mediaInk pair is attached at a time. A new delegate over the
                 // same method matches the one to remove.
                 mediaInk.Play();
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
-                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDownRev);
             }
             catch { }
         }
         // Ink Media Method Pause
-        private void _media3_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaInk_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaInk.Pause();
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
-                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -92,9 +92,9 @@ namespace SelbeTix
                 // Stop rewinds to the start. The click handler pair is reset, so the next click
                 // plays.
                 mediaInk.Stop();
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
-                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -202,31 +202,31 @@ namespace SelbeTix
         private void SetMediaTextEvent()
         {
             mediaText.MediaEnded += new RoutedEventHandler(mediaText_MediaEnded);
-            mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+            mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
             buttonText.Click += new RoutedEventHandler(buttonText_Click);
             changeText.Command = ChangeMediaText;
         }
 
         // Text Media Method Play
-        private void _media4_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaText_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 // The button's caption and handlers are left unchanged here.
                 mediaText.Play();
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
-                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDownRev);
             }
             catch { }
         }
         // Text Media Method Pause
-        private void _media4_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaText_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaText.Pause();
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
-                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -244,9 +244,9 @@ namespace SelbeTix
                 buttonText.Click -= new RoutedEventHandler(buttonText_ClickRev);
                 buttonText.Click -= new RoutedEventHandler(buttonText_Click);
                 buttonText.Click += new RoutedEventHandler(buttonText_Click);
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
-                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -403,31 +403,31 @@ namespace SelbeTix
         private void SetMediaImageEvent()
         {
             mediaImage.MediaEnded += new RoutedEventHandler(mediaImage_MediaEnded);
-            mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+            mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
             buttonImage.Click += new RoutedEventHandler(buttonImage_Click);
             changeImage.Command = ChangeMediaImage;
         }
 
         // Image Media Method Play
-        private void _media5_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaImage_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 // The button's caption and handlers are left unchanged here.
                 mediaImage.Play();
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
-                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDownRev);
             }
             catch { }
         }
         // Image Media Method Pause
-        private void _media5_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaImage_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaImage.Pause();
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
-                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -445,9 +445,9 @@ namespace SelbeTix
                 buttonImage.Click -= new RoutedEventHandler(buttonImage_ClickRev);
                 buttonImage.Click -= new RoutedEventHandler(buttonImage_Click);
                 buttonImage.Click += new RoutedEventHandler(buttonImage_Click);
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
-                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -676,31 +676,31 @@ namespace SelbeTix
         private void SetMediaAllEvent()
         {
             mediaAll.MediaEnded += new RoutedEventHandler(mediaAll_MediaEnded);
-            mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+            mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
             buttonAll.Click += new RoutedEventHandler(buttonAll_Click);
             changeAll.Command = ChangeMediaAll;
         }
 
         // All Media Method Play
-        private void _media6_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaAll_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 // The button's caption and handlers are left unchanged here.
                 mediaAll.Play();
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
-                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDownRev);
             }
             catch { }
         }
         // All Media Method Pause
-        private void _media6_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaAll_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaAll.Pause();
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
-                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -718,9 +718,9 @@ namespace SelbeTix
                 buttonAll.Click -= new RoutedEventHandler(buttonAll_ClickRev);
                 buttonAll.Click -= new RoutedEventHandler(buttonAll_Click);
                 buttonAll.Click += new RoutedEventHandler(buttonAll_Click);
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
-                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
             }
             catch { }
         }

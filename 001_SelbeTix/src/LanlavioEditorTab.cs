@@ -115,7 +115,7 @@ namespace SelbeTix
         private void SetMediaTabEvent()
         {
             mediaTab.MediaEnded += new RoutedEventHandler(mediaTab_MediaEnded);
-            mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+            mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
             buttonTab.Click += new RoutedEventHandler(buttonTab_Click);
             changeTab.Command = ChangeMediaTab;
         }
@@ -177,26 +177,26 @@ namespace SelbeTix
         }
 
         // Tab Media Method Play
-        private void _media2_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaTab_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 // Unlike the button handlers, this leaves the button's caption and handlers
                 // unchanged.
                 mediaTab.Play();
-                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
-                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(mediaTab_MouseLeftButtonDownRev);
             }
             catch { }
         }
         // Tab Media Method Pause
-        private void _media2_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaTab_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaTab.Pause();
-                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
-                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaTab_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -212,9 +212,9 @@ namespace SelbeTix
                 buttonTab.Click -= new RoutedEventHandler(buttonTab_ClickRev);
                 buttonTab.Click -= new RoutedEventHandler(buttonTab_Click);
                 buttonTab.Click += new RoutedEventHandler(buttonTab_Click);
-                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
-                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
-                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaTab_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
                 speedTab.Value = 0;
             }
             catch { }

@@ -8,7 +8,7 @@ namespace EvbeRio
     public partial class MainWindow : Window
     {
         #region "Continue Ex-Tab Media Controls"
-        private void _media8_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void expMediaTab_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
@@ -16,8 +16,8 @@ namespace EvbeRio
                 // plays it.
                 expMediaTab.Pause();
                 // The pause handler is removed first, so only the start handler stays attached.
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
-                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -33,9 +33,9 @@ namespace EvbeRio
                 buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_ClickRev);
                 buttonExpTab.Click -= new RoutedEventHandler(buttonExpTab_Click);
                 buttonExpTab.Click += new RoutedEventHandler(buttonExpTab_Click);
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
-                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -141,29 +141,29 @@ namespace EvbeRio
           miExpInk.Command = ChangeMediaExpInk;
           cmExpInk.Items.Add(miExpInk);
           expMediaInk.MediaEnded += new RoutedEventHandler(expMediaInk_MediaEnded);
-          expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+          expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
         }
-        private void _media9_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void expMediaInk_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaInk.Play();
             // Clicking on the player alternates between playing and pausing by exchanging the
             // attached handler.
-            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
-            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
+            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
+            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDownRev);
           }
           catch { }
         }
 
-        private void _media9_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void expMediaInk_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaInk.Pause();
             // This restores the play handler so the next click resumes playback.
-            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
-            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDownRev);
+            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
           }
           catch { }
         }
@@ -172,9 +172,9 @@ namespace EvbeRio
           try
           {
             expMediaInk.Stop();
-            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDownRev);
-            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
-            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media9_MouseLeftButtonDown);
+            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDownRev);
+            expMediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
+            expMediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaInk_MouseLeftButtonDown);
           }
           catch { }
         }
@@ -267,30 +267,30 @@ namespace EvbeRio
         private void SetMediaExpTextEvent()
         {
           expMediaText.MediaEnded += new RoutedEventHandler(expMediaText_MediaEnded);
-          expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+          expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
           buttonExpText.Click += new RoutedEventHandler(buttonExpText_Click);
           // The change button is bound to this player's own command.
           changeExpText.Command = ChangeMediaExpText;
         }
-        private void _media10_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void expMediaText_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaText.Play();
             // The swap keeps exactly one of the play or pause handlers on the player after each
             // click.
-            expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
-            expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
+            expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
+            expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDownRev);
           }
           catch { }
         }
-        private void _media10_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void expMediaText_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaText.Pause();
-            expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
-            expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+            expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDownRev);
+            expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
           }
           catch { }
         }
@@ -306,9 +306,9 @@ namespace EvbeRio
                 buttonExpText.Click -= new RoutedEventHandler(buttonExpText_ClickRev);
                 buttonExpText.Click -= new RoutedEventHandler(buttonExpText_Click);
                 buttonExpText.Click += new RoutedEventHandler(buttonExpText_Click);
-                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDownRev);
-                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
-                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media10_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDownRev);
+                expMediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
+                expMediaText.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaText_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -442,28 +442,28 @@ namespace EvbeRio
         private void SetMediaExpImageEvent()
         {
           expMediaImage.MediaEnded += new RoutedEventHandler(expMediaImage_MediaEnded);
-          expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+          expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
           buttonExpImage.Click += new RoutedEventHandler(buttonExpImage_Click);
           changeExpImage.Command = ChangeMediaExpImage;
         }
-        private void _media11_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void expMediaImage_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaImage.Play();
             // Exchanging handlers turns a single mouse event into a play and pause toggle.
-            expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
-            expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
+            expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
+            expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDownRev);
           }
           catch { }
         }
-        private void _media11_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void expMediaImage_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaImage.Pause();
-            expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
-            expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+            expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDownRev);
+            expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
           }
           catch { }
         }
@@ -477,9 +477,9 @@ namespace EvbeRio
                 buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_ClickRev);
                 buttonExpImage.Click -= new RoutedEventHandler(buttonExpImage_Click);
                 buttonExpImage.Click += new RoutedEventHandler(buttonExpImage_Click);
-                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDownRev);
-                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
-                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media11_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDownRev);
+                expMediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
+                expMediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaImage_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -672,28 +672,28 @@ namespace EvbeRio
         private void SetMediaExpAllEvent()
         {
           expMediaAll.MediaEnded += new RoutedEventHandler(expMediaAll_MediaEnded);
-          expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
+          expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDown);
           buttonExpAll.Click += new RoutedEventHandler(buttonExpAll_Click);
           changeExpAll.Command = ChangeMediaExpAll;
         }
-        private void _media12_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void expMediaAll_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaAll.Play();
             // After playing starts, the next left click on the player pauses it.
-            expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
-            expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media12_MouseLeftButtonDownRev);
+            expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDown);
+            expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDownRev);
           }
           catch { }
         }
-        private void _media12_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void expMediaAll_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
           try
           {
             expMediaAll.Pause();
-            expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media12_MouseLeftButtonDownRev);
-            expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
+            expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDownRev);
+            expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDown);
           }
           catch { }
         }
@@ -708,9 +708,9 @@ namespace EvbeRio
                 buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_ClickRev);
                 buttonExpAll.Click -= new RoutedEventHandler(buttonExpAll_Click);
                 buttonExpAll.Click += new RoutedEventHandler(buttonExpAll_Click);
-                expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media12_MouseLeftButtonDownRev);
-                expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
-                expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media12_MouseLeftButtonDown);
+                expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDownRev);
+                expMediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDown);
+                expMediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaAll_MouseLeftButtonDown);
             }
             catch { }
         }

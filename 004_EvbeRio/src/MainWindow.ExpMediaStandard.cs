@@ -100,29 +100,29 @@ namespace EvbeRio
         {
             expMediaStandard.MediaEnded += new RoutedEventHandler(expMediaStandard_MediaEnded);
             // Media clicks alternate between play and pause by swapping handlers.
-            expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+            expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
             buttonExpStandard.Click += new RoutedEventHandler(buttonExpStandard_Click);
             changeExpStandard.Command = ChangeMediaExpStdr;
         }
 
-        private void _media7_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void expMediaStandard_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaStandard.Play();
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
-                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
-        private void _media7_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void expMediaStandard_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaStandard.Pause();
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
-                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -140,9 +140,9 @@ namespace EvbeRio
                 buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_ClickRev);
                 buttonExpStandard.Click -= new RoutedEventHandler(buttonExpStandard_Click);
                 buttonExpStandard.Click += new RoutedEventHandler(buttonExpStandard_Click);
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDownRev);
-                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
-                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(_media7_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDownRev);
+                expMediaStandard.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
+                expMediaStandard.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaStandard_MouseLeftButtonDown);
                 expSpeedStandard.Value = 0;
             }
             catch { }

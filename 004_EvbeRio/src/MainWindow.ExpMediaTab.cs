@@ -99,18 +99,18 @@ namespace EvbeRio
         {
             // When playback ends, the player stops and rewinds to the start.
             expMediaTab.MediaEnded += new RoutedEventHandler(expMediaTab_MediaEnded);
-            expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
+            expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
             buttonExpTab.Click += new RoutedEventHandler(buttonExpTab_Click);
             changeExpTab.Command = ChangeMediaExpTab;
         }
 
-        private void _media8_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void expMediaTab_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 expMediaTab.Play();
-                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(_media8_MouseLeftButtonDown);
-                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(_media8_MouseLeftButtonDownRev);
+                expMediaTab.MouseLeftButtonDown -= new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDown);
+                expMediaTab.MouseLeftButtonDown += new MouseButtonEventHandler(expMediaTab_MouseLeftButtonDownRev);
             }
             catch { }
         }

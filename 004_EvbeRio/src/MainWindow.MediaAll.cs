@@ -173,29 +173,29 @@ namespace EvbeRio
             mediaAll.MediaEnded += new RoutedEventHandler(mediaAll_MediaEnded);
             // Clicks on the media alternate between play and pause by swapping handlers, starting
             // with play.
-            mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+            mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
             buttonAll.Click += new RoutedEventHandler(buttonAll_Click);
             changeAll.Command = ChangeMediaAll;
         }
 
-        private void _media6_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaAll_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaAll.Play();
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
-                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
-        private void _media6_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaAll_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaAll.Pause();
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
-                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -213,9 +213,9 @@ namespace EvbeRio
                 buttonAll.Click -= new RoutedEventHandler(buttonAll_ClickRev);
                 buttonAll.Click -= new RoutedEventHandler(buttonAll_Click);
                 buttonAll.Click += new RoutedEventHandler(buttonAll_Click);
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDownRev);
-                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
-                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(_media6_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDownRev);
+                mediaAll.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
+                mediaAll.MouseLeftButtonDown += new MouseButtonEventHandler(mediaAll_MouseLeftButtonDown);
                 speedAll.Value = 0;
             }
             catch { }

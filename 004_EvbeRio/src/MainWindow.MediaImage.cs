@@ -102,29 +102,29 @@ namespace EvbeRio
         private void SetMediaImageEvent()
         {
             mediaImage.MediaEnded += new RoutedEventHandler(mediaImage_MediaEnded);
-            mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+            mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
             buttonImage.Click += new RoutedEventHandler(buttonImage_Click);
             changeImage.Command = ChangeMediaImage;
         }
 
-        private void _media5_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaImage_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaImage.Play();
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
-                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
-        private void _media5_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaImage_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaImage.Pause();
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
-                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -143,9 +143,9 @@ namespace EvbeRio
                 buttonImage.Click -= new RoutedEventHandler(buttonImage_ClickRev);
                 buttonImage.Click -= new RoutedEventHandler(buttonImage_Click);
                 buttonImage.Click += new RoutedEventHandler(buttonImage_Click);
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDownRev);
-                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
-                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(_media5_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDownRev);
+                mediaImage.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
+                mediaImage.MouseLeftButtonDown += new MouseButtonEventHandler(mediaImage_MouseLeftButtonDown);
             }
             catch { }
         }

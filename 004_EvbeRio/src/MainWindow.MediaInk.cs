@@ -28,30 +28,30 @@ namespace EvbeRio
             // When playback ends, the player stops, which rewinds it to the start.
             mediaInk.MediaEnded += new RoutedEventHandler(mediaInk_MediaEnded);
             // Clicks alternate between a play handler and a pause handler, starting with play.
-            mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+            mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
         }
 
-        private void _media3_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaInk_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaInk.Play();
                 // Removing with a new delegate works because delegates compare equal by target and
                 // method. Swapping the handler makes the next click pause.
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
-                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
-        private void _media3_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaInk_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaInk.Pause();
                 // This swaps back so that the next click plays again.
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
-                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -62,9 +62,9 @@ namespace EvbeRio
             {
                 // After Stop the click handler is reset, so the next click plays.
                 mediaInk.Stop();
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDownRev);
-                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
-                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(_media3_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDownRev);
+                mediaInk.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
+                mediaInk.MouseLeftButtonDown += new MouseButtonEventHandler(mediaInk_MouseLeftButtonDown);
             }
             catch { }
         }

@@ -109,29 +109,29 @@ namespace EvbeRio
         private void SetMediaTextEvent()
         {
             mediaText.MediaEnded += new RoutedEventHandler(mediaText_MediaEnded);
-            mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+            mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
             buttonText.Click += new RoutedEventHandler(buttonText_Click);
             changeText.Command = ChangeMediaText;
         }
 
-        private void _media4_MouseLeftButtonDown(object sender, RoutedEventArgs e)
+        private void mediaText_MouseLeftButtonDown(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaText.Play();
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
-                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
-        private void _media4_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
+        private void mediaText_MouseLeftButtonDownRev(object sender, RoutedEventArgs e)
         {
             try
             {
                 mediaText.Pause();
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
-                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -150,9 +150,9 @@ namespace EvbeRio
                 buttonText.Click -= new RoutedEventHandler(buttonText_ClickRev);
                 buttonText.Click -= new RoutedEventHandler(buttonText_Click);
                 buttonText.Click += new RoutedEventHandler(buttonText_Click);
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDownRev);
-                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
-                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(_media4_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDownRev);
+                mediaText.MouseLeftButtonDown -= new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
+                mediaText.MouseLeftButtonDown += new MouseButtonEventHandler(mediaText_MouseLeftButtonDown);
                 speedText.Value = 0;
             }
             catch { }

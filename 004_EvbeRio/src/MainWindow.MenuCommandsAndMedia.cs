@@ -613,7 +613,7 @@ namespace EvbeRio {
         /// </summary>
         private void SetMediaStandardEvent() {
             mediaStandard.MediaEnded += new System.Windows.RoutedEventHandler(mediaStandard_MediaEnded);
-            mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+            mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
             buttonStandard.Click += new System.Windows.RoutedEventHandler(buttonStandard_Click);
             // The change button and the context menu item both invoke the same ChangeMediaStdr
             // command.
@@ -685,30 +685,30 @@ namespace EvbeRio {
         }
 
         /// <summary>
-        /// _media1_MouseLeftButtonDown
+        /// mediaStandard_MouseLeftButtonDown
         /// </summary>
-        private void _media1_MouseLeftButtonDown(object sender, System.Windows.RoutedEventArgs e) {
+        private void mediaStandard_MouseLeftButtonDown(object sender, System.Windows.RoutedEventArgs e) {
             try
             {
                 mediaStandard.Play();
                 buttonStandard.Content = "Pause";
                 // Clicking the video swaps handlers the same way the play button does.
-                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
-                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
         /// <summary>
-        /// _media1_MouseLeftButtonDownRev
+        /// mediaStandard_MouseLeftButtonDownRev
         /// </summary>
-        private void _media1_MouseLeftButtonDownRev(object sender, System.Windows.RoutedEventArgs e) {
+        private void mediaStandard_MouseLeftButtonDownRev(object sender, System.Windows.RoutedEventArgs e) {
             try
             {
                 mediaStandard.Pause();
                 buttonStandard.Content = "Play";
-                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
-                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -727,9 +727,9 @@ namespace EvbeRio {
                 buttonStandard.Click -= new System.Windows.RoutedEventHandler(buttonStandard_ClickRev);
                 buttonStandard.Click -= new System.Windows.RoutedEventHandler(buttonStandard_Click);
                 buttonStandard.Click += new System.Windows.RoutedEventHandler(buttonStandard_Click);
-                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDownRev);
-                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
-                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media1_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDownRev);
+                mediaStandard.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
+                mediaStandard.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaStandard_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -838,7 +838,7 @@ namespace EvbeRio {
         /// </summary>
         private void SetMediaTabEvent() {
             mediaTab.MediaEnded += new System.Windows.RoutedEventHandler(mediaTab_MediaEnded);
-            mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+            mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
             buttonTab.Click += new System.Windows.RoutedEventHandler(buttonTab_Click);
             changeTab.Command = ChangeMediaTab;
         }
@@ -903,29 +903,29 @@ namespace EvbeRio {
         }
 
         /// <summary>
-        /// _media2_MouseLeftButtonDown
+        /// mediaTab_MouseLeftButtonDown
         /// </summary>
-        private void _media2_MouseLeftButtonDown(object sender, System.Windows.RoutedEventArgs e) {
+        private void mediaTab_MouseLeftButtonDown(object sender, System.Windows.RoutedEventArgs e) {
             try
             {
                 // Unlike the standard player, clicking this video does not change buttonTab's
                 // label.
                 mediaTab.Play();
-                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
-                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDownRev);
             }
             catch { }
         }
 
         /// <summary>
-        /// _media2_MouseLeftButtonDownRev
+        /// mediaTab_MouseLeftButtonDownRev
         /// </summary>
-        private void _media2_MouseLeftButtonDownRev(object sender, System.Windows.RoutedEventArgs e) {
+        private void mediaTab_MouseLeftButtonDownRev(object sender, System.Windows.RoutedEventArgs e) {
             try
             {
                 mediaTab.Pause();
-                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
-                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
             }
             catch { }
         }
@@ -944,9 +944,9 @@ namespace EvbeRio {
                 buttonTab.Click -= new System.Windows.RoutedEventHandler(buttonTab_ClickRev);
                 buttonTab.Click -= new System.Windows.RoutedEventHandler(buttonTab_Click);
                 buttonTab.Click += new System.Windows.RoutedEventHandler(buttonTab_Click);
-                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDownRev);
-                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
-                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(_media2_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDownRev);
+                mediaTab.MouseLeftButtonDown -= new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
+                mediaTab.MouseLeftButtonDown += new System.Windows.Input.MouseButtonEventHandler(mediaTab_MouseLeftButtonDown);
             }
             catch { }
         }
