@@ -66,7 +66,7 @@ namespace SelbeTix
             catch { }
         }
 
-        private void expMediaAll_MediaEnded(object sebder, RoutedEventArgs e)
+        private void expMediaAll_MediaEnded(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -193,7 +193,7 @@ namespace SelbeTix {
             expSpeedText = new System.Windows.Controls.Slider();
             expSpeedText = (System.Windows.Controls.Slider)this._mainWindow.Resources["ExpSpeedText"];
 
-            SettUIExpMediaText();
+            SetUIExpMediaText();
 
             tabItemtext1.Header = "Text Note 1";
             tabItemtext2.Header = "Text Note 2";

@@ -156,7 +156,7 @@ namespace SelbeTix
         /// Same layout as the other players for the text player. Call it once, and the grid ends up
         /// centred.
         /// </summary>
-        private void SettUIMediaText()
+        private void SetUIMediaText()
         {
             speedText.HorizontalAlignment = HorizontalAlignment.Center;
             speedText.VerticalAlignment = VerticalAlignment.Bottom;
@@ -478,7 +478,7 @@ namespace SelbeTix
         /// <summary>
         /// Same layout as the other players. This grid keeps its default alignment.
         /// </summary>
-        private void SettUIExpMediaText()
+        private void SetUIExpMediaText()
         {
             expSpeedText.HorizontalAlignment = HorizontalAlignment.Center;
             expSpeedText.VerticalAlignment = VerticalAlignment.Bottom;

@@ -405,7 +405,7 @@ namespace SelbeTix
 
         /// <summary>
         /// Builds a panel of two text notes and a media tab taken from the "TabGridText" resource.
-        /// The slider and buttons are prepared by SettUIMediaText before insertion.
+        /// The slider and buttons are prepared by SetUIMediaText before insertion.
         /// </summary>
         private void DoTextMediaCommand(object sender, ExecutedRoutedEventArgs e)
         {
@@ -421,7 +421,7 @@ namespace SelbeTix
             changeText = (Button)_mainWindow.Resources["ChangeText"];
             mediaText = (MediaElement)_mainWindow.Resources["TabMediaText"];
             speedText = (Slider)_mainWindow.Resources["SpeedText"];
-            SettUIMediaText();
+            SetUIMediaText();
             SetTabControlShadow(tabControl);
 
             tabItemText1.Header = "Text Note 1";

@@ -232,7 +232,7 @@ namespace SelbeTix
         }
 
         // Text Media Method Stop
-        private void mediaText_MediaEnded(object sebder, RoutedEventArgs e)
+        private void mediaText_MediaEnded(object sender, RoutedEventArgs e)
         {
             try
             {

@@ -170,22 +170,22 @@ namespace SelbeTix
         {
             //checkBox1 = Header / Footer
             //checkbox2 = Alternate Row Color
-            string alternareRowColor;
+            string alternateRowColor;
             // Joins the two check states into one key such as "TrueFalse". It picks one of four
             // builders: header/footer with alternating colours, neither, header/footer only, or
             // alternating only.
-            alternareRowColor = checkBox1.IsChecked.Value.ToString() + checkBox2.IsChecked.Value.ToString();
+            alternateRowColor = checkBox1.IsChecked.Value.ToString() + checkBox2.IsChecked.Value.ToString();
 
-            if (alternareRowColor == "TrueTrue") { 
+            if (alternateRowColor == "TrueTrue") { 
                 _lanlavioTable.GetTable1(_table1, _thisApp.editor._richTextBox, totalColumn, totalRow, borderBrush, headingBG, headingFG, hfBackground, cellBack1, cellBack2, cellBack3);
             }
-            else if (alternareRowColor == "FalseFalse") { 
+            else if (alternateRowColor == "FalseFalse") { 
                 _lanlavioTable.GetTable2(_table1, _thisApp.editor._richTextBox, totalColumn, totalRow, borderBrush, headingBG, headingFG, hfBackground, cellBack1, cellBack2, cellBack3);
             }
-            else if (alternareRowColor == "TrueFalse") { 
+            else if (alternateRowColor == "TrueFalse") { 
                 _lanlavioTable.GetTable3(_table1, _thisApp.editor._richTextBox, totalColumn, totalRow, borderBrush, headingBG, headingFG, hfBackground, cellBack1, cellBack2, cellBack3);
             }
-            else if (alternareRowColor == "FalseTrue") { 
+            else if (alternateRowColor == "FalseTrue") { 
                 _lanlavioTable.GetTable4(_table1, _thisApp.editor._richTextBox, totalColumn, totalRow, borderBrush, headingBG, headingFG, hfBackground, cellBack1, cellBack2, cellBack3);
             }
             

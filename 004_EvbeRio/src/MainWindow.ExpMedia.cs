@@ -697,7 +697,7 @@ namespace EvbeRio
           }
           catch { }
         }
-        private void expMediaAll_MediaEnded(object sebder, RoutedEventArgs e)
+        private void expMediaAll_MediaEnded(object sender, RoutedEventArgs e)
         {
             try
             {

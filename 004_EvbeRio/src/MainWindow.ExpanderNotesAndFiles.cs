@@ -208,7 +208,7 @@ namespace EvbeRio
 
             expSpeedText = (Slider)_mainWindow.Resources["ExpSpeedText"];
             // Sets up the media controls before they are placed into the tab.
-            SettUIExpMediaText();
+            SetUIExpMediaText();
 
 
             tabItem1.Header = "Text Note 1";

@@ -140,7 +140,7 @@ namespace EvbeRio
         /// Stop rewinds the player. Resetting the slider then fires ValueChanged, which seeks to 0
         /// again.
         /// </summary>
-        private void mediaText_MediaEnded(object sebder, RoutedEventArgs e)
+        private void mediaText_MediaEnded(object sender, RoutedEventArgs e)
         {
             try
             {

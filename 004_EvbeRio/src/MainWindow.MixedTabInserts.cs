@@ -613,7 +613,7 @@ namespace EvbeRio
             speedText = _mainWindow.Resources["SpeedText"] as Slider;
 
             // The media grid's controls are arranged before the grid becomes tab content.
-            SettUIMediaText();  //_popupStandard.xaml
+            SetUIMediaText();  //_popupStandard.xaml
 
             // 그림자 설정
             SetTabControlShadow(_tabTextMedia); // UtilityMethods.cs

@@ -293,7 +293,7 @@ namespace EvbeRio
         /// <summary>
         /// Same layout as SetUIMediaTab, for the text player.
         /// </summary>
-        private void SettUIMediaText()
+        private void SetUIMediaText()
         {
             speedText.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
             speedText.VerticalAlignment = System.Windows.VerticalAlignment.Bottom;
@@ -583,7 +583,7 @@ namespace EvbeRio
         /// <summary>
         /// Same layout as SetUIMediaStandard, without centring the grid.
         /// </summary>
-        private void SettUIExpMediaText()
+        private void SetUIExpMediaText()
         {
             expSpeedText.HorizontalAlignment = System.Windows.HorizontalAlignment.Center;
             expSpeedText.VerticalAlignment = System.Windows.VerticalAlignment.Bottom;
