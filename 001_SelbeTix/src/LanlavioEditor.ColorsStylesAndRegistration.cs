@@ -637,8 +637,9 @@ namespace SelbeTix
 
         /// <summary>
         /// This saves which direction style is checked, as the strings "True" and "False", and then
-        /// repaints the current surface with the saved Color1 and Color2. The layout branch has no
-        /// try, so a saved colour string that cannot be parsed throws out of this method.
+        /// repaints the current surface with the saved Color1 and Color2 (the layout with Color1R
+        /// and Color2R). The layout branch has no try, so a saved colour string that cannot be
+        /// parsed throws out of this method.
         /// </summary>
         private void GetTheStyle()
         {
@@ -724,8 +725,8 @@ namespace SelbeTix
                 }
                 else
                 {
-                    iBox1.Text = (string)keyCreator.GetValue("Color1", "#FFF");
-                    iBox2.Text = (string)keyCreator.GetValue("Color2", "#3880");
+                    iBox1.Text = (string)keyCreator.GetValue("Color1R", "#FFF");
+                    iBox2.Text = (string)keyCreator.GetValue("Color2R", "#3880");
                     Color cl1 = (Color)ColorConverter.ConvertFromString(iBox1.Text);
                     Color cl2 = (Color)ColorConverter.ConvertFromString(iBox2.Text);
                     if ((bool)_styleOneMenu.IsChecked)
