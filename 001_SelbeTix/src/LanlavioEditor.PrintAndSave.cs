@@ -487,18 +487,27 @@ namespace SelbeTix
                         Document.SaveNew();
                         _mainWindow.Title = Document.DisplayName;
                     }
-                    catch { }
+                    catch (Exception exc)
+                    {
+                        const string caption = "SelbeTix";
+                        MessageBox.Show("Cannot save the file. The file may already in use.\n\nReported error: " + exc.Message, caption, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    }
                     break;
 
                 case EditingMode.Plain:
                     try
                     {
-                        System.IO.StreamWriter writeText = new System.IO.StreamWriter(fileName);
-                        writeText.Write(_doc.Content);
-                        writeText.Flush();
-                        writeText.Close();
+                        using (System.IO.StreamWriter writeText = new System.IO.StreamWriter(fileName))
+                        {
+                            writeText.Write(_doc.Content);
+                            writeText.Flush();
+                        }
                     }
-                    catch { }
+                    catch (Exception exc)
+                    {
+                        const string caption = "SelbeTix";
+                        MessageBox.Show("Cannot save the file. The file may already in use.\n\nReported error: " + exc.Message, caption, MessageBoxButton.OK, MessageBoxImage.Warning);
+                    }
                     break;
             }
         }
