@@ -168,6 +168,12 @@ namespace EvbeRio
 
         private void WindowDragDrop(object sender, DragEventArgs e)
         {
+            // Only files are opened; other dropped data (such as text) is left alone.
+            if (!e.Data.GetDataPresent(DataFormats.FileDrop))
+            {
+                return;
+            }
+
             // Note that you can have more than one file.
             string[] fileList = (string[])e.Data.GetData(DataFormats.FileDrop);
 
@@ -532,7 +538,7 @@ namespace EvbeRio
 
             _isUndo = false;
             FlowDocument fs = (FlowDocument)XamlReader.Parse(Encoding.UTF8.GetString(_undoStream.ToArray()));
-            _docReader.Document = flowDoc;
+            _docReader.Document = fs;
 
             // Saves the page's current ink, text and image source into the first set of fields,
             // then restores the page from the second set. Redo does the mirror swap.
@@ -564,7 +570,7 @@ namespace EvbeRio
             // fields and restores the first set.
             _isUndo = false;
             FlowDocument fs = (FlowDocument)XamlReader.Parse(Encoding.UTF8.GetString(_undoStream.ToArray()));
-            _docReader.Document = flowDoc;
+            _docReader.Document = fs;
 
             _tempg2 = inkCanvasArray[noPageCurrent].Strokes.Clone();
             _tempt2 = textBoxArray[noPageCurrent].Text;
@@ -621,9 +627,7 @@ namespace EvbeRio
             // GoToPage is 1-based, so the 0-based select is shifted by one.
             NavigationCommands.GoToPage.Execute(select + 1, _docReader);
 
-            // Walks every page slot and shows only the one at select, hiding all others. When
-            // select is 0 the index steps by 2, so only the even slots are visited and the odd
-            // ones keep whatever visibility they had. For any other page it steps by 1. The loop
+            // Walks every page slot and shows only the one at select, hiding all others. The loop
             // stops at the shortest of the four arrays, so a slot beyond that length is never
             // touched.
             for (int i = 0; i < inkCanvasArray.GetLength(0) && i < textBoxArray.GetLength(0) && i < imageArray.GetLength(0) && i < mediaElementArray.GetLength(0); )
@@ -680,7 +684,7 @@ namespace EvbeRio
 
                 if (select == 0)
                 {
-                    i += 2;
+                    ++i;
                 }
                 else
                 {
@@ -754,13 +758,13 @@ namespace EvbeRio
         {
             int? parsedValue = this.iStateBox.Text.ParseNullableInteger();
             string changed;
-            // Falls back to 4 when the text does not parse or repeats the stored value. The box is
-            // 1-based, so 4 selects tab index 3.
+            // Falls back to 4 when the text does not parse; a repeat keeps the stored value. The
+            // box is 1-based, so 4 selects tab index 3.
             if (parsedValue.HasValue && parsedValue.Value != _minStateBox)
             {
                 _minStateBox = parsedValue;
             }
-            else
+            else if (!parsedValue.HasValue)
             {
                 _minStateBox = 4;
             }
@@ -775,13 +779,13 @@ namespace EvbeRio
         {
             int? parsedValue = this.VolumeBox.Text.ParseNullableInteger();
             // The box holds tenths of the slider range, so an entry of 7 sets the volume to 70.
-            // Text that does not parse, or that repeats the stored value, falls back to 5, which
-            // gives 50.
+            // Text that does not parse falls back to 5, which gives 50; a repeat keeps the stored
+            // value.
             if (parsedValue.HasValue && parsedValue.Value != _minVolumeBox)
             {
                 _minVolumeBox = parsedValue;
             }
-            else
+            else if (!parsedValue.HasValue)
             {
                 _minVolumeBox = 5;
             }
@@ -796,7 +800,7 @@ namespace EvbeRio
             {
                 _minSpeedBox = parsedValue;
             }
-            else
+            else if (!parsedValue.HasValue)
             {
                 _minSpeedBox = 0;
             }
@@ -822,14 +826,14 @@ namespace EvbeRio
             if (parsedValue.HasValue && parsedValue.Value != _minZoomBox)
             {
                 _minZoomBox = parsedValue;
-            }else
+            }else if (!parsedValue.HasValue)
             {
                 _minZoomBox = 100;
             }
 
             // The zoom is limited to 50 to 200 percent. A value outside that range restores the
-            // box from the reader's current zoom and shows a warning. Text that does not parse, or
-            // that repeats the stored value, means 100.
+            // box from the reader's current zoom and shows a warning. Text that does not parse means
+            // 100; a repeat keeps the stored value.
             if (_minZoomBox >= 50 && _minZoomBox <= 200)
             {
                 double slider = Convert.ToDouble(_minZoomBox);
